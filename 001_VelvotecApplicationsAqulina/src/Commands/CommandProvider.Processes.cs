@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Velvotec.Libraries.IO;
+using Velvotec.Libraries;
 using Velvotec.Applications.Aqulina.Core;
 using Velvotec.Applications.Aqulina.Commands;
 using Velvotec.Applications.Aqulina.UI;

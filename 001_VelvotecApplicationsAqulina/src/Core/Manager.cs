@@ -19,7 +19,6 @@ using Velvotec.Libraries.IO;
 using Velvotec.Libraries.Tree;
 using Velvotec.Libraries.UI;
 using Velvotec.Libraries.UI.Devices;
-using Velvotec.Libraries.UI.Services;
 using Velvotec.Libraries.UI.Windows;
 using Windows.APIs.User32;
 using File = Velvotec.Libraries.IO.File;

@@ -1,12 +1,11 @@
 using Velvotec.Applications.Aqulina.Commands;
 using Velvotec.Assertions;
-using Utility_;
 using System;
 using System.Windows.Forms;
 using Velvotec.Libraries.UI;
 using Velvotec.Applications.Aqulina.UI;
-using Velvotec.Libraries.Core.IO;
 using Windows.APIs;
+using User32 = Windows.APIs.User32;
 
 namespace Velvotec.Applications.Aqulina.Core
 {

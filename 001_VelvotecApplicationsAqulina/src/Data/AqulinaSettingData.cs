@@ -12,6 +12,7 @@ using Velvotec.Applications.Aqulina.Searching;
 using Windows.APIs.User32;
 using System;
 using Velvotec.Applications.Aqulina.HotKeys;
+using HotKey = Velvotec.Libraries.UI.HotKey;
 
 namespace Velvotec.Applications.Aqulina.Data {
 	/// <summary>

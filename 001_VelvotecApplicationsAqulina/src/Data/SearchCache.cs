@@ -1,7 +1,6 @@
 using System;
 using Velvotec.Applications.Aqulina.Core;
 using Velvotec.Libraries.Collections;
-using Velvotec.Libraries.SExp;
 using Velvotec.Libraries.Tree;
 
 namespace Velvotec.Applications.Aqulina.Data

@@ -1,7 +1,8 @@
 using System;
 using Windows.APIs;
+using User32 = Windows.APIs.User32;
 using Velvotec.Libraries.UI.Devices;
-using Velvotec.Applications.Aqulina.Core.Manager;
+using static Velvotec.Applications.Aqulina.Core.Manager;
 using Velvotec.Libraries.UI;
 namespace Velvotec.Applications.Aqulina.HotKeys
 {

@@ -1,6 +1,6 @@
 using System;
 using Velvotec.Libraries.UI;
-using Velvotec.Applications.Aqulina.Core.Manager;
+using static Velvotec.Applications.Aqulina.Core.Manager;
 using System.Windows.Forms;
 namespace Velvotec.Applications.Aqulina.HotKeys
 {

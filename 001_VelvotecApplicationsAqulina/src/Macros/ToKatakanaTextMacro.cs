@@ -4,7 +4,6 @@ using System.Resources;
 using System.Security.Cryptography;
 using System.Web;
 using Velvotec.Libraries;
-using Velvotec.Libraries.Persistence;
 
 using W = Windows.APIs;
 

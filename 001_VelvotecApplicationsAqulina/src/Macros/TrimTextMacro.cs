@@ -7,7 +7,6 @@ using System.Text;
 
 using Velvotec.Libraries;
 using Velvotec.Libraries.Collections;
-using Velvotec.Libraries.Persistence;
 using Velvotec.Libraries.Text;
 
 using W = Windows.APIs;

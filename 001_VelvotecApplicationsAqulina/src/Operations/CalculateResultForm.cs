@@ -9,15 +9,11 @@ using System.Windows.Forms;
 using Velvotec.Libraries;
 using Velvotec.Libraries.UI;
 using Velvotec.Libraries.UI.Windows;
-using Velvotec.Libraries.Web;
-using Velvotec.Libraries.Files;
-using Velvotec.Libraries.UI.Resources;
 using Velvotec.Libraries.Threading;
 using Velvotec.Libraries.UI.Handling;
 
 using Velvotec.Applications.Aqulina.UI;
 using Velvotec.Applications.Aqulina.Core;
-using Velvotec.Applications.Aqulina.Core.Files;
 
 using GDIColor = System.Drawing.Color;
 

@@ -17,6 +17,7 @@ namespace Velvotec.Applications.Aqulina.Operations {
     using Velvotec.Applications.Aqulina.UI;
 
     using Process = System.Diagnostics.Process;
+    using Clipboard = System.Windows.Forms.Clipboard;
 
     /// <summary>
     /// サブメニューフォーム

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Velvotec.Assertions;
-using Velvotec.Assertions.Expects;
+using static Velvotec.Assertions.Expects;
 using Velvotec.Libraries;
 using Velvotec.Libraries.Text;
 using Velvotec.Libraries.Tree;

@@ -13,7 +13,7 @@ using Velvotec.Libraries.UI;
 using Velvotec.Libraries.UI.Devices;
 using Velvotec.Libraries.UI.Windows;
 using Velvotec.Libraries.Collections;
-using Velvotec.Applications.Aqulina.Core.Manager;
+using static Velvotec.Applications.Aqulina.Core.Manager;
 
 namespace Velvotec.Applications.Aqulina.UI {
     /// <summary>
@@ -82,7 +82,7 @@ namespace Velvotec.Applications.Aqulina.UI {
                 // The format checks run in the same order as in calculatePanelSize; keep them
                 // matched so the measured size fits what gets drawn.
                 if(Clipboard.ContainsAudio()) {
-                    anEventArgs.Graphics.DrawImage(Resources.SoundWaveImage, panelInnerRect, 0, 0, Resources.SoundWaveImage.Size.Width, Resources.SoundWaveImage.Size.Height, GraphicsUnit.Pixel);
+                    anEventArgs.Graphics.DrawImage(Core.Manager.Resources.SoundWaveImage, panelInnerRect, 0, 0, Core.Manager.Resources.SoundWaveImage.Size.Width, Core.Manager.Resources.SoundWaveImage.Size.Height, GraphicsUnit.Pixel);
                     TextRenderer.DrawText(anEventArgs.Graphics, "音声形式", controlFont, panelInnerRect, Settings.InputFormTextForeColor, TextFormatFlags.EndEllipsis);
                 } else if(Clipboard.ContainsFileDropList() == true) {
                     var drops = Velvotec.Libraries.Environments.Clipboard.GetFileDropPaths();
@@ -116,7 +116,7 @@ namespace Velvotec.Applications.Aqulina.UI {
             Size panelSize = Size.Empty;
             try {
                 if(Clipboard.ContainsAudio()) {
-                    var image = Resources.SoundWaveImage;
+                    var image = Core.Manager.Resources.SoundWaveImage;
                     panelSize = image.Size;
                 } else if(Clipboard.ContainsFileDropList() == true) {
                     var drops = Velvotec.Libraries.Environments.Clipboard.GetFileDropPaths();

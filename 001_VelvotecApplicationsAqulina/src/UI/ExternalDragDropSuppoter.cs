@@ -9,10 +9,10 @@ using Velvotec.Libraries;
 using Velvotec.Libraries.UI;
 using Velvotec.Libraries.UI.Tree;
 using Velvotec.Libraries.UI.Commands;
-using Velvotec.Libraries.UI.Documents.Viewers;
 using Velvotec.Libraries.Text;
 using Velvotec.Libraries.Tree;
 using Velvotec.Libraries.IO;
+using Shortcut = Velvotec.Libraries.IO.Shortcut;
 using Velvotec.Applications.Aqulina.Core;
 
 namespace Velvotec.Applications.Aqulina.UI

@@ -12,11 +12,10 @@ namespace Velvotec.Applications.Aqulina.UI {
 	using Velvotec.Libraries;
 	using Velvotec.Libraries.Collections;
 	using Velvotec.Libraries.Environments;
-	using Velvotec.Libraries.Diagnostic.Exception;
+	using Clipboard = System.Windows.Forms.Clipboard;
 	using Velvotec.Libraries.Tree;
 	using Velvotec.Libraries.Threading;
 	using Velvotec.Libraries.UI;
-	using Velvotec.Libraries.UI.Controls;
 	using Velvotec.Libraries.UI.Windows;
 
 

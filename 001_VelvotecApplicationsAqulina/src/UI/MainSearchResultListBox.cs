@@ -1,4 +1,3 @@
-using Velvotec.Libraries.Core;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;

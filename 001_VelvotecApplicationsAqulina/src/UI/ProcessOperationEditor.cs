@@ -5,7 +5,6 @@ using Velvotec.Applications.Aqulina.Core;
 using System.Diagnostics;
 using System.ComponentModel;
 using Velvotec.Libraries.Collections;
-using Velvotec.Libraries.Runtime;
 
 namespace Velvotec.Applications.Aqulina.UI {
     public partial class ProcessOperationEditor : UserControl, IEditor

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Velvotec.Applications.Aqulina.Core;
 using Velvotec.Libraries.IO;
-using QuickList_s.Core;
-using Utility_;
 
 namespace Velvotec.Applications.Aqulina.UI
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Velvotec.Applications.Aqulina.Core;
-using Velvotec.Libraries.Collection;
 using Velvotec.Libraries.Runtimes.Serialization;
 
 using Encoding = System.Text.Encoding;

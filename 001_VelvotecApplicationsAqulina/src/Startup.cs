@@ -1,0 +1,48 @@
+using System;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Ipc;
+using System.Windows.Forms;
+using Velvotec.Applications.Aqulina.Core;
+
+namespace Velvotec.Applications.Aqulina
+{
+    /// <summary>
+    /// アプリケーションの開始点です。
+    /// </summary>
+    public static class Startup
+    {
+        private static IpcChannel _channel = null;
+
+        /// <summary>
+        /// 起動が完了した時に発行されるイベント。
+        /// </summary>
+        public static event EventHandler Started;
+
+        [STAThread]
+        public static void Main()
+        {
+            _channel = new IpcChannel(Manager.ApplicationName + Environment.UserName);
+            ChannelServices.RegisterChannel(_channel, false);
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Manager.ShowTrayIcon();
+        }
+
+        public static void OnStarted(EventArgs anEventArgs)
+        {
+            if (Started != null)
+                Started(null, anEventArgs);
+        }
+
+        /// <summary>
+        /// Main で登録したチャネルを解放します。
+        /// </summary>
+        public static void UnregsterChannel()
+        {
+            if (_channel == null)
+                return;
+            ChannelServices.UnregisterChannel(_channel);
+            _channel = null;
+        }
+    }
+}
