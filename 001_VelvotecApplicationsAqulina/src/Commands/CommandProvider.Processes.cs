@@ -521,9 +521,7 @@ namespace Velvotec.Applications.Aqulina.Commands{
 				Libraries.IO.File file = null;
 				bool withErrors = false;
 
-				// A path that is neither an existing file nor an existing directory leaves file
-				// null; it then reaches the else branch below and fails on file.IsShortcut, so
-				// callers should pass only paths that exist.
+				// A path that is neither an existing file nor an existing directory is skipped.
 				if ( System.IO.File.Exists(path) == true ){
 
 					try{
@@ -533,7 +531,7 @@ namespace Velvotec.Applications.Aqulina.Commands{
 					}
 				}
 
-				if ( withErrors == true ){
+				if ( withErrors == true || ( file == null && System.IO.Directory.Exists(path) == false ) ){
 					continue;
 				}
 
@@ -553,7 +551,7 @@ namespace Velvotec.Applications.Aqulina.Commands{
 					if ( file.IsShortcut == true && file.IsInternetShortcut == false ){
 
 						try{
-							var shortcut = (Libraries.IO.Shortcut)file;
+							var shortcut = new Libraries.IO.Shortcut(path);
 
 							operation.FilePath = shortcut.TargetFile;
 							operation.ArgumentString = shortcut.Arguments;
@@ -568,7 +566,7 @@ namespace Velvotec.Applications.Aqulina.Commands{
 
 					}else if ( file.IsInternetShortcut == true ){
 
-						var is_file = (Libraries.IO.InternetShortCut)file;
+						var is_file = new Libraries.IO.InternetShortCut(path);
 
 						operation.FilePath = is_file.Url;
 						operationContainerItem.Name = is_file.Name;

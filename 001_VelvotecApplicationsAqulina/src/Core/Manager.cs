@@ -769,15 +769,13 @@ namespace Velvotec.Applications.Aqulina.Core
                             element.ChildElements.RemoveAt(element.ChildElements.LastIndex);
                         }
                         // Width of the prefix plus the timestamp block; with a prefix "clip" the
-                        // length is 4 + 21 = 25, so Substring(24, …) starts just after the space
-                        // following the time. The remaining length is the name length minus 25,
-                        // which drops one trailing character from both names compared.
+                        // length is 4 + 21 = 25, so Substring(25, …) is the text after the time.
                         var length = recent.PrefixString.Length + " 0000/00/00 00:00:00 ".Length;
                         // Compares the text part of the newest history entry with the new one so
                         // that copying the same text twice in a row adds no duplicate entry; with
                         // no children the comparison is skipped.
-                        var existsName = element.HasChild ? element.FirstChild.Name.Substring(length - 1, element.FirstChild.Name.Length - length) : "";
-                        var currentName = newValue.Name.Substring(length - 1, newValue.Name.Length - length);
+                        var existsName = element.HasChild ? element.FirstChild.Name.Substring(length, element.FirstChild.Name.Length - length) : "";
+                        var currentName = newValue.Name.Substring(length, newValue.Name.Length - length);
                         if (element.HasChild && existsName == currentName)
                         {
                             return;
@@ -1477,7 +1475,7 @@ namespace Velvotec.Applications.Aqulina.Core
                 MainSearchResultForm.Hide();
                 if (results.IsEmpty && 0 < keyword.Length)
                 {
-                    CalculateResultForm.InitializeBy(keyword);
+                    CalculateResultForm.InitializeBy(MainSearchForm.Text);
                 }
             }
             FormExtender.Active(MainSearchForm);

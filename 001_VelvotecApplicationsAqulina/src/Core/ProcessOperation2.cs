@@ -31,8 +31,7 @@ namespace Velvotec.Applications.Aqulina.Core
 		/// </summary>
 		public ProcessWindowStyle WindowStyle
 		{
-			// Window style, URL encoding and the cancel flag are NonSerialized, so after
-			// deserialization they come back as Normal, false and false.
+			// The cancel flag is NonSerialized, so after deserialization it comes back as false.
 			get { return _showStyleKind; }
 			set
  {
@@ -233,6 +232,7 @@ return "通常";
 			}
 
 			Manager.IsProcessingClipboard = true;
+			_isCancelOperation = false;
 
 			// 選択文字列を取得する。
 			string selectionText = "";
@@ -625,8 +625,7 @@ return "通常";
 					{
 						editForm.Close();
 
-						// The flag is never reset here, so after one cancelled prompt every later
-						// Operate on this instance also stops at the cancel checks.
+						// Operate clears the flag again at its next start.
 						_isCancelOperation = true;
 						return aParameterText;
 					}
@@ -653,7 +652,6 @@ return "通常";
 		/// <summary>
 		/// ウィンドウスタイル種類
 		/// </summary>
-		[NonSerialized]
 		private ProcessWindowStyle _showStyleKind;
 
 		/// <summary>
@@ -669,7 +667,6 @@ return "通常";
 		/// <summary>
 		/// URLエンコードを有効にする場合はtrue、URLエンコードを無効にする場合はfalseです。
 		/// </summary>
-		[NonSerialized]
 		private bool _isValiableUrlEncode;
 
 		/// <summary>

@@ -93,8 +93,13 @@ namespace Velvotec.Applications.Aqulina.Data
 
         public void Initialize()
         {
+            Initialize(Manager.Settings.ExtensionHotKeyItems);
+        }
+
+        public void Initialize(List<HotKeyItem2> someItems)
+        {
             myListView.Items.Clear();
-            foreach (HotKeyItem2 item in Manager.Settings.ExtensionHotKeyItems)
+            foreach (HotKeyItem2 item in someItems)
             {
                 ListViewItem viewItem = new ListViewItem();
                 viewItem.Tag = item;
@@ -105,11 +110,6 @@ namespace Velvotec.Applications.Aqulina.Data
                 viewItem.SubItems.Add(new ListViewItem.ListViewSubItem());
                 viewItem.SubItems[1].Text = item.OperationFullPath;
             }
-        }
-
-        public void Initialize(List<HotKeyItem> someItems)
-        {
-            Initialize();
         }
         /// <summary>
         /// Stored order is display order, so the up and down buttons decide hotkey order. Every
@@ -225,7 +225,7 @@ namespace Velvotec.Applications.Aqulina.Data
             DialogResult result = MessageBox.Show("このページの値を規定値へ戻します。\r\nよろしいですか？", "確認",  MessageBoxButtons.OKCancel);
             if (result == DialogResult.Cancel) { return; }
             AqulinaSettingData data = new AqulinaSettingData(Manager.CurrentDirectory);
-            Initialize(data.HotKeyItems);
+            Initialize(data.ExtensionHotKeyItems);
             
         }
 

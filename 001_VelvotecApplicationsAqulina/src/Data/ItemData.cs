@@ -142,8 +142,8 @@ namespace Velvotec.Applications.Aqulina.Data
 		
 		public void Execute(string anOperationFullName)
 		{
-			// The lowered full path is also the key into RecentUsingDictionary, so use counts are
-			// shared across every casing of the same path.
+			// The path is matched in lower case; the use count is kept under the item's own FullPath,
+			// the key Manager sorts the results by.
 			anOperationFullName = anOperationFullName.ToLower();
 			
 			var theMatchedItem = TreeModel.Find((TreeElement<IItem> item) =>
@@ -164,6 +164,7 @@ namespace Velvotec.Applications.Aqulina.Data
 			
 			var theOperationContainerItem = theMatchedItem.Value as OperationContainerItem;
 			theOperationContainerItem.Operate();
+			anOperationFullName = theMatchedItem.FullPath;
 			
 			// The count is incremented in place, or started at 1 the first time, and then saved
 			// immediately so the count persists even if the application exits later without
@@ -195,7 +196,7 @@ namespace Velvotec.Applications.Aqulina.Data
 			}
 			
 			var theContainerItem = theMatchedItem.Value as OperationContainerItem;
-			if (theContainerItem.Operations.IsEmpty == true) {
+			if (theContainerItem == null || theContainerItem.Operations.IsEmpty == true) {
 				return;
 			}
 			// Only the first operation is used to find the folder. When the path is a directory it
@@ -506,8 +507,7 @@ namespace Velvotec.Applications.Aqulina.Data
 			theMatchedItem.Remove();
 			
 			Save();
-			// Cached results refer to tree elements, and Save replaces the tree, so the cache must
-			// be dropped after any change.
+			// Cached results refer to tree elements, so the cache must be dropped after any change.
 			Caches.Clear();
 		}
 		
@@ -524,14 +524,6 @@ namespace Velvotec.Applications.Aqulina.Data
 		
 		public override void Save()
 		{
-			// The tree is round-tripped through the editor form and the rebuilt model replaces the
-			// current one before it is written. Existing references to the old model therefore
-			// become stale.
-			Manager.OperationTreeEditorForm.InitializeBy(TreeModel);
-			var theNewData = Manager.OperationTreeEditorForm.BuildData();
-			
-			_treeModel = theNewData;
-			
 			Backup();
 			TreeModel.Save();
 		}

@@ -46,6 +46,7 @@ namespace Velvotec.Applications.Aqulina.Data {
             // TabStop is off, so Tab skips the tree view.
             myMainTreeView.TabStop = false;
             dragDropSupporter.Support();
+            dragDropSupporter.DropFile += (sender, args) => this.OnDropFile(args);
             this.myMainTreeView.ContextMenuStrip = this.myTreeViewContextMenuStrip;
             this.myMainTreeView.Dock = DockStyle.Fill;
             // AllowDrop is needed for drops to reach the tree view at all; LabelEdit allows

@@ -61,6 +61,7 @@ namespace Velvotec.Applications.Aqulina.Data
             myContentPanel.Add(CacheSettingPanel);
             myContentPanel.Add(MirroringSettingPanel);
             myContentPanel.Add(ClipboardSettingPanel);
+            myContentPanel.Add(PastingExtensionSettingPanel);
 
             // All pages share the panel's top-left corner, so whichever one is brought forward
             // appears in the same place.
@@ -740,6 +741,7 @@ namespace Velvotec.Applications.Aqulina.Data
             System.Windows.Forms.ListViewItem listViewItem7 = new System.Windows.Forms.ListViewItem("キャッシュ", 4);
             System.Windows.Forms.ListViewItem listViewItem8 = new System.Windows.Forms.ListViewItem("ミラーリング", 5);
             System.Windows.Forms.ListViewItem listViewItem9 = new System.Windows.Forms.ListViewItem("クリップボード", 6);
+            System.Windows.Forms.ListViewItem listViewItem10 = new System.Windows.Forms.ListViewItem("貼り付け拡張", 6);
             System.ComponentModel.ComponentResourceManager res = new System.ComponentModel.ComponentResourceManager(typeof(SettingForm));
             Velvotec.Libraries.UI.NullLayoutEngine nullLayoutEngine1 = new Velvotec.Libraries.UI.NullLayoutEngine();
             this.myContentListView = new System.Windows.Forms.ListView();
@@ -768,7 +770,8 @@ namespace Velvotec.Applications.Aqulina.Data
             listViewItem6,
             listViewItem7,
             listViewItem8,
-            listViewItem9});
+            listViewItem9,
+            listViewItem10});
             this.myContentListView.Location = new System.Drawing.Point(0, 0);
             this.myContentListView.MultiSelect = false;
             this.myContentListView.Name = "myContentListView";

@@ -107,8 +107,8 @@ namespace Velvotec.Applications.Aqulina.Operations {
                 myListBox.SelectedIndex = indexFromPoint;
             };
             this.myListBox.GotFocus += myListBoxOnGotFocus;
-            // Return on a leaf runs it. A branch does nothing here; its submenu opens with Right
-            // or a left click.
+            // Return on a leaf runs it (Shift+Return opens its folder instead). A branch does
+            // nothing here; its submenu opens with Right or a left click.
             this.myListBox.KeyDown += delegate (object sender, KeyEventArgs args) {
                 if (SelectedElement == null) {
                     return;
@@ -117,7 +117,7 @@ namespace Velvotec.Applications.Aqulina.Operations {
                     return;
                 }
 
-                if (args.KeyCode == Keys.Return) {
+                if (args.KeyCode == Keys.Return && !args.Shift) {
                     this.ExecuteItem();
                 }
             };

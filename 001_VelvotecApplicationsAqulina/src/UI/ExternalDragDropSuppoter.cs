@@ -30,10 +30,10 @@ namespace Velvotec.Applications.Aqulina.UI
         {
             Point Pt = (this.View as Control).PointToClient(new Point(args.X, args.Y));
             TreeNode Node = (this.View as TreeView).GetNodeAt(Pt);
-            // Outside any node nothing can be dropped.
+            // Outside any node only files can be dropped; they are added at the root through DropFile.
             if (Node == null)
             {
-                args.Effect = DragDropEffects.None;
+                args.Effect = args.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
                 return;
             }
             Node.EnsureVisible();
@@ -98,6 +98,15 @@ namespace Velvotec.Applications.Aqulina.UI
             if (args.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 TreeNode Node = (this.View as TreeView).GetNodeAt((this.View as Control).PointToClient(new Point(args.X, args.Y)));
+                if (Node == null)
+                {
+                    var TheHandler = EventHandlers["DropFile"] as EventHandler<FileDropEventArgs>;
+                    foreach (string FilePath in (string[])args.Data.GetData(DataFormats.FileDrop))
+                    {
+                        if (TheHandler != null) TheHandler(this, new FileDropEventArgs(FilePath));
+                    }
+                    return;
+                }
                 (this.View as TreeView).SelectedNode = Node;
                 // Dropping onto an item rather than a folder adds nothing.
                 TreeElement<IItem> Item = (TreeElement<IItem>)Node.Tag;
@@ -249,8 +258,7 @@ namespace Velvotec.Applications.Aqulina.UI
             {
                 return false;
             }
-            // Refuses a target that is a direct child of the source, so a folder cannot be moved
-            // into itself.
+            // Refuses a target anywhere below the source, so a folder cannot be moved into itself.
             foreach (TreeNode aNode in aSourceNode.Nodes)
             {
                 if (aNode.FullPath == aTargetFolderNode.FullPath)
@@ -259,7 +267,7 @@ namespace Velvotec.Applications.Aqulina.UI
                 }
                 if (aNode.Nodes.Count > 0)
                 {
-                    if (IsDraggable(aNode, aSourceNode) == false)
+                    if (IsDraggable(aNode, aTargetFolderNode) == false)
                     {
                         return false;
                     }

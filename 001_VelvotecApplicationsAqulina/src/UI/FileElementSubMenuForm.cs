@@ -140,11 +140,11 @@ namespace Velvotec.Applications.Aqulina.UI
 
             this.myListBox.KeyDown += delegate (object sender, KeyEventArgs args)
             {
-                // The whole chain of menus is closed before the selected path is started.
+                // The selected path is started, then the whole chain of menus is closed.
                 if (args.KeyCode == Keys.Enter)
                 {
-                    this.CloseAll();
                     Process.Start(myListBox.SelectedItem.ToString());
+                    this.CloseAll();
                 }
             };
 
@@ -1375,7 +1375,6 @@ namespace Velvotec.Applications.Aqulina.UI
             this.myListBox.Size = new Size(69, 40);
             this.myListBox.TabIndex = 0;
             this.myListBox.MouseUp += new MouseEventHandler(this.myListBox_MouseUp);
-            this.myListBox.MouseDoubleClick += new MouseEventHandler(this.myListBox_MouseDoubleClick);
             this.myListBox.MouseHover += new EventHandler(this.myListBox_MouseHover);
             this.myListBox.MouseClick += new MouseEventHandler(this.myListBox_MouseClick);
             this.myListBox.MouseEnter += new EventHandler(this.myListBox_MouseEnter);

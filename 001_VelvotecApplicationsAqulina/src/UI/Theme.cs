@@ -47,6 +47,7 @@ namespace Velvotec.Applications.Aqulina.UI
 		protected Theme(SerializationInfo anInfo, StreamingContext aContext)
 		{
 			_inputFormFont = (Font)anInfo.GetValue("InputFormFont", typeof(Font));
+			_summaryFont = (Font)anInfo.GetValue("SummaryFont", typeof(Font));
 			_inputFormTextForeColor = (Color)anInfo.GetValue("InputFormTextForeColor", typeof(Color));
 			_inputFormTextBackColor = (Color)anInfo.GetValue("InputFormTextBackColor", typeof(Color));
 			_inputFormBorderColor = (Color)anInfo.GetValue("InputFormBorderColor", typeof(Color));

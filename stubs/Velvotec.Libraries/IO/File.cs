@@ -64,11 +64,9 @@ namespace Velvotec.Libraries.IO {
 			return !IsExists;
 		}
 
-		/// <summary>Copies the file into the folder under the same name, keeping its last write time.</summary>
+		/// <summary>Copies the file into the folder under the same name (File.Copy keeps the last write time).</summary>
 		public void CopyTo( Directory aDirectory, bool isOverwrite ) {
-			var theTarget = Path.Combine( aDirectory.FullName, Name );
-			System.IO.File.Copy( myFullName, theTarget, isOverwrite );
-			System.IO.File.SetLastWriteTime( theTarget, LastWriteTime );
+			System.IO.File.Copy( myFullName, Path.Combine( aDirectory.FullName, Name ), isOverwrite );
 		}
 
 		/// <summary>Writes a shell link (.lnk) to this file into the temporary folder, named after the file.</summary>
