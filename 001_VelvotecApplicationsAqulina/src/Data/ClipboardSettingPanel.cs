@@ -282,7 +282,7 @@ namespace Velvotec.Applications.Aqulina.Data
             this.label9.AutoSize = true;
             this.label9.Location = new System.Drawing.Point(35, 153);
             this.label9.Name = "label9";
-            this.label9.Text = "通知を自動で消すまでの時間 ( 0 で消さない )";
+            this.label9.Text = "通知を自動で消すまでの時間";
             // myAutoCloseMillisecondNumericUpDown
             this.myAutoCloseMillisecondNumericUpDown.Increment = 100;
             this.myAutoCloseMillisecondNumericUpDown.Location = new System.Drawing.Point(248, 151);
@@ -294,7 +294,7 @@ namespace Velvotec.Applications.Aqulina.Data
             this.label10.AutoSize = true;
             this.label10.Location = new System.Drawing.Point(314, 153);
             this.label10.Name = "label10";
-            this.label10.Text = "ミリ秒";
+            this.label10.Text = "ミリ秒 ( 0 の場合は消さない )";
             // myEnabledFeedoutCheckBox
             this.myEnabledFeedoutCheckBox.AutoSize = true;
             this.myEnabledFeedoutCheckBox.Location = new System.Drawing.Point(37, 177);

@@ -37,14 +37,14 @@ namespace Velvotec.Applications.Aqulina.Macros {
         /// </summary>
         /// <exception cref="FormatException">書式が正しくありません。</exception>
         public string Build() {
-            return Number(_targetText, myFormatTextBox.Text, (long)myStartNumericUpDown.Value, (long)myStepNumericUpDown.Value);
+            return numberLines(_targetText, myFormatTextBox.Text, (long)myStartNumericUpDown.Value, (long)myStepNumericUpDown.Value);
         }
 
         /// <summary>
         /// 各行の先頭に連番を挿入します。改行で終わる文字列の最後の空行には番号を付けません。
         /// 改行は元の文字列のもの(CRLF があれば CRLF、なければ LF)を使います。
         /// </summary>
-        private static string Number(string aText, string aFormat, long aStart, long aStep) {
+        private static string numberLines(string aText, string aFormat, long aStart, long aStep) {
             string newLine = aText.Contains("\r\n") ? "\r\n" : "\n";
             string[] lines = aText.Replace("\r\n", "\n").Split('\n');
             int count = lines.Length;

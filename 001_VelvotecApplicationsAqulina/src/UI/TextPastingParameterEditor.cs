@@ -11,7 +11,7 @@ namespace Velvotec.Applications.Aqulina.UI
 {
     /// <summary>
     /// テキスト貼り付けのパラメータ一覧を編集するコントロールです。パラメータごとに一行、
-    /// 名前・マクロ・書式・編集可否を並べます。
+    /// 名前・マクロ・貼り付け時に入力するかどうか・書式を並べます。
     /// </summary>
     public class TextPastingParameterEditor : UserControl
     {
@@ -24,6 +24,10 @@ namespace Velvotec.Applications.Aqulina.UI
         /// 行を組み立てている間は true にして、コントロールの変更を編集として扱いません。
         /// </summary>
         private bool _isBuildingRows;
+        /// <summary>
+        /// 行ごとのコントロール(名前・マクロ・入力の有無・書式)です。
+        /// </summary>
+        private readonly System.Collections.Generic.List<Control[]> _rows = new System.Collections.Generic.List<Control[]>();
         private EventHandlerList _eventHanders;
         #endregion
 
@@ -136,11 +140,13 @@ namespace Velvotec.Applications.Aqulina.UI
                     myRowPanel.Controls.RemoveAt(0);
                     control.Dispose();
                 }
+                _rows.Clear();
                 myEmptyLabel.Visible = _parameters.Count == 0;
                 for (int i = 0; i < _parameters.Count; i++)
                 {
                     addRow(i, _parameters[i]);
                 }
+                layoutColumns();
             }
             finally
             {
@@ -150,7 +156,7 @@ namespace Velvotec.Applications.Aqulina.UI
         }
 
         /// <summary>
-        /// フォントが変わると見出しが拡大縮小されるので、行も作り直して見出しの位置へ揃えます。
+        /// フォントが変わると行の高さも変わるので、行を作り直します。
         /// </summary>
         protected override void OnFontChanged(EventArgs e)
         {
@@ -161,25 +167,25 @@ namespace Velvotec.Applications.Aqulina.UI
             }
         }
 
+        private void myRowPanel_Resize(object sender, EventArgs e)
+        {
+            layoutColumns();
+        }
+
         /// <summary>
-        /// 一行分のコントロールを作ります。各列の位置と幅は見出しのラベルに揃えます。
+        /// 一行分のコントロールを作ります。位置と幅は layoutColumns で決めます。
         /// </summary>
         private void addRow(int anIndex, TextPastingParameter aParameter)
         {
-            int top = anIndex * RowHeight + 2;
-
             var nameLabel = new Label();
             nameLabel.AutoEllipsis = true;
-            nameLabel.Location = new Point(myNameHeaderLabel.Left, top + 3);
-            nameLabel.Size = new Size(myNameHeaderLabel.Width, RowHeight - 6);
+            nameLabel.TextAlign = ContentAlignment.MiddleLeft;
             nameLabel.Text = aParameter.Name;
             myToolTip.SetToolTip(nameLabel, aParameter.ToString());
 
             var macroComboBox = new ComboBox();
             macroComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             macroComboBox.DisplayMember = "JapaneseName";
-            macroComboBox.Location = new Point(myMacroHeaderLabel.Left, top);
-            macroComboBox.Width = myMacroHeaderLabel.Width;
             foreach (ITextMacro macro in TextMacroProvider.Macros)
             {
                 macroComboBox.Items.Add(macro);
@@ -189,16 +195,13 @@ namespace Velvotec.Applications.Aqulina.UI
                 }
             }
 
-            var formatTextBox = new TextBox();
-            formatTextBox.Location = new Point(myFormatHeaderLabel.Left, top);
-            formatTextBox.Width = myFormatHeaderLabel.Width;
-            formatTextBox.Text = aParameter.FormatString;
-
             var editableCheckBox = new CheckBox();
-            editableCheckBox.Location = new Point(myEditableHeaderLabel.Left + 5, top + 2);
             editableCheckBox.Size = new Size(16, 16);
             editableCheckBox.Checked = aParameter.IsEditable;
             myToolTip.SetToolTip(editableCheckBox, "貼り付け時に値を入力して編集します。");
+
+            var formatTextBox = new TextBox();
+            formatTextBox.Text = aParameter.FormatString;
 
             updateMacroState(macroComboBox, formatTextBox);
 
@@ -229,8 +232,52 @@ namespace Velvotec.Applications.Aqulina.UI
 
             myRowPanel.Controls.Add(nameLabel);
             myRowPanel.Controls.Add(macroComboBox);
-            myRowPanel.Controls.Add(formatTextBox);
             myRowPanel.Controls.Add(editableCheckBox);
+            myRowPanel.Controls.Add(formatTextBox);
+            _rows.Add(new Control[] { nameLabel, macroComboBox, editableCheckBox, formatTextBox });
+        }
+
+        /// <summary>
+        /// 列を幅に合わせて並べます。左からパラメータ名・マクロ・入力の有無・書式で、
+        /// 書式の欄が残りの幅を使います。見出しも同じ位置へ揃えます。
+        /// </summary>
+        private void layoutColumns()
+        {
+            if (myRowPanel == null) { return; }
+            // The width leaves room for the vertical scroll bar once the rows overflow, so no
+            // horizontal scroll bar appears.
+            int rowHeight = RowHeight;
+            bool hasScrollBar = myRowPanel.Height < _rows.Count * rowHeight + 4;
+            int width = Math.Max(200, myRowPanel.Width - (hasScrollBar ? SystemInformation.VerticalScrollBarWidth : 0) - 2);
+            int editableWidth = Math.Max(24, TextRenderer.MeasureText(myEditableHeaderLabel.Text, Font).Width + 6);
+            int nameLeft = 3;
+            int nameWidth = (width - editableWidth) * 24 / 100;
+            int macroLeft = nameLeft + nameWidth + 3;
+            int macroWidth = (width - editableWidth) * 36 / 100;
+            int editableLeft = macroLeft + macroWidth + 3;
+            int formatLeft = editableLeft + editableWidth + 3;
+            int formatWidth = Math.Max(20, width - formatLeft - 3);
+
+            myHeaderPanel.Height = Font.Height + 6;
+            setBounds(myNameHeaderLabel, nameLeft, 3, nameWidth, Font.Height + 2);
+            setBounds(myMacroHeaderLabel, macroLeft, 3, macroWidth, Font.Height + 2);
+            setBounds(myEditableHeaderLabel, editableLeft, 3, editableWidth, Font.Height + 2);
+            setBounds(myFormatHeaderLabel, formatLeft, 3, formatWidth, Font.Height + 2);
+
+            for (int i = 0; i < _rows.Count; i++)
+            {
+                int top = myRowPanel.AutoScrollPosition.Y + i * rowHeight + 2;
+                Control[] row = _rows[i];
+                setBounds(row[0], nameLeft, top, nameWidth, rowHeight - 4);
+                setBounds(row[1], macroLeft, top, macroWidth, row[1].Height);
+                setBounds(row[2], editableLeft + (editableWidth - row[2].Width) / 2, top + (row[1].Height - row[2].Height) / 2, row[2].Width, row[2].Height);
+                setBounds(row[3], formatLeft, top, formatWidth, row[3].Height);
+            }
+        }
+
+        private static void setBounds(Control aControl, int aLeft, int aTop, int aWidth, int aHeight)
+        {
+            aControl.SetBounds(aLeft, aTop, aWidth, aHeight);
         }
 
         /// <summary>
@@ -355,7 +402,7 @@ namespace Velvotec.Applications.Aqulina.UI
             // 
             // myFormatHeaderLabel
             // 
-            this.myFormatHeaderLabel.Location = new System.Drawing.Point(209, 4);
+            this.myFormatHeaderLabel.Location = new System.Drawing.Point(249, 4);
             this.myFormatHeaderLabel.Name = "myFormatHeaderLabel";
             this.myFormatHeaderLabel.Size = new System.Drawing.Size(96, 14);
             this.myFormatHeaderLabel.TabIndex = 2;
@@ -363,9 +410,9 @@ namespace Velvotec.Applications.Aqulina.UI
             // 
             // myEditableHeaderLabel
             // 
-            this.myEditableHeaderLabel.Location = new System.Drawing.Point(305, 4);
+            this.myEditableHeaderLabel.Location = new System.Drawing.Point(209, 4);
             this.myEditableHeaderLabel.Name = "myEditableHeaderLabel";
-            this.myEditableHeaderLabel.Size = new System.Drawing.Size(40, 14);
+            this.myEditableHeaderLabel.Size = new System.Drawing.Size(37, 14);
             this.myEditableHeaderLabel.TabIndex = 3;
             this.myEditableHeaderLabel.Text = "入力";
             // 
@@ -377,6 +424,7 @@ namespace Velvotec.Applications.Aqulina.UI
             this.myRowPanel.Name = "myRowPanel";
             this.myRowPanel.Size = new System.Drawing.Size(347, 180);
             this.myRowPanel.TabIndex = 1;
+            this.myRowPanel.Resize += new System.EventHandler(this.myRowPanel_Resize);
             // 
             // myEmptyLabel
             // 

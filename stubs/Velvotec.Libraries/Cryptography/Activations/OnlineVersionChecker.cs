@@ -1,0 +1,23 @@
+// Stand-in for the maker's library (Velvotec.Libraries.Cryptography.Activations): the online version check, which contacts nothing and finds no newer version.
+using System;
+
+namespace Velvotec.Libraries.Cryptography.Activations {
+	public class OnlineVersionChecker {
+		private readonly string myExecutablePath;
+		private readonly string myApplicationName;
+		private readonly Version myVersion;
+		private readonly string myUrl;
+
+		public OnlineVersionChecker(string anExecutablePath, string anApplicationName, Version aVersion, string anUrl) {
+			myExecutablePath = anExecutablePath;
+			myApplicationName = anApplicationName;
+			myVersion = aVersion;
+			myUrl = anUrl;
+		}
+
+		/// <summary>新しい版があるか調べます。どこにも接続せず、新しい版は見つかりません (false)。</summary>
+		public bool Check() {
+			return false;
+		}
+	}
+}
