@@ -79,8 +79,8 @@ namespace Velvotec.Applications.Aqulina.Macros {
 
             // バッファの最後が改行だったら
             if (builder.ToString().EndsWith(System.Environment.NewLine)) {
-                // 最後のカレットリターンコード2文字分はいらん
-                return builder.ToString(0, builder.Length - 2);
+                // 最後の改行はいらん
+                return builder.ToString(0, builder.Length - System.Environment.NewLine.Length);
             }
             return builder.ToString();
         }
