@@ -89,13 +89,12 @@ namespace Velvotec.Applications.Aqulina.Data
         }
 
         /// <summary>
-        /// Writes every control back into aData. A hotkey box that holds no hotkey leaves the
-        /// setting as it is.
+        /// Writes every control back into aData.
         /// </summary>
         public void Apply(AqulinaSettingData aData)
         {
-            aData.HotKey = myHotKeyInputBox.HotKey ?? aData.HotKey;
-            aData.OperationTreeMenuHotKey = myOperationTreeMenuHotKeyInputBox.HotKey ?? aData.OperationTreeMenuHotKey;
+            aData.HotKey = myHotKeyInputBox.HotKey;
+            aData.OperationTreeMenuHotKey = myOperationTreeMenuHotKeyInputBox.HotKey;
             aData.OperationSubMenuShowMouseKind = (HotKeys.OperationSubMenuShowMouseKind)myOperationSubMenuShowMouseKindComboBox.SelectedIndex;
 
             aData.DiamondPreviousKey = (Keys)myDiamondPreviousKeyComboBox.SelectedItem;

@@ -35,13 +35,13 @@ namespace Velvotec.Applications.Aqulina.Data
         }
 
         /// <summary>
-        /// Writes every box back into aData. A box that holds no hotkey leaves the setting as it is.
+        /// Writes every box back into aData.
         /// </summary>
         public void Apply(AqulinaSettingData aData)
         {
-            aData.ShortcutPastingHotKey = myShortcutPastingHotKeyInputBox.HotKey ?? aData.ShortcutPastingHotKey;
-            aData.DirectPastingHotKey = myDirectPastingHotKeyInputBox.HotKey ?? aData.DirectPastingHotKey;
-            aData.ReplacableDirectPastingHotKey = myReplacableDirectPastingHotKeyInputBox.HotKey ?? aData.ReplacableDirectPastingHotKey;
+            aData.ShortcutPastingHotKey = myShortcutPastingHotKeyInputBox.HotKey;
+            aData.DirectPastingHotKey = myDirectPastingHotKeyInputBox.HotKey;
+            aData.ReplacableDirectPastingHotKey = myReplacableDirectPastingHotKeyInputBox.HotKey;
         }
 
         private void myRestoreButton_Click(object sender, EventArgs e)

@@ -20,8 +20,8 @@ namespace Velvotec.Applications.Aqulina.Data
     {
         /// <summary>
         /// Each page panel field is filled on the first read of its property and reused after that.
-        /// The constructor reads every page property except the pasting-extension one, so those
-        /// fields are non-null once the form exists.
+        /// The constructor reads every page property, so those fields are non-null once the form
+        /// exists.
         /// </summary>
         private Font _usingFont;
         private ZenpanSettingPanel _zenpanSettingPanel;

@@ -14,6 +14,7 @@ namespace Velvotec.Libraries.UI.Devices {
 		private static EventHandler<KeyboardEventArgs> myKeyDown;
 		private static bool myIsWindowsKeyDown;
 		private static int mySendingDepth;
+		private static Keys myReleasedModifiers;
 
 		/// <summary>キーが押されたとき発生します。Handled を true にするとキーは握りつぶされます。</summary>
 		public static event EventHandler<KeyboardEventArgs> KeyDown {
@@ -28,7 +29,7 @@ namespace Velvotec.Libraries.UI.Devices {
 
 		/// <summary>Shift キーが押されているかどうか。</summary>
 		public static bool IsToggledShiftKey {
-			get { return (Control.ModifierKeys & Keys.Shift) == Keys.Shift; }
+			get { return (heldModifiers() & Keys.Shift) == Keys.Shift; }
 		}
 
 		/// <summary>
@@ -93,13 +94,26 @@ namespace Velvotec.Libraries.UI.Devices {
 			if ( aKeyCode == Keys.LWin || aKeyCode == Keys.RWin ) {
 				myIsWindowsKeyDown = true;
 			}
+			// A modifier pressed again is held for real.
+			myReleasedModifiers &= ~toModifier(aKeyCode);
 			var theHandler = myKeyDown;
 			if ( theHandler == null || 0 < mySendingDepth ) {
 				return false;
 			}
-			var theArgs = new KeyboardEventArgs(aKeyCode | Control.ModifierKeys, myIsWindowsKeyDown);
+			var theArgs = new KeyboardEventArgs(aKeyCode | heldModifiers(), myIsWindowsKeyDown);
 			theHandler(null, theArgs);
+			// A swallowed hot key mostly hides the focused window or moves the focus, and Mono then
+			// drops the key-ups of its modifiers, which stay down in Control.ModifierKeys: they
+			// count as released until they are pressed again.
+			if ( theArgs.Handled ) {
+				myReleasedModifiers |= theArgs.Modifiers;
+			}
 			return theArgs.Handled;
+		}
+
+		/// <summary>Control.ModifierKeys without the modifiers whose key-up was lost.</summary>
+		private static Keys heldModifiers() {
+			return Control.ModifierKeys & ~myReleasedModifiers;
 		}
 
 		internal static void NotifyKeyUp(Keys aKeyCode) {
