@@ -1034,6 +1034,7 @@ namespace Velvotec.Applications.Aqulina.Core
         {
             try
             {
+                Settings.Load();
                 if (Settings.StartDateTime == DateTime.MinValue)
                 {
                     Settings.StartDateTime = DateTime.Now;
@@ -1051,7 +1052,6 @@ namespace Velvotec.Applications.Aqulina.Core
                 {
                     process.PriorityClass = ProcessPriorityClass.High;
                 }
-                Settings.Load();
                 ItemData.Load();
                 Settings.TextMeasureCache.Clear();
                 updateProcessOperation(ItemData.TreeModel);

@@ -61,6 +61,29 @@ namespace Velvotec.Libraries.UI
             Location = new Point(SystemInformation.VirtualScreen.Left - 32000, SystemInformation.VirtualScreen.Top - 32000);
         }
 
+        /// <summary>
+        /// Mono drops WM_CLOSE to a form that an open dialog (of any thread) has disabled, so the close
+        /// then waits until no dialog is open, as the life-long dialog ends on Windows once those above it have.
+        /// </summary>
+        public new void Close()
+        {
+            if (Enabled)
+            {
+                base.Close();
+                return;
+            }
+            var theTimer = new Timer { Interval = 100 };
+            theTimer.Tick += (sender, args) =>
+            {
+                if (Enabled)
+                {
+                    theTimer.Dispose();
+                    base.Close();
+                }
+            };
+            theTimer.Start();
+        }
+
         protected override void OnFormClosed(FormClosedEventArgs anEventArgs)
         {
             if (myNotifyIcon != null)
