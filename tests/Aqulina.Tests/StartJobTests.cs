@@ -11,14 +11,6 @@ namespace Velvotec.Applications.Aqulina.Tests
 {
     public class StartJobTests
     {
-        static StartJobTests()
-        {
-            // The runner may load Aqulina.exe from a shadow copy, which lacks the default file shipped beside it.
-            var theDefault = ProgramFiles.PathOf("item_default.dat");
-            if (!File.Exists(theDefault))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "item_default.dat"), theDefault);
-        }
-
         [Fact]
         public void WhatTheCloseSavesTheNextStartReadsBack()
         {
