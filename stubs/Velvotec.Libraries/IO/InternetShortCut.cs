@@ -3,7 +3,7 @@ using System;
 using System.IO;
 
 namespace Velvotec.Libraries.IO {
-	/// <summary>Read on first use. Not derived from File, so that a File naming a .url can be cast to it.</summary>
+	/// <summary>Read on first use.</summary>
 	public class InternetShortCut : IFileElement, IFileSystemElement {
 		private readonly File myFile;
 		private string myUrl;
@@ -57,10 +57,6 @@ namespace Velvotec.Libraries.IO {
 
 		public override string ToString() {
 			return FullName;
-		}
-
-		public static explicit operator InternetShortCut( File aFile ) {
-			return aFile == null ? null : new InternetShortCut( aFile.FullName );
 		}
 	}
 }

@@ -7,8 +7,7 @@ namespace Velvotec.Libraries.IO {
 	/// <summary>
 	/// Reads the target from the LinkInfo local base path (else the relative path) and the
 	/// arguments from the string data; the ID list is skipped. The link is read on first use,
-	/// so making one for a broken file does not throw. Not derived from File, so that a File
-	/// naming a .lnk can be cast to it (the cast reads the same path as a link).
+	/// so making one for a broken file does not throw.
 	/// </summary>
 	public class Shortcut : IFileElement, IFileSystemElement {
 		private const int HeaderSize = 0x4C;
@@ -90,10 +89,6 @@ namespace Velvotec.Libraries.IO {
 
 		public override string ToString() {
 			return FullName;
-		}
-
-		public static explicit operator Shortcut( File aFile ) {
-			return aFile == null ? null : new Shortcut( aFile.FullName );
 		}
 
 		/// <summary>Writes a link to the target: header, LinkInfo with the local base path (ANSI and Unicode), the working folder.</summary>
