@@ -66,7 +66,7 @@ namespace Velvotec.Libraries.IO {
 		}
 
 		/// <summary>The drive (mount) holding the folder: the one with the longest root that contains it.</summary>
-		public DriveInfo Drive {
+		public DirectoryDrive Drive {
 			get {
 				DriveInfo theDrive = null;
 				foreach ( var theCandidate in DriveInfo.GetDrives() ) {
@@ -75,7 +75,7 @@ namespace Velvotec.Libraries.IO {
 						theDrive = theCandidate;
 					}
 				}
-				return theDrive ?? new DriveInfo( Path.GetPathRoot( myFullName ) );
+				return new DirectoryDrive( theDrive ?? new DriveInfo( Path.GetPathRoot( myFullName ) ) );
 			}
 		}
 

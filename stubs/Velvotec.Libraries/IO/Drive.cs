@@ -23,9 +23,7 @@ namespace Velvotec.Libraries.IO {
 			get {
 				var theDrives = new Velvotec.Libraries.Collections.List<DriveInfo>();
 				foreach ( var theDrive in DriveInfo.GetDrives() ) {
-					if ( theDrive.DriveType == DriveType.Removable ||
-					     theDrive.Name.StartsWith( "/media/", StringComparison.Ordinal ) ||
-					     theDrive.Name.StartsWith( "/run/media/", StringComparison.Ordinal ) ) {
+					if ( IsRemovable( theDrive ) ) {
 						theDrives.Add( theDrive );
 					}
 				}
@@ -51,6 +49,12 @@ namespace Velvotec.Libraries.IO {
 				myTimer.Dispose();
 				myTimer = null;
 			}
+		}
+
+		internal static bool IsRemovable( DriveInfo aDrive ) {
+			return aDrive.DriveType == DriveType.Removable ||
+			       aDrive.Name.StartsWith( "/media/", StringComparison.Ordinal ) ||
+			       aDrive.Name.StartsWith( "/run/media/", StringComparison.Ordinal );
 		}
 
 		/// <summary>True when the path is the root itself or lies below it.</summary>

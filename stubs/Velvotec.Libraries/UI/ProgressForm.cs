@@ -60,6 +60,17 @@ namespace Velvotec.Libraries.UI
             refreshNow();
         }
 
+        /// <summary>
+        /// Closes the window. Under Mono a modal dialog entered on another thread disables every
+        /// open form, and a disabled form ignores closing; Windows disables only the windows of
+        /// the dialog's own thread, so the form is enabled again first.
+        /// </summary>
+        public new void Close()
+        {
+            Enabled = true;
+            base.Close();
+        }
+
         private void updateCounter()
         {
             myCounterLabel.Text = myCounter + " / " + myProgressBar.Maximum;
