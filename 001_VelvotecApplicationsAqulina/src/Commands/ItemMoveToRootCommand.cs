@@ -52,7 +52,7 @@ namespace Velvotec.Applications.Aqulina.Commands
             }
 
             // Remove the node from the parent node.
-            View.Nodes.Remove(SelectedNode);
+            SelectedNode.Remove();
 
             // Add the node to the root.
             View.Nodes.Add(SelectedNode);

@@ -655,6 +655,9 @@ namespace Velvotec.Applications.Aqulina.Core
                     _operationTreeEditorForm = new OperationTreeEditorForm();
                     _operationTreeEditorForm.DropFile += (sender, args) =>
                     {
+                        // The tree as edited so far becomes the item data, so the reload in
+                        // AppendNewProcessOperation keeps the edits.
+                        ItemData.TreeModel = _operationTreeEditorForm.BuildData();
                         _operationTreeEditorForm.AppendNewProcessOperation(ItemData.TreeModel, args.File);
                     };
                 }

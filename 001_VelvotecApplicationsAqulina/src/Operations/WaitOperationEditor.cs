@@ -191,7 +191,6 @@ namespace Velvotec.Applications.Aqulina.Operations
             this.myWaitMillisecondNumericUpDown.Name = "myWaitMillisecondNumericUpDown";
             this.myWaitMillisecondNumericUpDown.Size = new System.Drawing.Size(90, 19);
             this.myWaitMillisecondNumericUpDown.TabIndex = 1;
-            this.myWaitMillisecondNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.myWaitMillisecondNumericUpDown.ThousandsSeparator = true;
             this.myWaitMillisecondNumericUpDown.Value = new decimal(new int[] {
             250,

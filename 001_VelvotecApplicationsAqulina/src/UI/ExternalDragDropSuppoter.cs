@@ -38,14 +38,14 @@ namespace Velvotec.Applications.Aqulina.UI
             }
             Node.EnsureVisible();
 
-            // Both internal node drags and file drops are shown as moves; other data is rejected.
+            // Internal node drags are shown as moves and file drops as copies; other data is rejected.
             if (this.IsEventArgumentDataTreeNode(args))
             {
                 args.Effect = DragDropEffects.Move;
             }
             else if (args.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                args.Effect = DragDropEffects.Move;
+                args.Effect = DragDropEffects.Copy;
             }
             else
             {
@@ -59,7 +59,6 @@ namespace Velvotec.Applications.Aqulina.UI
             {
                 (this.View as TreeView).SelectedNode = Node;
                 (this.View as TreeView).SelectedNode.EnsureVisible();
-                args.Effect = DragDropEffects.Move;
             }
             else
             {
@@ -82,7 +81,7 @@ namespace Velvotec.Applications.Aqulina.UI
                     // The clone is added and the original removed, so the dragged node object
                     // itself never ends up in the tree.
                     TreeNode ClonedNode = (TreeNode)CurrentNode.Clone();
-                    (this.View as TreeView).Nodes.Remove(CurrentNode);
+                    CurrentNode.Remove();
                     TargetNode.Nodes.Add(ClonedNode);
 
                     TargetNode.Expand();

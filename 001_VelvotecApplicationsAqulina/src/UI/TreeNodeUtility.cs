@@ -19,23 +19,17 @@ namespace Velvotec.Applications.Aqulina.UI
 			outTreeNode.Nodes.Clear();
 
 			outTreeNode.Tag = ((TreeElement<IItem>)aSourceNode.Tag).Clone();
+			// The element takes its name and children from the nodes as shown, so an exported
+			// branch holds what the view holds.
+			((TreeElement<IItem>)outTreeNode.Tag).Name = aSourceNode.Text;
+			((TreeElement<IItem>)outTreeNode.Tag).Clear();
 
 			foreach (TreeNode node in aSourceNode.Nodes)
 			{
-				TreeNode secondNode = new TreeNode(node.Text, node.ImageIndex, node.SelectedImageIndex);
-
-				secondNode.Nodes.Clear();
-				secondNode.Tag = ((TreeElement<IItem>)node.Tag).Clone();
+				TreeNode secondNode = CloneStructure(node);
 
 				outTreeNode.Nodes.Add(secondNode);
-
-				if (0 < node.Nodes.Count)
-				{
-					foreach (TreeNode thirdNode in node.Nodes)
-					{
-						secondNode.Nodes.Add(CloneStructure(thirdNode));
-					}
-				}
+				((TreeElement<IItem>)outTreeNode.Tag).Add((TreeElement<IItem>)secondNode.Tag);
 			}
 
 			return outTreeNode;

@@ -6,7 +6,8 @@ using Velvotec.Libraries.Tree;
 
 namespace Velvotec.Libraries.UI.Tree {
 	/// <summary>
-	/// Each node shows one TreeElement&lt;T&gt;: Tag is the element, Text its Name. Its images
+	/// Each node shows one TreeElement&lt;T&gt;: Tag is the element (InitializeBy shows copies of
+	/// the model's elements), Text its Name. Its images
 	/// are 0 a closed folder, 1 an open folder (folders, by the view's default image indexes)
 	/// and 2 ItemBitmap (item nodes). Node moves by dragging come from DragDropSuppoter, which
 	/// the constructor creates and switches on.
@@ -46,13 +47,16 @@ namespace Velvotec.Libraries.UI.Tree {
 			set { myDragDropSuppoter = value; }
 		}
 
-		/// <summary>ノードをすべてモデルの要素から作り直します。</summary>
+		/// <summary>
+		/// ノードをすべてモデルの要素の複製から作り直します。編集は複製に対して行われ、モデルは
+		/// そのまま残ります。
+		/// </summary>
 		public void InitializeBy(TreeModel<T> aModel) {
 			this.BeginUpdate();
 			try {
 				this.Nodes.Clear();
 				foreach ( var theElement in aModel.RootElements ) {
-					this.Nodes.Add(createNode(theElement));
+					this.Nodes.Add(createNode((TreeElement<T>)theElement.Clone()));
 				}
 			} finally {
 				this.EndUpdate();
