@@ -1,0 +1,292 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Velvotec.Applications.Aqulina.Commands;
+using Velvotec.Applications.Aqulina.Core;
+using Velvotec.Applications.Aqulina.Data;
+using Velvotec.Applications.Aqulina.Operations;
+using Velvotec.Applications.Aqulina.UI;
+using Velvotec.Libraries.Data;
+using Velvotec.Libraries.Tree;
+using Velvotec.Libraries.UI.Tree;
+using Xunit;
+
+namespace Velvotec.Applications.Aqulina.Tests
+{
+    /// <summary>
+    /// データ編集: the item tree editor as Manager opens it, its commands, drag and drop, export and
+    /// import, and item.dat kept with its backup.
+    /// </summary>
+    public class ItemTreeEditJobTests
+    {
+        [Fact]
+        public void EditsTheTreeInTheEditorAndKeepsItOnOk()
+        {
+            using (new ProgramFiles())
+            using (var theEditor = new EditorOnDefaultItems())
+            {
+                var theView = theEditor.View;
+                theView.SelectedNode = theEditor.Node("searching");
+                CommandProvider.TreeEditorFolderCreateCommand.Execute();
+                theView.SelectedNode.EndEdit(false);
+                CommandProvider.TreeEditorItemMoveToRootCommand.Execute();
+                CommandProvider.TreeEditorProcessOperationAppendCommand.Execute();
+                theView.SelectedNode = theEditor.Node("searching/Google");
+                CommandProvider.TreeEditorWaitOperationAppendCommand.Execute();
+
+                // Until OK the editor works on copies, so the item data is as it was.
+                var theKept = Manager.ItemData.TreeModel.Find(anElement => anElement.FullPath == "searching/Google");
+                Assert.Single(((OperationContainerItem)theKept.Value).Operations);
+
+                // OK in Manager.EditData: the built tree replaces the item data and is saved.
+                Manager.ItemData.TreeModel = theEditor.Form.BuildData();
+                Manager.ItemData.Save();
+
+                var theLoaded = new ItemData(typeof(Manager).Assembly);
+                theLoaded.Load();
+                var theFolder = theLoaded.TreeModel.RootElements.Single(anElement => anElement.Name == "新しいフォルダ");
+                var theContainer = (OperationContainerItem)theFolder.ChildElements.Single().Value;
+                Assert.Equal("新しいフォルダ/新しいコンテナ", theFolder.FirstChild.FullPath);
+                Assert.IsType<ProcessOperation2>(theContainer.Operations.Single());
+                Assert.Equal(new[] { "Google", "selections" }, theLoaded.TreeModel.RootElements.First().ChildElements.Select(anElement => anElement.Name).OrderBy(aName => aName));
+                var theGoogle = theLoaded.TreeModel.Find(anElement => anElement.FullPath == "searching/Google");
+                Assert.IsType<WaitOperation>(((OperationContainerItem)theGoogle.Value).Operations[1]);
+            }
+        }
+
+        [Fact]
+        public void CommandsActOnTheSelectedNode()
+        {
+            using (var theEditor = new EditorOnDefaultItems())
+            {
+                var theView = theEditor.View;
+                var theSelections = theEditor.Node("searching/selections");
+
+                // Paste with nothing copied does nothing.
+                TreeNodeClipboard.TreeNode = null;
+                theView.SelectedNode = theSelections;
+                CommandProvider.TreeEditorPasteCommand.Execute();
+                Assert.Single(theSelections.Nodes);
+
+                // A copy pasted twice into the same folder gets " (1)".
+                theView.SelectedNode = theEditor.Node("searching/Google");
+                CommandProvider.TreeEditorCopyCommand.Execute();
+                theView.SelectedNode = theEditor.Node("searching");
+                CommandProvider.TreeEditorPasteCommand.Execute();
+                Assert.Equal("searching/Google (1)", theEditor.Node("searching").LastNode.FullPath);
+
+                // A new item goes beside a selected container; a second one is numbered.
+                theView.SelectedNode = theEditor.Node("searching/selections/Google");
+                CommandProvider.TreeEditorOperationContainerCreateCommand.Execute();
+                theView.SelectedNode.EndEdit(false);
+                theView.SelectedNode = theEditor.Node("searching/selections/Google");
+                CommandProvider.TreeEditorOperationContainerCreateCommand.Execute();
+                theView.SelectedNode.EndEdit(false);
+                Assert.Equal(new[] { "Google", "新しいコンテナ", "新しいコンテナ (1)" }, theSelections.Nodes.Cast<TreeNode>().Select(aNode => aNode.Text));
+
+                // Cut takes the node out; moving a nested node to the root leaves it only there.
+                theView.SelectedNode = theEditor.Node("searching/selections/新しいコンテナ (1)");
+                CommandProvider.TreeEditorCutCommand.Execute();
+                theView.SelectedNode = theEditor.Node("searching/selections/新しいコンテナ");
+                CommandProvider.TreeEditorItemMoveToRootCommand.Execute();
+                Assert.Equal(new[] { "Google" }, theSelections.Nodes.Cast<TreeNode>().Select(aNode => aNode.Text));
+                var theBuilt = theEditor.Form.BuildData();
+                Assert.Equal(new[] { "searching", "新しいコンテナ" }, theBuilt.RootElements.Select(anElement => anElement.Name));
+                Assert.Equal(6, theBuilt.Count());
+            }
+        }
+
+        [Fact]
+        public void DropsMoveNodesIntoFoldersAndAddFiles()
+        {
+            using (new ProgramFiles())
+            using (var theEditor = new EditorOnDefaultItems())
+            {
+                var theView = theEditor.View;
+                theView.DragDropSuppoter.IsEnableShowErrorMessage = false;
+
+                // A folder dropped onto a folder below it stays where it is.
+                theView.SelectedNode = theEditor.Node("searching/selections");
+                CommandProvider.TreeEditorFolderCreateCommand.Execute();
+                theView.SelectedNode.EndEdit(false);
+                theEditor.Drop(new DataObject(theEditor.Node("searching")), theEditor.Node("searching/selections/新しいフォルダ"));
+                Assert.NotNull(theEditor.Node("searching/selections/新しいフォルダ"));
+                Assert.Equal(5, theEditor.Form.BuildData().Count());
+
+                // A node dropped onto another folder moves there once.
+                theView.SelectedNode = null;
+                CommandProvider.TreeEditorFolderCreateCommand.Execute();
+                theView.SelectedNode.EndEdit(false);
+                theEditor.Drop(new DataObject(theEditor.Node("searching/selections")), theEditor.Node("新しいフォルダ"));
+                Assert.Null(theEditor.Node("searching/selections"));
+                Assert.NotNull(theEditor.Node("新しいフォルダ/selections/Google"));
+
+                // A file dropped onto a folder becomes an item there, shown as a copy while dragged.
+                var theFile = Path.Combine(Path.GetTempPath(), "editor-drop-test.sh");
+                File.WriteAllText(theFile, "echo\n");
+                var theFileData = new DataObject(DataFormats.FileDrop, new[] { theFile });
+                Assert.Equal(DragDropEffects.Copy, theEditor.Drag(theFileData, theEditor.Node("searching")));
+                theEditor.Drop(theFileData, theEditor.Node("searching"));
+                var theAdded = (TreeElement<IItem>)theEditor.Node("searching/editor-drop-test.sh").Tag;
+                Assert.Equal(theFile, ((ProcessOperation2)((OperationContainerItem)theAdded.Value).Operations.Single()).FilePath);
+
+                // On the empty area Manager adds it at the root and saves, keeping the edits.
+                theEditor.Drop(theFileData, null);
+                var theSaved = new ItemData(typeof(Manager).Assembly);
+                theSaved.Load();
+                Assert.Equal(new[] { "searching", "新しいフォルダ", "editor-drop-test.sh" }, theSaved.TreeModel.RootElements.Select(anElement => anElement.Name));
+                Assert.NotNull(theSaved.TreeModel.Find(anElement => anElement.FullPath == "新しいフォルダ/selections/Google"));
+                Assert.NotNull(theEditor.Node("新しいフォルダ/selections/Google"));
+            }
+        }
+
+        [Fact]
+        public void ExportsTheShownBranchAndImportsItUnderTheSelection()
+        {
+            using (var theEditor = new EditorOnDefaultItems())
+            {
+                var theView = theEditor.View;
+                theView.SelectedNode = theEditor.Node("searching/selections");
+                CommandProvider.TreeEditorFolderCreateCommand.Execute();
+                theView.SelectedNode.EndEdit(false);
+                theEditor.Node("searching/selections").Text = "picked";
+
+                // What DataExportCommand writes for the selected branch.
+                var thePath = Path.Combine(Path.GetTempPath(), "editor-export-test.dat");
+                var theExported = new StoragebleTreeModel<IItem>(new FileInfo(thePath));
+                theExported.Add((TreeElement<IItem>)TreeNodeUtility.CloneStructure(theEditor.Node("searching/picked")).Tag);
+                theExported.Save();
+
+                // What DataImportCommand appends under the selected folder.
+                var theImported = (TreeModel<IItem>)new Velvotec.Libraries.IO.File(thePath).Deserialize();
+                Assert.Equal(new[] { "picked", "picked/Google", "picked/新しいフォルダ" }, theImported.Select(anElement => anElement.FullPath).OrderBy(aPath => aPath));
+                theView.SelectedNode = theEditor.Node("searching");
+                theView.AppendToSelectedNode(theImported);
+                theView.SelectedNode = theEditor.Node("searching/Google");
+                theView.AppendToSelectedNode((TreeModel<IItem>)new Velvotec.Libraries.IO.File(thePath).Deserialize());
+
+                var theSearching = theEditor.Form.BuildData().RootElements.Single();
+                Assert.Equal(new[] { "Google", "picked", "picked (1)", "picked (2)" }, theSearching.ChildElements.Select(anElement => anElement.Name).OrderBy(aName => aName));
+                Assert.Contains("searching/picked (2)/新しいフォルダ", theSearching.ChildElements.Single(anElement => anElement.Name == "picked (2)").ChildElements.Select(anElement => anElement.FullPath));
+            }
+        }
+
+        [Fact]
+        public void SavesWithABackupAndRestoresFromIt()
+        {
+            using (new ProgramFiles())
+            {
+                var theOriginal = Manager.ItemData.TreeModel;
+                try
+                {
+                    var theFirst = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
+                    theFirst.Add(new TreeElement<IItem>(new FolderItem("first"), "first"));
+                    Manager.ItemData.TreeModel = theFirst;
+                    Manager.ItemData.Save();
+                    var theSecond = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
+                    theSecond.Add(new TreeElement<IItem>(new FolderItem("second"), "second"));
+                    Manager.ItemData.TreeModel = theSecond;
+                    Manager.ItemData.Save();
+                    Assert.Same(theSecond, Manager.ItemData.TreeModel);
+
+                    // An item.dat that cannot be read, or holds no item, is restored from the backup.
+                    Assert.Equal("second", LoadedRootNames());
+                    File.WriteAllText(ProgramFiles.PathOf("item.dat"), "not a tree");
+                    Assert.Equal("first", LoadedRootNames());
+                    new StoragebleTreeModel<IItem>(Manager.ItemData.File).Save();
+                    Assert.Equal("first", LoadedRootNames());
+                }
+                finally
+                {
+                    Manager.ItemData.TreeModel = theOriginal;
+                }
+            }
+        }
+
+        static string LoadedRootNames()
+        {
+            var theData = new ItemData(typeof(Manager).Assembly);
+            theData.Load();
+            return string.Join(",", theData.TreeModel.RootElements.Select(anElement => anElement.Name));
+        }
+
+        /// <summary>
+        /// Manager's editor form, shown on the default items (item_default.dat as the item data, as at
+        /// a first start); Manager's item data is put back and the editor closed on Dispose.
+        /// </summary>
+        sealed class EditorOnDefaultItems : IDisposable
+        {
+            readonly StoragebleTreeModel<IItem> myOriginal = Manager.ItemData.TreeModel;
+
+            public EditorOnDefaultItems()
+            {
+                var theDefault = new StoragebleTreeModel<IItem>(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "item_default.dat")));
+                theDefault.Load();
+                Manager.ItemData.TreeModel = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
+                foreach (var theElement in theDefault.RootElements.ToArray())
+                    Manager.ItemData.TreeModel.Add(theElement);
+                Form = (OperationTreeEditorForm)typeof(Manager).GetProperty("OperationTreeEditorForm", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null, null);
+                Form.InitializeBy(Manager.ItemData.TreeModel);
+                Form.Show();
+                View = CommandProvider.TreeEditorDataExportCommand.View;
+                View.ExpandAll();
+            }
+
+            public OperationTreeEditorForm Form { get; }
+
+            public EnhancedTreeView<IItem> View { get; }
+
+            /// <summary>The node at a path joined with "/", or null.</summary>
+            public TreeNode Node(string aPath)
+            {
+                var theNodes = View.Nodes;
+                TreeNode theNode = null;
+                foreach (var theName in aPath.Split('/'))
+                {
+                    theNode = theNodes.Cast<TreeNode>().FirstOrDefault(aNode => aNode.Text == theName);
+                    if (theNode == null)
+                        return null;
+                    theNodes = theNode.Nodes;
+                }
+                return theNode;
+            }
+
+            /// <summary>Raises the view's DragOver over a node (null: below the last node) and gives the effect.</summary>
+            public DragDropEffects Drag(IDataObject aData, TreeNode aTarget)
+            {
+                var theArgs = ArgsAt(aData, aTarget);
+                Raise("OnDragOver", theArgs);
+                return theArgs.Effect;
+            }
+
+            /// <summary>Raises the view's DragDrop on a node (null: below the last node).</summary>
+            public void Drop(IDataObject aData, TreeNode aTarget)
+            {
+                Raise("OnDragDrop", ArgsAt(aData, aTarget));
+            }
+
+            DragEventArgs ArgsAt(IDataObject aData, TreeNode aTarget)
+            {
+                var thePoint = aTarget == null ? new Point(5, View.ClientSize.Height - 5) : new Point(aTarget.Bounds.X + 2, aTarget.Bounds.Y + 2);
+                thePoint = View.PointToScreen(thePoint);
+                return new DragEventArgs(aData, 0, thePoint.X, thePoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+            }
+
+            void Raise(string aMethodName, DragEventArgs anArgs)
+            {
+                typeof(Control).GetMethod(aMethodName, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(View, new object[] { anArgs });
+            }
+
+            public void Dispose()
+            {
+                Form.Close();
+                Form.Dispose();
+                Manager.ItemData.TreeModel = myOriginal;
+                TreeNodeClipboard.TreeNode = null;
+            }
+        }
+    }
+}
