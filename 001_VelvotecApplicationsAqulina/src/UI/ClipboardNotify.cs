@@ -47,6 +47,9 @@ namespace Velvotec.Applications.Aqulina.UI {
                 this.Location = new Point(args.X + Settings.ClipboardNotifyMouseOffset.X, args.Y + Settings.ClipboardNotifyMouseOffset.Y);
             };
             this.Initialzie();
+            // The handle is made here on the UI thread, so that Action can show and hide the popup
+            // there.
+            this.CreateHandle();
         }
 
         public void Initialzie() {
@@ -203,8 +206,12 @@ namespace Velvotec.Applications.Aqulina.UI {
             // Focus goes back to the previously active window after showing, so the popup does not
             // keep focus.
             var prevActiveWindow = User32Api.GetActiveWindow();
-            ((Control)this).Show();
-            this.Refresh();
+            // Shown and hidden on the UI thread: a window mapped from another thread waits there
+            // for events that only the UI thread receives.
+            this.Invoke((MethodInvoker)delegate {
+                ((Control)this).Show();
+                this.Refresh();
+            });
             // Reset again so the auto-close delay counts from when the popup appeared.
             Stopwatch.Reset();
             Stopwatch.Start();
@@ -219,7 +226,7 @@ namespace Velvotec.Applications.Aqulina.UI {
             do {
                 Thread.Sleep(250);
             }while(Settings.ClipboardNotifyAutoCloseMillisecond > Stopwatch.ElapsedMilliseconds);
-            this.Hide();
+            this.Invoke((MethodInvoker)this.Hide);
         }
 
         #region コンポーネントデザイナで生成されたコード
