@@ -45,13 +45,6 @@ namespace Velvotec.Applications.Aqulina.Data
             InitializeComponent();
         }
 
-        /// <summary>
-        /// Clamps aValue to the box's range, because NumericUpDown.Value throws outside it.
-        /// </summary>
-        private static decimal fit(NumericUpDown aBox, decimal aValue)
-        {
-            return Math.Max(aBox.Minimum, Math.Min(aBox.Maximum, aValue));
-        }
 
         /// <summary>
         /// Keeps aFont in the label's Tag, which Apply reads back, and shows its name and size.
@@ -68,13 +61,13 @@ namespace Velvotec.Applications.Aqulina.Data
         public void InitializeBy(AqulinaSettingData aData)
         {
             myClipboardNotidyEnabledCheckBox.Checked = aData.ClipboardNotidyEnabled;
-            myMouseOffsetXNumericUpDown.Value = fit(myMouseOffsetXNumericUpDown, aData.ClipboardNotifyMouseOffset.X);
-            myMouseOffsetYNumericUpDown.Value = fit(myMouseOffsetYNumericUpDown, aData.ClipboardNotifyMouseOffset.Y);
-            myMaxWidthNumericUpDown.Value = fit(myMaxWidthNumericUpDown, aData.ClipboardNotifyMaxSize.Width);
-            myMaxHeightNumericUpDown.Value = fit(myMaxHeightNumericUpDown, aData.ClipboardNotifyMaxSize.Height);
+            myMouseOffsetXNumericUpDown.Value = aData.ClipboardNotifyMouseOffset.X;
+            myMouseOffsetYNumericUpDown.Value = aData.ClipboardNotifyMouseOffset.Y;
+            myMaxWidthNumericUpDown.Value = aData.ClipboardNotifyMaxSize.Width;
+            myMaxHeightNumericUpDown.Value = aData.ClipboardNotifyMaxSize.Height;
             showFont(myFontLabel, aData.ClipboardNotifyFont);
-            myTransparentLevelNumericUpDown.Value = fit(myTransparentLevelNumericUpDown, aData.ClipboardNotifyTransparentLevel);
-            myAutoCloseMillisecondNumericUpDown.Value = fit(myAutoCloseMillisecondNumericUpDown, aData.ClipboardNotifyAutoCloseMillisecond);
+            myTransparentLevelNumericUpDown.Value = aData.ClipboardNotifyTransparentLevel;
+            myAutoCloseMillisecondNumericUpDown.Value = aData.ClipboardNotifyAutoCloseMillisecond;
             myEnabledFeedoutCheckBox.Checked = aData.ClipboardNotifyEnabledFeedout;
 
             myIsEnabledClipboardChangedSoundCheckBox.Checked = aData.IsEnabledClipboardChangedSound;

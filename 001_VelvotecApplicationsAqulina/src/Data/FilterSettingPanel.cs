@@ -39,13 +39,6 @@ namespace Velvotec.Applications.Aqulina.Data
             InitializeComponent();
         }
 
-        /// <summary>
-        /// Clamps aValue to the box's range, because NumericUpDown.Value throws outside it.
-        /// </summary>
-        private static decimal fit(NumericUpDown aBox, decimal aValue)
-        {
-            return Math.Max(aBox.Minimum, Math.Min(aBox.Maximum, aValue));
-        }
 
         /// <summary>
         /// Loads the controls from aData; covers the same properties as Apply. The engine combo
@@ -58,8 +51,8 @@ namespace Velvotec.Applications.Aqulina.Data
             myIsContainsFullPathSearchingCheckBox.Checked = aData.IsContainsFullPathSearching;
             myIsContainsRecentFoldersItemPrefixNameOnlyBySearchingCheckBox.Checked = aData.IsContainsRecentFoldersItemPrefixNameOnlyBySearching;
             myIsEnabledSortByRecnetCountCheckBox.Checked = aData.IsEnabledSortByRecnetCount;
-            myShowResultKeywordLengthNumericUpDown.Value = fit(myShowResultKeywordLengthNumericUpDown, aData.ShowResultKeywordLength);
-            mySearchResultItemCountNumericUpDown.Value = fit(mySearchResultItemCountNumericUpDown, aData.SearchResultItemCount);
+            myShowResultKeywordLengthNumericUpDown.Value = aData.ShowResultKeywordLength;
+            mySearchResultItemCountNumericUpDown.Value = aData.SearchResultItemCount;
             myArgumentStartTextTextBox.Text = aData.ArgumentStartText;
             myEnabledArgumentStartTextCheckBox.Checked = aData.EnabledArgumentStartText;
 

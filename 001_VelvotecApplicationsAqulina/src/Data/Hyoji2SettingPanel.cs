@@ -34,13 +34,6 @@ namespace Velvotec.Applications.Aqulina.Data
             InitializeComponent();
         }
 
-        /// <summary>
-        /// Clamps aValue to the box's range, because NumericUpDown.Value throws outside it.
-        /// </summary>
-        private static decimal fit(NumericUpDown aBox, decimal aValue)
-        {
-            return Math.Max(aBox.Minimum, Math.Min(aBox.Maximum, aValue));
-        }
 
         /// <summary>
         /// Loads the controls from aData; covers the same properties as Apply. The location combo
@@ -52,14 +45,14 @@ namespace Velvotec.Applications.Aqulina.Data
             // For the kinds other than Manual this is the point worked out now (screen centre or
             // cursor), which those kinds ignore anyway.
             Point lLocation = aData.ShowLocation;
-            myShowLocationXNumericUpDown.Value = fit(myShowLocationXNumericUpDown, lLocation.X);
-            myShowLocationYNumericUpDown.Value = fit(myShowLocationYNumericUpDown, lLocation.Y);
+            myShowLocationXNumericUpDown.Value = lLocation.X;
+            myShowLocationYNumericUpDown.Value = lLocation.Y;
             myIsShowScreenByMouseLocationCheckBox.Checked = aData.IsShowScreenByMouseLocation;
             myIsTopMostMainSearchFormCheckBox.Checked = aData.IsTopMostMainSearchForm;
             myEnabledAdjustMainSearchFormByResultListCheckBox.Checked = aData.EnabledAdjustMainSearchFormByResultList;
             myIsEnabledInputFormTransparentCheckBox.Checked = aData.IsEnabledInputFormTransparent;
-            myFormTransparentLevelNumericUpDown.Value = fit(myFormTransparentLevelNumericUpDown, aData.FormTransparentLevel);
-            myTextInputFormTransparentLevelNumericUpDown.Value = fit(myTextInputFormTransparentLevelNumericUpDown, aData.TextInputFormTransparentLevel);
+            myFormTransparentLevelNumericUpDown.Value = aData.FormTransparentLevel;
+            myTextInputFormTransparentLevelNumericUpDown.Value = aData.TextInputFormTransparentLevel;
         }
 
         /// <summary>

@@ -69,13 +69,6 @@ namespace Velvotec.Applications.Aqulina.Data
             InitializeComponent();
         }
 
-        /// <summary>
-        /// Clamps aValue to the box's range, because NumericUpDown.Value throws outside it.
-        /// </summary>
-        private static decimal fit(NumericUpDown aBox, decimal aValue)
-        {
-            return Math.Max(aBox.Minimum, Math.Min(aBox.Maximum, aValue));
-        }
 
         /// <summary>
         /// Keeps aFont in the label's Tag, which Apply reads back, and shows its name and size.
@@ -125,8 +118,8 @@ namespace Velvotec.Applications.Aqulina.Data
             myFilterResultListSelectedBackColorButton.BackColor = aData.FilterResultListSelectedBackColor;
             myFilterResultListSelectedTextColorButton.BackColor = aData.FilterResultListSelectedTextColor;
 
-            myMainSearchFormRoundNumericUpDown.Value = fit(myMainSearchFormRoundNumericUpDown, aData.MainSearchFormRound);
-            mySearchResultIconWidthAndHeightNumericUpDown.Value = fit(mySearchResultIconWidthAndHeightNumericUpDown, aData.SearchResultIconWidthAndHeight);
+            myMainSearchFormRoundNumericUpDown.Value = aData.MainSearchFormRound;
+            mySearchResultIconWidthAndHeightNumericUpDown.Value = aData.SearchResultIconWidthAndHeight;
             myIsEnabledVisibleIconCheckBox.Checked = aData.IsEnabledVisibleIcon;
             myIsVisibleShortcutCharacterCheckBox.Checked = aData.IsVisibleShortcutCharacter;
             myIsEnabledViewPriorityGraphCheckBox.Checked = aData.IsEnabledViewPriorityGraph;
