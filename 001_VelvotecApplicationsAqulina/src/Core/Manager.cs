@@ -471,12 +471,12 @@ namespace Velvotec.Applications.Aqulina.Core
                             else
                             {
                                 // The first piece is the search keyword and is removed; the
-                                // remaining pieces are arguments, and ArgumentTexts ends up
-                                // reversed.
+                                // remaining pieces, in the order typed, replace the arguments
+                                // queued while typing.
                                 arguments.RemoveFirst();
                             }
+                            ArgumentTexts.Clear();
                             ArgumentTexts.AddRange(arguments);
-                            ArgumentTexts.Reverse();
 
                             MainSearchForm.TextBox.Text = "";
                             MainSearchResultForm.Hide();

@@ -42,6 +42,8 @@ namespace Velvotec.Applications.Aqulina.Operations
         {
             // コントロールの初期化
             InitializeComponent();
+            // Mono gives a text box a menu of its own, which would be shown instead of myContextMenuStrip.
+            this.myResultTextBox.ContextMenu = null;
 
             // フォームの設定
             this.FormBorderStyle = FormBorderStyle.None;
@@ -110,8 +112,13 @@ namespace Velvotec.Applications.Aqulina.Operations
         /// </summary>
         private void Action(AsynchronousActionArgument argument)
         {
-            Thread thread = new Thread(ExecuteInvoke);
-            thread.Start();
+            // ExecuteInvoke shows and sizes the form, so it runs on the form's own thread; the
+            // search form then takes the keyboard back from the shown form.
+            this.Invoke(new MethodInvoker(delegate
+            {
+                ExecuteInvoke();
+                FormExtender.Active(this.MainForm);
+            }));
         }
 
         /// <summary>

@@ -9,6 +9,12 @@ namespace Velvotec.Libraries.UI.Windows
         public static void Active(this Form aForm)
         {
             aForm.Activate();
+            // Mono leaves the keyboard in the form shown last (and Activate does nothing without a
+            // window manager), so the form's own control takes the focus back.
+            if (aForm.ActiveControl != null)
+            {
+                aForm.ActiveControl.Focus();
+            }
         }
 
         /// <summary>不透明度を 0 (透明) ～ 255 (不透明) で設定する。</summary>

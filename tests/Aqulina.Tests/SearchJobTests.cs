@@ -1,0 +1,96 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Velvotec.Applications.Aqulina.Core;
+using Velvotec.Applications.Aqulina.Searching;
+using Velvotec.Applications.Aqulina.UI;
+using Velvotec.Libraries.Data;
+using Velvotec.Libraries.Tree;
+using Xunit;
+
+namespace Velvotec.Applications.Aqulina.Tests
+{
+    public class SearchJobTests
+    {
+        [Fact]
+        public void TypedKeywordRunsTheFoundItemWithItsArgumentsAndCountsTheUseUnderItsPath()
+        {
+            var output = Path.Combine(Path.GetTempPath(), "search-job-output.txt");
+            var script = Path.Combine(Path.GetTempPath(), "search-job-witness.sh");
+            File.WriteAllText(script, "#!/bin/sh\nprintf '%s\\n' \"$@\" > \"" + output + "\"\n");
+            Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
+            File.Delete(output);
+            var item = new OperationContainerItem();
+            item.Operations.Add(new ProcessOperation2 { FilePath = script, ArgumentString = "$first$ $second$" });
+            var folder = new TreeElement<IItem>(new FolderItem("Tools"), "Tools");
+            folder.Add(new TreeElement<IItem>(item, TreeElementKind.Item) { Name = "WitnessAlpha" });
+            var tree = new StoragebleTreeModel<IItem>(new FileInfo(ProgramFiles.PathOf("item.dat")));
+            tree.Add(folder);
+            var savedTree = Manager.ItemData.TreeModel;
+            var searchForm = Manager.MainSearchResultForm.MainForm;
+            using (new ProgramFiles())
+            {
+                try
+                {
+                    Manager.ItemData.TreeModel = tree;
+                    Manager.ItemData.Caches.Clear();
+                    searchForm.Text = "alpha<one<two";
+                    // The result list is filled on the form's thread.
+                    WaitFor(() => Manager.MainSearchResultForm.SelectedItemText == "Tools/WitnessAlpha");
+                    // Enter in the search box
+                    typeof(MainSearchForm).GetMethod("OnRequestExecute", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(searchForm, new object[] { EventArgs.Empty });
+                    WaitFor(() => File.Exists(output) && File.ReadAllText(output).EndsWith("\n"));
+
+                    Assert.Equal("one\ntwo\n", File.ReadAllText(output));
+                    Assert.Equal(1, Manager.Settings.RecentUsingDictionary["Tools/WitnessAlpha"]);
+                }
+                finally
+                {
+                    Manager.Settings.RecentUsingDictionary.Remove("Tools/WitnessAlpha");
+                    searchForm.Text = "";
+                    Manager.ItemData.TreeModel = savedTree;
+                    Manager.ItemData.Caches.Clear();
+                }
+            }
+        }
+
+        [Theory]
+        [InlineData(SearchEngineKind.WildCard, "w?tness*ta", "WitnessBeta", true)]
+        [InlineData(SearchEngineKind.WildCard, "witness*-beta", "WitnessAlpha", false)]
+        // The search box turns "witness -beta" into "witness*-beta".
+        [InlineData(SearchEngineKind.Google, "witness*-beta", "WitnessAlpha", true)]
+        [InlineData(SearchEngineKind.Google, "witness*-beta", "WitnessBeta", false)]
+        [InlineData(SearchEngineKind.RegularExpression, "^wit", "WitnessAlpha", true)]
+        [InlineData(SearchEngineKind.RegularExpression, "wit*beta", "WitnessBeta", true)]
+        [InlineData(SearchEngineKind.RegularExpression, "a(", "Calc(a)", false)]
+        // One character is looked for as it is, before any engine.
+        [InlineData(SearchEngineKind.RegularExpression, "(", "Calc(a)", true)]
+        public void KeywordMatchesTheNameByTheChosenEngine(SearchEngineKind aKind, string aKeyword, string aName, bool anExpected)
+        {
+            var savedKind = Manager.Settings.SearchEngineKind;
+            try
+            {
+                Manager.Settings.SearchEngineKind = aKind;
+                var element = new TreeElement<IItem>(new OperationContainerItem(), TreeElementKind.Item) { Name = aName };
+
+                Assert.Equal(anExpected, new MultiPredicator(aKeyword).IsMatch(element));
+            }
+            finally
+            {
+                Manager.Settings.SearchEngineKind = savedKind;
+            }
+        }
+
+        static void WaitFor(Func<bool> aCondition)
+        {
+            for (int i = 0; i < 100 && !aCondition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+    }
+}
