@@ -535,9 +535,6 @@ return "通常";
 		/// <paramref name="aParameterText"/>のパラメータ値をユーザの設定値に置換したものです。</returns>
 		private string replaceValue( string aParameterText, CharacterVisitor aVisitor )
 		{
-			// キューの読み込み位置をリセットする。
-			Manager.ArgumentTexts.Reverse();
-
 			// パラメータの置換を行う。
 			var parameterNameBuilder = new StringBuilder();
 			while ( aVisitor.HasNext )

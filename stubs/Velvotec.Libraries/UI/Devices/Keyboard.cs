@@ -1,5 +1,6 @@
-// Stand-in for the maker's library (Velvotec.Libraries.UI.Devices): the keyboard hook, fed by a message filter on the program's own message loop, and synthetic keys through SendKeys.
+// Stand-in for the maker's library (Velvotec.Libraries.UI.Devices): the keyboard hook, fed by a message filter on the program's own message loop, and synthetic keys through the X server's XTEST extension.
 using System;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -7,8 +8,9 @@ namespace Velvotec.Libraries.UI.Devices {
 	/// <summary>
 	/// KeyDown is raised for the keys that reach this program's windows (WM_KEYDOWN and
 	/// WM_SYSKEYDOWN), not for keys typed into other programs. Keys this class sends itself
-	/// do not raise it. Synthetic keys go to the active form's focused control, as
-	/// SendKeys.SendWait delivers them; errors are ignored.
+	/// do not raise it. Synthetic keys are faked in the X server, so they reach the window
+	/// that has the keyboard focus, this program's or another's, as SendInput does on
+	/// Windows; errors are ignored.
 	/// </summary>
 	public static class Keyboard {
 		private static EventHandler<KeyboardEventArgs> myKeyDown;
@@ -33,31 +35,28 @@ namespace Velvotec.Libraries.UI.Devices {
 
 		/// <summary>
 		/// Releases a held modifier (Control, Alt or Shift in any of their key codes): when it is
-		/// down, the modifier is pressed and released once more, which leaves it up. Other keys
-		/// are never left down by SendKeys, so nothing is sent for them.
+		/// down, both its left and right keys are released. Other keys are never left down by
+		/// Send, so nothing is sent for them.
 		/// </summary>
 		public static void Up(Keys aKey) {
 			// Keys.Control and Keys.Alt are modifier bits without a key code.
 			Keys theHeld = ((aKey & Keys.Modifiers) | toModifier(aKey & Keys.KeyCode)) & Control.ModifierKeys;
 			if ( theHeld != Keys.None ) {
-				Send(toSendKeysPrefix(theHeld));
+				Send(theHeld, false, false);
 			}
 		}
 
 		/// <summary>貼り付け (Ctrl+V) を送ります。</summary>
 		public static void OperatePaste() {
-			Send("^v");
+			Send(Keys.Control | Keys.V, false, true);
 		}
 
 		/// <summary>コピー (Ctrl+C) を送ります。</summary>
 		public static void OperateCopy() {
-			Send("^c");
+			Send(Keys.Control | Keys.C, false, true);
 		}
 
-		/// <summary>
-		/// The operations that strike aKey with the given modifiers held. SendKeys has no
-		/// Windows key, so that flag adds nothing.
-		/// </summary>
+		/// <summary>The operations that strike aKey with the given modifiers held.</summary>
 		public static KeyboardOperation[] CreateToggledKeyOperations(Keys aKey, ToggleKeyFlags aFlags) {
 			Keys theKeyData = aKey & Keys.KeyCode;
 			if ( (aFlags & ToggleKeyFlags.Control) != 0 ) {
@@ -69,22 +68,63 @@ namespace Velvotec.Libraries.UI.Devices {
 			if ( (aFlags & ToggleKeyFlags.Shift) != 0 ) {
 				theKeyData |= Keys.Shift;
 			}
-			return new[] { new KeyboardOperation(theKeyData, StrokeKind.Stroke) };
+			return new[] { new KeyboardOperation(theKeyData, StrokeKind.Stroke, (aFlags & ToggleKeyFlags.Windows) != 0) };
 		}
 
 		#region 内部
 
-		/// <summary>Sends SendKeys text and waits until it is processed; errors are ignored.</summary>
-		internal static void Send(string aText) {
-			if ( string.IsNullOrEmpty(aText) ) {
-				return;
-			}
+		/// <summary>
+		/// Presses the modifiers of aKeyData (and the Windows key), then strikes its key code when
+		/// isStroke, else releases the modifiers' left and right keys only; then waits a moment
+		/// while this program's windows handle what reached them (and answer a paste's request
+		/// for the clipboard). Errors are ignored.
+		/// </summary>
+		internal static void Send(Keys aKeyData, bool isWithWindowsKey, bool isStroke) {
 			Interlocked.Increment(ref mySendingDepth);
 			try {
-				SendKeys.SendWait(aText);
+				if ( myDisplay == IntPtr.Zero ) {
+					myDisplay = XOpenDisplay(IntPtr.Zero);
+				}
+				string[] theModifiers = {
+					isWithWindowsKey ? "Super_L" : null,
+					(aKeyData & Keys.Control) != 0 ? "Control_L" : null,
+					(aKeyData & Keys.Alt) != 0 ? "Alt_L" : null,
+					(aKeyData & Keys.Shift) != 0 ? "Shift_L" : null,
+				};
+				if ( !isStroke ) {
+					foreach ( var theModifier in theModifiers ) {
+						fake(theModifier, false);
+						fake(theModifier == null ? null : theModifier.Replace("_L", "_R"), false);
+					}
+				} else {
+					Keys theKeyCode = aKeyData & Keys.KeyCode;
+					foreach ( var theModifier in theModifiers ) {
+						fake(theModifier, true);
+					}
+					fake(toKeysymName(theKeyCode), true);
+					fake(toKeysymName(theKeyCode), false);
+					for ( int i = theModifiers.Length - 1; 0 <= i; i-- ) {
+						fake(theModifiers[i], false);
+					}
+				}
+				XSync(myDisplay, false);
+				for ( int i = 0; i < 10; i++ ) {
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
 			} catch {
 			} finally {
 				Interlocked.Decrement(ref mySendingDepth);
+			}
+		}
+
+		private static void fake(string aKeysymName, bool isPress) {
+			if ( aKeysymName == null ) {
+				return;
+			}
+			byte theKeycode = XKeysymToKeycode(myDisplay, XStringToKeysym(aKeysymName));
+			if ( theKeycode != 0 ) {
+				XTestFakeKeyEvent(myDisplay, theKeycode, isPress, UIntPtr.Zero);
 			}
 		}
 
@@ -108,17 +148,6 @@ namespace Velvotec.Libraries.UI.Devices {
 			}
 		}
 
-		/// <summary>The SendKeys text of a key with its modifier bits, or "" when SendKeys cannot name it.</summary>
-		internal static string ToSendKeysText(Keys aKeyData) {
-			// A modifier key on its own is struck as that modifier.
-			Keys theKeyCode = aKeyData & Keys.KeyCode;
-			string theKey = toSendKeysKey(theKeyCode);
-			if ( theKey == null ) {
-				return "";
-			}
-			return toSendKeysPrefix((aKeyData & Keys.Modifiers) | toModifier(theKeyCode)) + theKey;
-		}
-
 		private static Keys toModifier(Keys aKeyCode) {
 			switch ( aKeyCode ) {
 				case Keys.ControlKey: case Keys.LControlKey: case Keys.RControlKey:
@@ -131,69 +160,58 @@ namespace Velvotec.Libraries.UI.Devices {
 			return Keys.None;
 		}
 
-		private static string toSendKeysPrefix(Keys aModifiers) {
-			string theText = "";
-			if ( (aModifiers & Keys.Control) != 0 ) {
-				theText += "^";
-			}
-			if ( (aModifiers & Keys.Alt) != 0 ) {
-				theText += "%";
-			}
-			if ( (aModifiers & Keys.Shift) != 0 ) {
-				theText += "+";
-			}
-			return theText;
-		}
-
-		private static string toSendKeysKey(Keys aKeyCode) {
-			if ( Keys.A <= aKeyCode && aKeyCode <= Keys.Z ) {
-				return aKeyCode.ToString().ToLowerInvariant();
-			}
+		/// <summary>The X keysym name of a key code; the Keys name where both are spelt alike (A–Z, F1–F24, Tab, Home, Up, …).</summary>
+		private static string toKeysymName(Keys aKeyCode) {
 			if ( Keys.D0 <= aKeyCode && aKeyCode <= Keys.D9 ) {
 				return ((char)('0' + (aKeyCode - Keys.D0))).ToString();
 			}
 			if ( Keys.NumPad0 <= aKeyCode && aKeyCode <= Keys.NumPad9 ) {
-				return ((char)('0' + (aKeyCode - Keys.NumPad0))).ToString();
-			}
-			if ( Keys.F1 <= aKeyCode && aKeyCode <= Keys.F16 ) {
-				return "{F" + (aKeyCode - Keys.F1 + 1) + "}";
+				return "KP_" + (aKeyCode - Keys.NumPad0);
 			}
 			switch ( aKeyCode ) {
-				case Keys.ControlKey: case Keys.LControlKey: case Keys.RControlKey:
-				case Keys.Menu: case Keys.LMenu: case Keys.RMenu:
-				case Keys.ShiftKey: case Keys.LShiftKey: case Keys.RShiftKey:
-					return "";
-				case Keys.Space: return " ";
-				case Keys.Enter: return "{ENTER}";
-				case Keys.Escape: return "{ESC}";
-				case Keys.Back: return "{BS}";
-				case Keys.Tab: return "{TAB}";
-				case Keys.Delete: return "{DEL}";
-				case Keys.Insert: return "{INS}";
-				case Keys.Home: return "{HOME}";
-				case Keys.End: return "{END}";
-				case Keys.PageUp: return "{PGUP}";
-				case Keys.PageDown: return "{PGDN}";
-				case Keys.Up: return "{UP}";
-				case Keys.Down: return "{DOWN}";
-				case Keys.Left: return "{LEFT}";
-				case Keys.Right: return "{RIGHT}";
-				case Keys.CapsLock: return "{CAPSLOCK}";
-				case Keys.NumLock: return "{NUMLOCK}";
-				case Keys.Scroll: return "{SCROLLLOCK}";
-				case Keys.PrintScreen: return "{PRTSC}";
-				case Keys.Pause: return "{BREAK}";
-				case Keys.Help: return "{HELP}";
-				case Keys.Add: return "{ADD}";
-				case Keys.Subtract: return "{SUBTRACT}";
-				case Keys.Multiply: return "{MULTIPLY}";
-				case Keys.Divide: return "{DIVIDE}";
-				case Keys.Decimal: case Keys.OemPeriod: return ".";
-				case Keys.OemMinus: return "-";
-				case Keys.Oemcomma: return ",";
+				case Keys.ControlKey: case Keys.LControlKey: return "Control_L";
+				case Keys.RControlKey: return "Control_R";
+				case Keys.Menu: case Keys.LMenu: return "Alt_L";
+				case Keys.RMenu: return "Alt_R";
+				case Keys.ShiftKey: case Keys.LShiftKey: return "Shift_L";
+				case Keys.RShiftKey: return "Shift_R";
+				case Keys.LWin: return "Super_L";
+				case Keys.RWin: return "Super_R";
+				case Keys.Enter: return "Return";
+				case Keys.Back: return "BackSpace";
+				case Keys.Space: return "space";
+				case Keys.PageUp: return "Prior";
+				case Keys.PageDown: return "Next";
+				case Keys.CapsLock: return "Caps_Lock";
+				case Keys.NumLock: return "Num_Lock";
+				case Keys.Scroll: return "Scroll_Lock";
+				case Keys.PrintScreen: return "Print";
+				case Keys.Apps: return "Menu";
+				case Keys.Add: case Keys.Subtract: case Keys.Multiply: case Keys.Divide: case Keys.Decimal:
+					return "KP_" + aKeyCode;
+				case Keys.OemPeriod: return "period";
+				case Keys.OemMinus: return "minus";
+				case Keys.Oemcomma: return "comma";
 			}
-			return null;
+			return aKeyCode.ToString();
 		}
+
+		private static IntPtr myDisplay;
+
+		[DllImport("libX11.so.6")]
+		private static extern IntPtr XOpenDisplay(IntPtr aName);
+
+		[DllImport("libX11.so.6")]
+		private static extern IntPtr XStringToKeysym(string aName);
+
+		[DllImport("libX11.so.6")]
+		private static extern byte XKeysymToKeycode(IntPtr aDisplay, IntPtr aKeysym);
+
+		[DllImport("libX11.so.6")]
+		private static extern int XSync(IntPtr aDisplay, bool isDiscarding);
+
+		[DllImport("libXtst.so.6")]
+		private static extern int XTestFakeKeyEvent(IntPtr aDisplay, uint aKeycode, bool isPress, UIntPtr aDelay);
 
 		#endregion
 	}

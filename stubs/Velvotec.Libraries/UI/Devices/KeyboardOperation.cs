@@ -1,4 +1,4 @@
-// Stand-in for the maker's library (Velvotec.Libraries.UI.Devices): one synthetic key operation, sent through SendKeys.
+// Stand-in for the maker's library (Velvotec.Libraries.UI.Devices): one synthetic key operation, sent through Keyboard.
 using System.Windows.Forms;
 
 namespace Velvotec.Libraries.UI.Devices {
@@ -13,18 +13,24 @@ namespace Velvotec.Libraries.UI.Devices {
 	public class KeyboardOperation {
 		private readonly Keys myKeys;
 		private readonly StrokeKind myKind;
+		private readonly bool myIsWithWindowsKey;
 
 		/// <param name="aKeys">キー。Stroke では Control, Alt, Shift の修飾ビットを含められます。</param>
-		public KeyboardOperation(Keys aKeys, StrokeKind aKind) {
+		public KeyboardOperation(Keys aKeys, StrokeKind aKind) : this(aKeys, aKind, false) {
+		}
+
+		/// <param name="isWithWindowsKey">Stroke で Windows キーも押したままにする場合は true。</param>
+		public KeyboardOperation(Keys aKeys, StrokeKind aKind, bool isWithWindowsKey) {
 			myKeys = aKeys;
 			myKind = aKind;
+			myIsWithWindowsKey = isWithWindowsKey;
 		}
 
 		public void Operate() {
 			if ( myKind == StrokeKind.Release ) {
 				Keyboard.Up(myKeys);
 			} else {
-				Keyboard.Send(Keyboard.ToSendKeysText(myKeys));
+				Keyboard.Send(myKeys, myIsWithWindowsKey, true);
 			}
 		}
 	}
