@@ -82,6 +82,9 @@ namespace Velvotec.Libraries.UI.Devices {
 		internal static void Send(Keys aKeyData, bool isWithWindowsKey, bool isStroke) {
 			Interlocked.Increment(ref mySendingDepth);
 			try {
+				// Lets the X server first carry out what this program has asked of it, such as
+				// taking the clipboard a paste is to read.
+				Application.DoEvents();
 				if ( myDisplay == IntPtr.Zero ) {
 					myDisplay = XOpenDisplay(IntPtr.Zero);
 				}
@@ -108,9 +111,9 @@ namespace Velvotec.Libraries.UI.Devices {
 					}
 				}
 				XSync(myDisplay, false);
-				for ( int i = 0; i < 10; i++ ) {
+				for ( int i = 0; i < 200; i++ ) {
 					Application.DoEvents();
-					Thread.Sleep(10);
+					Thread.Sleep(1);
 				}
 			} catch {
 			} finally {
