@@ -98,8 +98,8 @@ namespace Velvotec.Applications.Aqulina.Tests
                     model.Add(folder);
                     Manager.ItemData.TreeModel = model;
                     clearVariables();
-                    // "args<one<two" typed and Enter: the search box leaves the arguments reversed.
-                    Manager.ArgumentTexts.AddRange(new[] { "two", "one" });
+                    // "args<one<two" typed and Enter: the search box hands the arguments in the order typed.
+                    Manager.ArgumentTexts.AddRange(new[] { "one", "two" });
 
                     File.Delete(Output);
                     Manager.ItemData.Execute("job/args");

@@ -165,9 +165,6 @@ namespace Velvotec.Applications.Aqulina.Core {
 			// Variables are cleared before the first operation runs, so values left by an earlier
 			// run are not visible to this one.
 			Manager.OperationVariableDictionary.Clear();
-			// The search box stores the arguments reversed; they are turned back once per run, so
-			// all operations of the item read them in the order typed.
-			Manager.ArgumentTexts.Reverse();
 
 			foreach (IOperation item in Operations) {
 				item.Operate();
