@@ -337,12 +337,12 @@ namespace Velvotec.Applications.Aqulina.Core
                         }
                         else if (!MainSearchResultForm.Visible && MainSearchForm.TextBox.SelectionStart == MainSearchForm.TextBox.Text.Length && args.KeyCode == Settings.DiamondRightKey && args.Control)
                         {
-                            OperationTreeMenu.InitializeBy(MainSearchForm, null, Settings.ShowLocation);
                             OperationTreeMenu.CompletedInitialize += (param0, param1) =>
                             {
                                 OperationTreeMenu.Show();
                                 FormExtender.Active(OperationTreeMenu);
                             };
+                            OperationTreeMenu.InitializeBy(MainSearchForm, null, Settings.ShowLocation);
                         }
                         else if (Settings.IsVisibleShortcutCharacter)
                         {

@@ -223,7 +223,7 @@ namespace Velvotec.Applications.Aqulina.UI
                 // Paths of three characters or fewer, such as a drive root, are shown whole.
                 if (3 < path.Length) //Save exception because root directory can not be obtained
                 {
-                    displayString = path.GetInnerFromBack(@"\", "");
+                    displayString = path.GetInnerFromBack(Path.DirectorySeparatorChar.ToString(), "");
                 }
 
                 //If item highlighted set color.
@@ -1032,6 +1032,7 @@ namespace Velvotec.Applications.Aqulina.UI
                     if (currentFolder.HasChild == true)
                     {
                         this.InitializeBy(this.PreviousForm, currentFolder.FullName, this.TopLeftLocation);
+                        this.Show();
                         this.FitListViewColumn();
                     }
                     else
