@@ -1,0 +1,137 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Velvotec.Applications.Aqulina.Core;
+using Velvotec.Applications.Aqulina.Operations;
+using Velvotec.Libraries.Data;
+using Velvotec.Libraries.Tree;
+using Xunit;
+using static Velvotec.Applications.Aqulina.Tests.SearchResultActionJobTests;
+
+namespace Velvotec.Applications.Aqulina.Tests
+{
+    public class OperationTreeMenuJobTests
+    {
+        [Fact]
+        public void OpensAFolderLevelRunsAnItemAndDeletesOne()
+        {
+            var folder = NewFolder("tree-menu");
+            var log = Path.Combine(folder, "run.log");
+            var script = Script(Path.Combine(folder, "run.sh"), "echo ran >> \"" + log + "\"");
+            using (new ProgramFiles())
+            {
+                var kept = Manager.ItemData.TreeModel;
+                try
+                {
+                    Manager.ItemData.TreeModel = Tree(Item("run", script), Item("old", script));
+
+                    var menu = OpenedLevel();
+                    Assert.Equal(new[] { "run", "old" }, Names(menu.NextMenu));
+                    Raise(menu.NextMenu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                    Assert.True(menu.IsDisposed);
+                    Assert.Equal(1, LinesOf(log, 1));
+
+                    var level = OpenedLevel().NextMenu;
+                    level.ListBox.SelectedIndex = 1;
+                    Assert.Single(Dialogs(() => Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Delete)), DialogResult.OK));
+                    Assert.Equal(new[] { "run" }, Names(level));
+                    var saved = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
+                    saved.Load();
+                    Assert.Equal(new[] { "work", "work/run" }, saved.Select(element => element.FullPath));
+                }
+                finally
+                {
+                    Manager.OperationTreeMenu.Close();
+                    Manager.ItemData.TreeModel = kept;
+                }
+            }
+        }
+
+        [Fact]
+        public void KeysSelectByNameAskBeforeDeletingOpenOnlyTheFolderAndClose()
+        {
+            var folder = NewFolder("tree-menu-keys");
+            var log = Path.Combine(folder, "run.log");
+            var script = Script(Path.Combine(folder, "run.sh"), "echo ran >> \"" + log + "\"");
+            using (new ProgramFiles())
+            {
+                var kept = Manager.ItemData.TreeModel;
+                try
+                {
+                    Manager.ItemData.TreeModel = Tree(Item("other", folder), Item("run", script));
+                    var menu = OpenedLevel();
+                    var level = menu.NextMenu;
+
+                    // Typing selects by name; Right on an item opens nothing; Delete asks first, and Cancel keeps the item.
+                    Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.R));
+                    Assert.Equal("run", level.SelectedElement.Name);
+                    Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Right));
+                    Assert.Null(level.NextMenu);
+                    Assert.Single(Dialogs(() => Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Delete))));
+                    Assert.Equal(new[] { "other", "run" }, Names(level));
+
+                    // Shift+Enter opens the item's folder and does not run it.
+                    Assert.Equal(new[] { folder }, Dialogs(() => Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Return | Keys.Shift))));
+                    Assert.Equal(0, LinesOf(log, 1));
+
+                    // On a folder row it opens nothing and shows no error.
+                    menu = OpenedLevel();
+                    Assert.Empty(Dialogs(() => Raise(menu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Return | Keys.Shift))));
+
+                    // Left closes a level, Esc the menu.
+                    menu = OpenedLevel();
+                    level = menu.NextMenu;
+                    Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Left));
+                    Assert.True(level.IsDisposed);
+                    Assert.True(menu.Visible);
+                    Raise(menu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+                    Assert.True(menu.IsDisposed);
+                }
+                finally
+                {
+                    Manager.OperationTreeMenu.Close();
+                    Manager.ItemData.TreeModel = kept;
+                }
+            }
+        }
+
+        [Fact]
+        public void OpensFromTheEndOfAnEmptySearchBox()
+        {
+            var kept = Manager.ItemData.TreeModel;
+            try
+            {
+                Manager.ItemData.TreeModel = Tree();
+                var box = Manager.MainSearchResultForm.MainForm.TextBox;
+                box.Text = "";
+                foreach (var key in new[] { Keys.Right, Keys.Control | Manager.Settings.DiamondRightKey })
+                {
+                    Manager.OperationTreeMenu.Close();
+                    Raise(box, "OnKeyDown", new KeyEventArgs(key));
+                    Assert.True(Manager.OperationTreeMenu.Visible, key.ToString());
+                    Assert.Equal(new[] { "work" }, Names(Manager.OperationTreeMenu));
+                }
+            }
+            finally
+            {
+                Manager.OperationTreeMenu.Close();
+                Manager.ItemData.TreeModel = kept;
+            }
+        }
+
+        /// <summary>The menu opened by its hot key, with the level of the folder "work" open beside it.</summary>
+        static OperationTreeMenu OpenedLevel()
+        {
+            Manager.ToggleOperationTreeMenu();
+            var theMenu = Manager.OperationTreeMenu;
+            Assert.Equal(new[] { "work" }, Names(theMenu));
+            Raise(theMenu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Right));
+            return theMenu;
+        }
+
+        static string[] Names(OperationTreeMenu aMenu)
+        {
+            return aMenu.ListBox.Items.Cast<TreeElement<IItem>>().Select(element => element.Name).ToArray();
+        }
+    }
+}

@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Velvotec.Applications.Aqulina.Core;
+using Velvotec.Applications.Aqulina.UI;
+using Velvotec.Libraries.Data;
+using Velvotec.Libraries.Tree;
+using Xunit;
+
+namespace Velvotec.Applications.Aqulina.Tests
+{
+    public class SearchResultActionJobTests
+    {
+        [Fact]
+        public void OpensTheFolderOfAResultThenDeletesItFromItemDat()
+        {
+            var folder = NewFolder("result-folder");
+            var file = Path.Combine(folder, "notes.txt");
+            File.WriteAllText(file, "");
+            using (new ProgramFiles())
+            {
+                var kept = Manager.ItemData.TreeModel;
+                try
+                {
+                    Manager.ItemData.TreeModel = Tree(Item("notes", file));
+                    Assert.Equal(new[] { folder }, Dialogs(() => Manager.ItemData.OpenDirectory("work/notes")));
+
+                    Manager.ItemData.Delete("work/notes");
+                    var saved = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
+                    saved.Load();
+                    Assert.Equal(new[] { "work" }, saved.Select(element => element.FullPath));
+                }
+                finally
+                {
+                    Manager.ItemData.TreeModel = kept;
+                }
+            }
+        }
+
+        [Fact]
+        public void OpenDirectoryOpensAFolderItselfAFilesFolderAndNothingForWhatIsMissing()
+        {
+            var folder = NewFolder("open-directory");
+            var file = Path.Combine(folder, "plan.txt");
+            File.WriteAllText(file, "");
+            using (new ProgramFiles())
+            {
+                var kept = Manager.ItemData.TreeModel;
+                try
+                {
+                    Manager.ItemData.TreeModel = Tree(Item("folder", folder), Item("plan", file), Item("lost", Path.Combine(folder, "gone", "lost.txt")));
+
+                    Assert.Equal(new[] { folder }, Dialogs(() => Manager.ItemData.OpenDirectory("work/folder")));
+                    Assert.Equal(new[] { folder }, Dialogs(() => Manager.ItemData.OpenDirectory("WORK/Plan")));
+                    Assert.Empty(Dialogs(() => Manager.ItemData.OpenDirectory("work/lost")));
+                    Assert.Empty(Dialogs(() => Manager.ItemData.OpenDirectory("work")));
+
+                    // Delete, unlike OpenDirectory, matches the full path with its case.
+                    Manager.ItemData.Delete("WORK/Plan");
+                    Assert.NotNull(Manager.ItemData.TreeModel.Find(element => element.FullPath == "work/plan"));
+                }
+                finally
+                {
+                    Manager.ItemData.TreeModel = kept;
+                }
+            }
+        }
+
+        [Fact]
+        public void FolderSubmenuListsFoldersThenFilesAndStartsTheChosenFileOnce()
+        {
+            var folder = NewFolder("folder-submenu");
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            File.WriteAllText(Path.Combine(folder, "a.txt"), "");
+            var log = Path.Combine(folder, "started.log");
+            var script = Script(Path.Combine(folder, "b.sh"), "echo started >> \"" + log + "\"");
+
+            // A file's path lists the folder holding it.
+            var menu = new FileElementSubMenuForm();
+            menu.InitializeBy(null, Path.Combine(folder, "a.txt"), Point.Empty);
+            Assert.Equal(new[] { "sub", "a.txt", "b.sh", }, menu.ListBox.Items.Cast<object>().Select(path => Path.GetFileName(path.ToString())));
+
+            menu.ListBox.SelectedItem = script;
+            Raise(menu.ListBox, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+            Assert.True(menu.IsDisposed);
+            Assert.Equal(1, LinesOf(log, 1));
+
+            menu = new FileElementSubMenuForm();
+            menu.InitializeBy(null, folder, Point.Empty);
+            menu.ListBox.SelectedItem = script;
+            Raise(menu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Assert.True(menu.IsDisposed);
+            Assert.Equal(2, LinesOf(log, 2));
+        }
+
+        [Fact]
+        public void FolderSubmenuDeletesAFileOnlyOnceConfirmedAndStaysOpen()
+        {
+            var folder = NewFolder("folder-submenu-delete");
+            File.WriteAllText(Path.Combine(folder, "a.txt"), "");
+            var doomed = Path.Combine(folder, "b.txt");
+            File.WriteAllText(doomed, "");
+            var menu = new FileElementSubMenuForm();
+            try
+            {
+                menu.InitializeBy(null, folder, Point.Empty);
+                menu.Show();
+                menu.ListBox.SelectedItem = doomed;
+                Assert.Single(Dialogs(() => Raise(menu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Delete))));
+                Assert.True(File.Exists(doomed));
+
+                Assert.Single(Dialogs(() => Raise(menu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Delete)), DialogResult.OK));
+                Assert.False(File.Exists(doomed));
+                Assert.True(menu.Visible);
+                Assert.Equal(new[] { Path.Combine(folder, "a.txt") }, menu.ListBox.Items.Cast<object>().Select(path => path.ToString()));
+            }
+            finally
+            {
+                menu.Close();
+            }
+        }
+
+        internal static StoragebleTreeModel<IItem> Tree(params TreeElement<IItem>[] someItems)
+        {
+            var theModel = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
+            var theFolder = new TreeElement<IItem>(new FolderItem("work"), "work");
+            foreach (var theItem in someItems)
+                theFolder.Add(theItem);
+            theModel.Add(theFolder);
+            return theModel;
+        }
+
+        internal static TreeElement<IItem> Item(string aName, string aPath)
+        {
+            var theContainer = new OperationContainerItem { Name = aName };
+            theContainer.Operations.Add(new ProcessOperation2 { FilePath = aPath });
+            return new TreeElement<IItem>(theContainer, TreeElementKind.Item) { Name = aName };
+        }
+
+        internal static string NewFolder(string aName)
+        {
+            var theFolder = Path.Combine(Path.GetTempPath(), aName);
+            if (Directory.Exists(theFolder))
+                Directory.Delete(theFolder, true);
+            Directory.CreateDirectory(theFolder);
+            return theFolder;
+        }
+
+        internal static string Script(string aPath, string aLine)
+        {
+            File.WriteAllText(aPath, "#!/bin/sh\n" + aLine + "\n");
+            Process.Start(new ProcessStartInfo("chmod", "+x \"" + aPath + "\"") { UseShellExecute = false }).WaitForExit();
+            return aPath;
+        }
+
+        /// <summary>The lines of the file once it has the expected count, or after two seconds.</summary>
+        internal static int LinesOf(string aPath, int anExpected)
+        {
+            for (int i = 0; i < 100 && (!File.Exists(aPath) || File.ReadAllLines(aPath).Length < anExpected); i++)
+                Thread.Sleep(20);
+            Thread.Sleep(200);
+            return File.Exists(aPath) ? File.ReadAllLines(aPath).Length : 0;
+        }
+
+        internal static void Raise(Control aControl, string aMethod, EventArgs anArgs)
+        {
+            typeof(Control).GetMethod(aMethod, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { anArgs.GetType() }, null).Invoke(aControl, new object[] { anArgs });
+        }
+
+        /// <summary>
+        /// Runs the action with a message loop on this thread and answers each dialog it leaves (Cancel
+        /// unless told otherwise). Returns what the dialogs showed: the path of an operation that failed
+        /// to start (Mono cannot start a folder, so a folder being opened ends there), else the title.
+        /// </summary>
+        internal static List<string> Dialogs(Action anAction, DialogResult anAnswer = DialogResult.Cancel)
+        {
+            var theShown = new List<string>();
+            var theContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var theTimer = new System.Windows.Forms.Timer { Interval = 50 };
+            theTimer.Tick += (sender, args) =>
+            {
+                foreach (var theForm in Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToArray())
+                {
+                    var theFailed = theForm as ProcessOperationProcessingSelectForm;
+                    theShown.Add(theFailed != null ? theFailed.Controls.Find("myOperationTextBox", true)[0].Text : theForm.Text);
+                    theForm.DialogResult = anAnswer;
+                }
+            };
+            theTimer.Start();
+            try
+            {
+                anAction();
+                for (int i = 0; i < 75 && theShown.Count == 0; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            }
+            finally
+            {
+                theTimer.Dispose();
+                SynchronizationContext.SetSynchronizationContext(theContext);
+            }
+            return theShown;
+        }
+    }
+}
