@@ -45,16 +45,6 @@ namespace Velvotec.Applications.Aqulina.Data
             InitializeComponent();
         }
 
-
-        /// <summary>
-        /// Keeps aFont in the label's Tag, which Apply reads back, and shows its name and size.
-        /// </summary>
-        private static void showFont(Label aLabel, Font aFont)
-        {
-            aLabel.Tag = aFont;
-            aLabel.Text = aFont.Name + ", " + aFont.SizeInPoints + "pt";
-        }
-
         /// <summary>
         /// Loads the controls from aData; covers the same properties as Apply.
         /// </summary>
@@ -65,7 +55,7 @@ namespace Velvotec.Applications.Aqulina.Data
             myMouseOffsetYNumericUpDown.Value = aData.ClipboardNotifyMouseOffset.Y;
             myMaxWidthNumericUpDown.Value = aData.ClipboardNotifyMaxSize.Width;
             myMaxHeightNumericUpDown.Value = aData.ClipboardNotifyMaxSize.Height;
-            showFont(myFontLabel, aData.ClipboardNotifyFont);
+            HyojiSettingPanel.showFont(myFontLabel, aData.ClipboardNotifyFont);
             myTransparentLevelNumericUpDown.Value = aData.ClipboardNotifyTransparentLevel;
             myAutoCloseMillisecondNumericUpDown.Value = aData.ClipboardNotifyAutoCloseMillisecond;
             myEnabledFeedoutCheckBox.Checked = aData.ClipboardNotifyEnabledFeedout;
@@ -96,12 +86,7 @@ namespace Velvotec.Applications.Aqulina.Data
 
         private void myFontButton_Click(object sender, EventArgs e)
         {
-            using (FontDialog lDialog = new FontDialog())
-            {
-                lDialog.Font = (Font)myFontLabel.Tag;
-                if (lDialog.ShowDialog(this) != DialogResult.OK) { return; }
-                showFont(myFontLabel, lDialog.Font);
-            }
+            HyojiSettingPanel.selectFont(this, myFontLabel);
         }
 
         private void mySoundFileBrowseButton_Click(object sender, EventArgs e)

@@ -73,7 +73,7 @@ namespace Velvotec.Applications.Aqulina.Data
         /// <summary>
         /// Keeps aFont in the label's Tag, which Apply reads back, and shows its name and size.
         /// </summary>
-        private static void showFont(Label aLabel, Font aFont)
+        internal static void showFont(Label aLabel, Font aFont)
         {
             aLabel.Tag = aFont;
             aLabel.Text = aFont.Name + ", " + aFont.SizeInPoints + "pt";
@@ -82,12 +82,12 @@ namespace Velvotec.Applications.Aqulina.Data
         /// <summary>
         /// Lets the user pick a font for aLabel; Cancel keeps the current one.
         /// </summary>
-        private void selectFont(Label aLabel)
+        internal static void selectFont(Control anOwner, Label aLabel)
         {
             using (FontDialog lDialog = new FontDialog())
             {
                 lDialog.Font = (Font)aLabel.Tag;
-                if (lDialog.ShowDialog(this) != DialogResult.OK) { return; }
+                if (lDialog.ShowDialog(anOwner) != DialogResult.OK) { return; }
                 showFont(aLabel, lDialog.Font);
             }
         }
@@ -161,17 +161,17 @@ namespace Velvotec.Applications.Aqulina.Data
 
         private void myInputFormFontButton_Click(object sender, EventArgs e)
         {
-            selectFont(myInputFormFontLabel);
+            selectFont(this, myInputFormFontLabel);
         }
 
         private void mySummaryFontButton_Click(object sender, EventArgs e)
         {
-            selectFont(mySummaryFontLabel);
+            selectFont(this, mySummaryFontLabel);
         }
 
         private void myOperationTreeEditorFontButton_Click(object sender, EventArgs e)
         {
-            selectFont(myOperationTreeEditorFontLabel);
+            selectFont(this, myOperationTreeEditorFontLabel);
         }
 
         /// <summary>
