@@ -25,6 +25,7 @@ namespace Velvotec.Applications.Aqulina
             ChannelServices.RegisterChannel(_channel, false);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += (sender, args) => Manager.ShowExceptionMessage(args.Exception);
             Manager.ShowTrayIcon();
         }
 

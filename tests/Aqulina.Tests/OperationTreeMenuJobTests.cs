@@ -71,7 +71,7 @@ namespace Velvotec.Applications.Aqulina.Tests
                     Assert.Equal(new[] { "other", "run" }, Names(level));
 
                     // Shift+Enter opens the item's folder and does not run it.
-                    Assert.Equal(new[] { folder }, Dialogs(() => Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Return | Keys.Shift))));
+                    Assert.Equal(new[] { folder }, Opened(() => Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Return | Keys.Shift))));
                     Assert.Equal(0, LinesOf(log, 1));
 
                     // On a folder row it opens nothing and shows no error.

@@ -29,7 +29,6 @@ namespace Velvotec.Applications.Aqulina.Tests
                 try
                 {
                     Manager.ItemData.TreeModel = Tree(Item("notes", file));
-                    Assert.Equal(new[] { folder }, Dialogs(() => Manager.ItemData.OpenDirectory("work/notes")));
 
                     Manager.ItemData.Delete("work/notes");
                     var saved = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
@@ -56,14 +55,34 @@ namespace Velvotec.Applications.Aqulina.Tests
                 {
                     Manager.ItemData.TreeModel = Tree(Item("folder", folder), Item("plan", file), Item("lost", Path.Combine(folder, "gone", "lost.txt")));
 
-                    Assert.Equal(new[] { folder }, Dialogs(() => Manager.ItemData.OpenDirectory("work/folder")));
-                    Assert.Equal(new[] { folder }, Dialogs(() => Manager.ItemData.OpenDirectory("WORK/Plan")));
+                    Assert.Equal(new[] { folder }, Opened(() => Manager.ItemData.OpenDirectory("work/folder")));
+                    Assert.Equal(new[] { folder }, Opened(() => Manager.ItemData.OpenDirectory("WORK/Plan")));
                     Assert.Empty(Dialogs(() => Manager.ItemData.OpenDirectory("work/lost")));
                     Assert.Empty(Dialogs(() => Manager.ItemData.OpenDirectory("work")));
 
                     // Delete, unlike OpenDirectory, matches the full path with its case.
                     Manager.ItemData.Delete("WORK/Plan");
                     Assert.NotNull(Manager.ItemData.TreeModel.Find(element => element.FullPath == "work/plan"));
+                }
+                finally
+                {
+                    Manager.ItemData.TreeModel = kept;
+                }
+            }
+        }
+
+        [Fact]
+        public void FailureDialogsDeleteRemovesTheFailedItemAndNoOther()
+        {
+            var lost = Path.Combine(NewFolder("failed-item"), "lost.bin");
+            using (new ProgramFiles())
+            {
+                var kept = Manager.ItemData.TreeModel;
+                try
+                {
+                    Manager.ItemData.TreeModel = Tree(Item("other", lost + "2"), Item("lost", lost));
+                    Assert.Equal(new[] { lost, "確認" }, Dialogs(() => Manager.ItemData.Execute("work/lost"), DialogResult.Abort));
+                    Assert.Equal(new[] { "work", "work/other" }, Manager.ItemData.TreeModel.Select(element => element.FullPath));
                 }
                 finally
                 {
@@ -175,8 +194,8 @@ namespace Velvotec.Applications.Aqulina.Tests
 
         /// <summary>
         /// Runs the action with a message loop on this thread and answers each dialog it leaves (Cancel
-        /// unless told otherwise). Returns what the dialogs showed: the path of an operation that failed
-        /// to start (Mono cannot start a folder, so a folder being opened ends there), else the title.
+        /// unless told otherwise; Abort presses 削除 in the failure dialog). Returns what the dialogs
+        /// showed: the path of an operation that failed to start, else the title.
         /// </summary>
         internal static List<string> Dialogs(Action anAction, DialogResult anAnswer = DialogResult.Cancel)
         {
@@ -190,7 +209,10 @@ namespace Velvotec.Applications.Aqulina.Tests
                 {
                     var theFailed = theForm as ProcessOperationProcessingSelectForm;
                     theShown.Add(theFailed != null ? theFailed.Controls.Find("myOperationTextBox", true)[0].Text : theForm.Text);
-                    theForm.DialogResult = anAnswer;
+                    if (theFailed != null && anAnswer == DialogResult.Abort)
+                        ((Button)theFailed.Controls.Find("myDeleteButton", true)[0]).PerformClick();
+                    else
+                        theForm.DialogResult = anAnswer;
                 }
             };
             theTimer.Start();
@@ -209,6 +231,25 @@ namespace Velvotec.Applications.Aqulina.Tests
                 SynchronizationContext.SetSynchronizationContext(theContext);
             }
             return theShown;
+        }
+
+        /// <summary>Runs the action with a logging xdg-open first on PATH; returns what it was handed.</summary>
+        internal static string[] Opened(Action anAction)
+        {
+            var theFolder = NewFolder("xdg-open");
+            var theLog = Path.Combine(theFolder, "opened.log");
+            Script(Path.Combine(theFolder, "xdg-open"), "echo \"$@\" >> \"" + theLog + "\"");
+            var thePath = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", theFolder + ":" + thePath);
+            try
+            {
+                Assert.Empty(Dialogs(anAction));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", thePath);
+            }
+            return File.Exists(theLog) ? File.ReadAllLines(theLog) : new string[0];
         }
     }
 }

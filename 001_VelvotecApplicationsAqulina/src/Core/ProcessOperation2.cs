@@ -398,7 +398,15 @@ return "通常";
 					Keyboard.Up( Keys.Alt );
 					Keyboard.Up( Keys.LMenu );
 					Keyboard.Up( Keys.RMenu );
-					Process.Start( psInfo );
+					try
+					{
+						Process.Start( psInfo );
+					}
+					catch ( Exception ) when ( Environment.OSVersion.Platform == PlatformID.Unix && ( tmpFilePath.Contains( "://" ) || new File( tmpFilePath ).IsExists || new Directory( tmpFilePath ).IsExists ) )
+					{
+						// Mono's shell execute finds xdg-open but never hands it the target (mono/mono#19836).
+						Process.Start( "xdg-open", "\"" + tmpFilePath + "\"" );
+					}
 					Keyboard.Up( Keys.Control );
 					Keyboard.Up( Keys.ControlKey );
 					Keyboard.Up( Keys.LControlKey );
@@ -419,6 +427,9 @@ return "通常";
 						return;
 					}
 
+					// Deletion and editing act on the item that holds this operation.
+					var itemPath = Manager.ItemData.TreeModel.Find( element => ( element.Value as OperationContainerItem )?.Operations.Contains( this ) == true )?.FullPath ?? "";
+
 					if ( selector.IsSelectedDelete )
 					{
 						DialogResult result = MessageBox.Show( "削除してよろしいですか?", "確認", MessageBoxButtons.OKCancel );
@@ -428,15 +439,13 @@ return "通常";
 							return;
 						}
 	
-						// Deletion and editing act on the item selected in the main search result
-						// form, not on this operation instance.
-						Manager.ItemData.Delete( Manager.MainSearchResultForm.SelectedItemText );
+						Manager.ItemData.Delete( itemPath );
 						return;
 					}
 
 					if ( selector.IsSelectedEdit )
 					{
-						Manager.EditData( Manager.MainSearchResultForm.SelectedItemText );
+						Manager.EditData( itemPath );
 					}
 				};
 			processor.Start();

@@ -143,14 +143,14 @@ namespace Velvotec.Applications.Aqulina.UI
                 // The selected path is started, then the whole chain of menus is closed.
                 if (args.KeyCode == Keys.Enter)
                 {
-                    Process.Start(myListBox.SelectedItem.ToString());
+                    new ProcessOperation2 { FilePath = myListBox.SelectedItem.ToString() }.Operate();
                     this.CloseAll();
                 }
             };
 
             this.myListBox.MouseDoubleClick += delegate
             {
-                Process.Start(myListBox.SelectedItem.ToString());
+                new ProcessOperation2 { FilePath = myListBox.SelectedItem.ToString() }.Operate();
                 this.CloseAll();
             };
 
