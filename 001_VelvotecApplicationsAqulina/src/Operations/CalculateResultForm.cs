@@ -84,9 +84,9 @@ namespace Velvotec.Applications.Aqulina.Operations
             {
                 try
                 {
-                    // Creates the window on the calling thread before the worker thread later
-                    // calls Show. The flag is cleared even if this fails, so it is tried only
-                    // once.
+                    // Creates the window on the calling thread, so that the worker can Invoke
+                    // the answer onto it. The flag is cleared even if this fails, so it is tried
+                    // only once.
                     this.CreateHandle();
                 }
                 catch
@@ -118,6 +118,7 @@ namespace Velvotec.Applications.Aqulina.Operations
             {
                 ExecuteInvoke();
                 FormExtender.Active(this.MainForm);
+                this.MainForm.TextBox.Select(this.MainForm.TextBox.Text.Length, 0);
             }));
         }
 

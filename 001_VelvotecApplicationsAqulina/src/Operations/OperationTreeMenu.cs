@@ -891,6 +891,7 @@ namespace Velvotec.Applications.Aqulina.Operations {
             // and from the model collection, so list positions stay aligned with model indexes.
             DialogResult result = MessageBox.Show(@"選択しているアイテムを削除してもよろしいですか？", @"確認", MessageBoxButtons.OKCancel);
             if (result == DialogResult.Cancel) {
+                this.Active();
                 return;
             }
             var item = SelectedElement;
@@ -969,13 +970,11 @@ namespace Velvotec.Applications.Aqulina.Operations {
                     return;
                 }
 
-                // Escape closes only this menu. The main search form is activated again when this
-                // is the first menu.
+                // Escape closes only this menu and activates the menu before it, or the main search
+                // form when this is the first menu.
                 if (e.KeyCode == Keys.Escape) {
                     Close();
-                    if (PreviousForm == Manager.MainSearchForm || PreviousForm == null) {
-                        ((Form)Manager.MainSearchForm).Activate();
-                    }
+                    (PreviousForm ?? Manager.MainSearchForm).Active();
                     return;
                 }
 
@@ -996,7 +995,7 @@ namespace Velvotec.Applications.Aqulina.Operations {
                             mainSearchForm.Active();
                         }
                         else {
-                            PreviousForm.Activate();
+                            PreviousForm.Active();
                         }
                     }
                     else {

@@ -1010,6 +1010,7 @@ namespace Velvotec.Applications.Aqulina.UI
                     DialogResult confirm = MessageBox.Show("選択している項目をコンピュータから削除してよろしいですか？", "確認", MessageBoxButtons.OKCancel);
                     if (confirm is DialogResult.Cancel)
                     {
+                        this.Active();
                         return;
                     }
 
@@ -1064,12 +1065,9 @@ namespace Velvotec.Applications.Aqulina.UI
                 {
                     this.Close();
 
-                    // Focus goes back to the main search form only when it opened this menu
-                    // directly.
-                    if (this.PreviousForm == Manager.MainSearchForm)
-                    {
-                        Manager.MainSearchForm.Activate();
-                    }
+                    // Focus goes back to the menu that opened this one, or to the main search form
+                    // when the result list opened it.
+                    (this.PreviousForm == Manager.MainSearchResultForm ? Manager.MainSearchForm : this.PreviousForm)?.Active();
                 }
                 else if (e.KeyCode == Keys.Right || (e.Control && e.KeyCode == Manager.Settings.DiamondRightKey))
                 {
@@ -1089,11 +1087,11 @@ namespace Velvotec.Applications.Aqulina.UI
                         if (PreviousForm.Type() == typeof(MainSearchResultForm))
                         {
                             MainSearchResultForm f = (MainSearchResultForm)PreviousForm;
-                            f.MainForm.Activate();
+                            f.MainForm.Active();
                         }
                         else
                         {
-                            PreviousForm.Activate();
+                            PreviousForm.Active();
                         }
                     }
                     else
