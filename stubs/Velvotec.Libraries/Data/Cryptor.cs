@@ -10,7 +10,7 @@ namespace Velvotec.Libraries.Data {
 	/// followed by the cipher text of the UTF-8 text; Decrypt reverses it.
 	/// </summary>
 	public static class Cryptor {
-		private static byte[] myKey = createKey( "Velvotec.Libraries.Data.Cryptor" );
+		private static byte[] myKey;
 
 		public static void ChangeKeyString( string aKeyString ) {
 			if ( aKeyString == null ) {

@@ -1,14 +1,12 @@
 // Stand-in for the maker's library (Velvotec.Libraries.Data): data kept in a file beside the program, with a backup and a shipped default.
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 
 namespace Velvotec.Libraries.Data {
 	/// <summary>
 	/// The files live in the folder of the assembly given to the ctor: FileName, its backup
-	/// (FileName with "_backup" before the extension) and DefaultFileName, which may also be
-	/// embedded in that assembly (a manifest resource whose name ends with DefaultFileName).
+	/// (FileName with "_backup" before the extension) and DefaultFileName.
 	/// </summary>
 	public abstract class StoragbleDataBase {
 		private readonly Assembly myAssembly;
@@ -62,8 +60,8 @@ namespace Velvotec.Libraries.Data {
 
 		/// <summary>
 		/// Puts the backup in place of the data file and loads it; when that load fails too
-		/// (Load calls back here), the default file beside the program or embedded in the
-		/// assembly is tried next. After both the data stays as the last Load left it.
+		/// (Load calls back here), the default file beside the program is tried next. After
+		/// both the data stays as the last Load left it.
 		/// </summary>
 		public void RestoreFromBackupFile() {
 			var isOutermost = myRestoreStage == 0;
@@ -105,15 +103,7 @@ namespace Velvotec.Libraries.Data {
 				theDefault.CopyTo( File.FullName, true );
 				return true;
 			}
-			var theName = myAssembly.GetManifestResourceNames().FirstOrDefault( aName => aName.EndsWith( DefaultFileName, StringComparison.OrdinalIgnoreCase ) );
-			if ( theName == null ) {
-				return false;
-			}
-			using ( var theSource = myAssembly.GetManifestResourceStream( theName ) )
-			using ( var theTarget = new FileStream( File.FullName, FileMode.Create, FileAccess.Write ) ) {
-				theSource.CopyTo( theTarget );
-			}
-			return true;
+			return false;
 		}
 	}
 }

@@ -1,7 +1,6 @@
 // Stand-in for the maker's library (Velvotec.Libraries.IO): a file by its full path.
 using System;
 using System.IO;
-using System.Linq;
 using System.Text;
 using Velvotec.Libraries.Runtimes.Serialization;
 
@@ -93,12 +92,6 @@ namespace Velvotec.Libraries.IO {
 			if ( 3 <= theBytes.Length && theBytes[ 0 ] == 0xEF && theBytes[ 1 ] == 0xBB && theBytes[ 2 ] == 0xBF ) {
 				theEncoding = new UTF8Encoding( true );
 				thePreamble = 3;
-			} else if ( 2 <= theBytes.Length && theBytes[ 0 ] == 0xFF && theBytes[ 1 ] == 0xFE ) {
-				theEncoding = new UnicodeEncoding( false, true );
-				thePreamble = 2;
-			} else if ( 2 <= theBytes.Length && theBytes[ 0 ] == 0xFE && theBytes[ 1 ] == 0xFF ) {
-				theEncoding = new UnicodeEncoding( true, true );
-				thePreamble = 2;
 			} else {
 				theEncoding = new UTF8Encoding( false, true );
 				try {
@@ -121,8 +114,8 @@ namespace Velvotec.Libraries.IO {
 		}
 
 		/// <summary>
-		/// Finds a file the way the system finds a command: the path itself, else the name (with
-		/// the executable extensions on Windows) in each folder of PATH. Null when nothing is found.
+		/// Finds a file the way the system finds a command: the path itself, else the name in each
+		/// folder of PATH. Null when nothing is found.
 		/// </summary>
 		public static File GetSystemFileByArrange( string aName ) {
 			if ( string.IsNullOrWhiteSpace( aName ) ) {
@@ -136,17 +129,11 @@ namespace Velvotec.Libraries.IO {
 				if ( Path.IsPathRooted( theName ) ) {
 					return null;
 				}
-				var theExtensions = new[] { "" };
-				if ( Path.DirectorySeparatorChar == '\\' && !Path.HasExtension( theName ) ) {
-					theExtensions = theExtensions.Concat( ( Environment.GetEnvironmentVariable( "PATHEXT" ) ?? ".COM;.EXE;.BAT;.CMD" ).Split( new[] { ';' }, StringSplitOptions.RemoveEmptyEntries ) ).ToArray();
-				}
 				var theFolders = ( Environment.GetEnvironmentVariable( "PATH" ) ?? "" ).Split( new[] { Path.PathSeparator }, StringSplitOptions.RemoveEmptyEntries );
 				foreach ( var theFolder in theFolders ) {
-					foreach ( var theExtension in theExtensions ) {
-						var theCandidate = Path.Combine( theFolder.Trim().Trim( '"' ), theName + theExtension );
-						if ( System.IO.File.Exists( theCandidate ) ) {
-							return new File( theCandidate );
-						}
+					var theCandidate = Path.Combine( theFolder.Trim().Trim( '"' ), theName );
+					if ( System.IO.File.Exists( theCandidate ) ) {
+						return new File( theCandidate );
 					}
 				}
 			} catch ( ArgumentException ) {

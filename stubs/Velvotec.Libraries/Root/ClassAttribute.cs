@@ -7,14 +7,7 @@ namespace Velvotec.Libraries {
 	/// </summary>
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
 	public sealed class ClassAttribute : Attribute {
-		private readonly string myDescription;
-
 		public ClassAttribute(string aDescription) {
-			myDescription = aDescription;
-		}
-
-		public string Description {
-			get { return myDescription; }
 		}
 	}
 }

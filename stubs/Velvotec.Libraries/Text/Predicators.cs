@@ -131,22 +131,14 @@ namespace Velvotec.Libraries.Text {
 	/// </summary>
 	public class RegularExpressionSyntaxPredicator : IPredicator<string> {
 		private const RegexOptions myOptions = RegexOptions.IgnoreCase | RegexOptions.CultureInvariant;
-		// The search builds one predicator per element; remembering the last invalid pattern
-		// spares an exception for each of them while an unfinished pattern is typed.
-		private static volatile string ourLastInvalidPattern;
 		private readonly string myPattern;
 
 		public RegularExpressionSyntaxPredicator(string aPattern) {
 			myPattern = aPattern ?? "";
-			if (myPattern == ourLastInvalidPattern) {
-				myPattern = null;
-				return;
-			}
 			try {
 				// Parses the pattern (through Regex's cache of recent patterns).
 				Regex.IsMatch("", myPattern, myOptions);
 			} catch (ArgumentException) {
-				ourLastInvalidPattern = myPattern;
 				myPattern = null;
 			}
 		}

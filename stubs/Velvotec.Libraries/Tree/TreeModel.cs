@@ -7,7 +7,6 @@ namespace Velvotec.Libraries.Tree {
 	/// <summary>
 	/// Enumerating a model gives every element, depth first, each parent before its children
 	/// (a snapshot taken when the enumeration starts, so the tree may be changed meanwhile).
-	/// Find and FindAll raise ElementMatched for each element they match.
 	/// </summary>
 	[Serializable]
 	public class TreeModel<T> : IEnumerable<TreeElement<T>> {
@@ -38,7 +37,6 @@ namespace Velvotec.Libraries.Tree {
 		public TreeElement<T> Find(Predicate<TreeElement<T>> aMatch) {
 			foreach (var theElement in this) {
 				if (aMatch(theElement)) {
-					OnElementMatched(new TreeElementEventArgs<T>(theElement));
 					return theElement;
 				}
 			}
@@ -51,14 +49,9 @@ namespace Velvotec.Libraries.Tree {
 			foreach (var theElement in this) {
 				if (aMatch(theElement)) {
 					theMatched.Add(theElement);
-					OnElementMatched(new TreeElementEventArgs<T>(theElement));
 				}
 			}
 			return theMatched;
-		}
-
-		protected virtual void OnElementMatched(TreeElementEventArgs<T> anEventArgs) {
-			ElementMatched?.Invoke(this, anEventArgs);
 		}
 
 		public IEnumerator<TreeElement<T>> GetEnumerator() {

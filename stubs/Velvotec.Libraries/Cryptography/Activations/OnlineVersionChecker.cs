@@ -3,16 +3,7 @@ using System;
 
 namespace Velvotec.Libraries.Cryptography.Activations {
 	public class OnlineVersionChecker {
-		private readonly string myExecutablePath;
-		private readonly string myApplicationName;
-		private readonly Version myVersion;
-		private readonly string myUrl;
-
 		public OnlineVersionChecker(string anExecutablePath, string anApplicationName, Version aVersion, string anUrl) {
-			myExecutablePath = anExecutablePath;
-			myApplicationName = anApplicationName;
-			myVersion = aVersion;
-			myUrl = anUrl;
 		}
 
 		/// <summary>新しい版があるか調べます。どこにも接続せず、新しい版は見つかりません (false)。</summary>
