@@ -29,8 +29,7 @@ namespace Velvotec.Applications.Aqulina.Data
         public void InitializeBy(AqulinaSettingData aData)
         {
             myIsEnabledCacheCheckBox.Checked = aData.IsEnabledCache;
-            // Clamped, because NumericUpDown.Value throws outside Minimum..Maximum.
-            myCacheKeywordCountNumericUpDown.Value = Math.Max(myCacheKeywordCountNumericUpDown.Minimum, Math.Min(myCacheKeywordCountNumericUpDown.Maximum, aData.CacheKeywordCount));
+            myCacheKeywordCountNumericUpDown.Value = aData.CacheKeywordCount;
             myEnabledIconCacheCheckBox.Checked = aData.EnabledIconCache;
             myEnabledRenderingInfoCacheCheckBox.Checked = aData.EnabledRenderingInfoCache;
         }

@@ -74,33 +74,12 @@ namespace Velvotec.Applications.Aqulina.Data
                 // Without item data the path can still be typed by hand.
             }
         }
-
-        private bool isValidHotKey(Velvotec.Libraries.UI.HotKey aHotKey)
-        {
-            return aHotKey != null && aHotKey.Keys != Keys.None;
-        }
         #endregion
 
         #region イベントハンドラ
         private void myOKButton_Click(object sender, EventArgs e)
         {
-            Velvotec.Libraries.UI.HotKey hotKey = myHotKeyInputBox.HotKey;
-            string path = myItemPathComboBox.Text.Trim();
-
-            if (!isValidHotKey(hotKey))
-            {
-                MessageBox.Show(this, "ホットキーを入力してください。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                myHotKeyInputBox.Focus();
-                return;
-            }
-            if (path.Length == 0)
-            {
-                MessageBox.Show(this, "実行するオペレーションアイテムを入力してください。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                myItemPathComboBox.Focus();
-                return;
-            }
-
-            _hotKeyItem = new HotKeyItem2(hotKey, path);
+            _hotKeyItem = new HotKeyItem2(myHotKeyInputBox.HotKey, myItemPathComboBox.Text.Trim());
             DialogResult = DialogResult.OK;
             Close();
         }

@@ -18,7 +18,6 @@ namespace Velvotec.Applications.Aqulina.Macros {
 
         public NumberingTextMacroInputForm() {
             InitializeComponent();
-            updatePreview();
         }
 
         #region メソッド
@@ -28,7 +27,6 @@ namespace Velvotec.Applications.Aqulina.Macros {
         /// </summary>
         public void InitializeBy(string aTargetText) {
             _targetText = aTargetText ?? "";
-            updatePreview();
         }
 
         /// <summary>
@@ -63,23 +61,9 @@ namespace Velvotec.Applications.Aqulina.Macros {
             return builder.ToString();
         }
 
-        private void updatePreview() {
-            try {
-                myPreviewTextBox.Text = Build().Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
-                myOKButton.Enabled = true;
-            } catch (FormatException) {
-                myPreviewTextBox.Text = "書式が正しくありません。";
-                myOKButton.Enabled = false;
-            }
-        }
-
         #endregion
 
         #region イベントハンドラ
-
-        private void myValue_Changed(object sender, EventArgs e) {
-            updatePreview();
-        }
 
         private void myOKButton_Click(object sender, EventArgs e) {
             DialogResult = DialogResult.OK;
@@ -102,8 +86,6 @@ namespace Velvotec.Applications.Aqulina.Macros {
         private NumericUpDown myStartNumericUpDown;
         private Label myStepLabel;
         private NumericUpDown myStepNumericUpDown;
-        private Label myPreviewLabel;
-        private TextBox myPreviewTextBox;
         private Button myOKButton;
         private Button myCancelButton;
 
@@ -130,8 +112,6 @@ namespace Velvotec.Applications.Aqulina.Macros {
             this.myStartNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.myStepLabel = new System.Windows.Forms.Label();
             this.myStepNumericUpDown = new System.Windows.Forms.NumericUpDown();
-            this.myPreviewLabel = new System.Windows.Forms.Label();
-            this.myPreviewTextBox = new System.Windows.Forms.TextBox();
             this.myOKButton = new System.Windows.Forms.Button();
             this.myCancelButton = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.myStartNumericUpDown)).BeginInit();
@@ -154,7 +134,6 @@ namespace Velvotec.Applications.Aqulina.Macros {
             this.myFormatTextBox.Size = new System.Drawing.Size(120, 19);
             this.myFormatTextBox.TabIndex = 1;
             this.myFormatTextBox.Text = "{0}. ";
-            this.myFormatTextBox.TextChanged += new System.EventHandler(this.myValue_Changed);
             // 
             // myFormatHelpLabel
             // 
@@ -196,7 +175,6 @@ namespace Velvotec.Applications.Aqulina.Macros {
             0,
             0,
             0});
-            this.myStartNumericUpDown.ValueChanged += new System.EventHandler(this.myValue_Changed);
             // 
             // myStepLabel
             // 
@@ -228,37 +206,11 @@ namespace Velvotec.Applications.Aqulina.Macros {
             0,
             0,
             0});
-            this.myStepNumericUpDown.ValueChanged += new System.EventHandler(this.myValue_Changed);
-            // 
-            // myPreviewLabel
-            // 
-            this.myPreviewLabel.AutoSize = true;
-            this.myPreviewLabel.Location = new System.Drawing.Point(12, 72);
-            this.myPreviewLabel.Name = "myPreviewLabel";
-            this.myPreviewLabel.Size = new System.Drawing.Size(53, 12);
-            this.myPreviewLabel.TabIndex = 7;
-            this.myPreviewLabel.Text = "プレビュー";
-            // 
-            // myPreviewTextBox
-            // 
-            this.myPreviewTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
-            | System.Windows.Forms.AnchorStyles.Left) 
-            | System.Windows.Forms.AnchorStyles.Right)));
-            this.myPreviewTextBox.BackColor = System.Drawing.SystemColors.Control;
-            this.myPreviewTextBox.Location = new System.Drawing.Point(14, 88);
-            this.myPreviewTextBox.Multiline = true;
-            this.myPreviewTextBox.Name = "myPreviewTextBox";
-            this.myPreviewTextBox.ReadOnly = true;
-            this.myPreviewTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-            this.myPreviewTextBox.Size = new System.Drawing.Size(376, 170);
-            this.myPreviewTextBox.TabIndex = 10;
-            this.myPreviewTextBox.TabStop = false;
-            this.myPreviewTextBox.WordWrap = false;
             // 
             // myOKButton
             // 
             this.myOKButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.myOKButton.Location = new System.Drawing.Point(234, 268);
+            this.myOKButton.Location = new System.Drawing.Point(234, 72);
             this.myOKButton.Name = "myOKButton";
             this.myOKButton.Size = new System.Drawing.Size(75, 23);
             this.myOKButton.TabIndex = 8;
@@ -270,7 +222,7 @@ namespace Velvotec.Applications.Aqulina.Macros {
             // 
             this.myCancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.myCancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.myCancelButton.Location = new System.Drawing.Point(315, 268);
+            this.myCancelButton.Location = new System.Drawing.Point(315, 72);
             this.myCancelButton.Name = "myCancelButton";
             this.myCancelButton.Size = new System.Drawing.Size(75, 23);
             this.myCancelButton.TabIndex = 9;
@@ -284,11 +236,9 @@ namespace Velvotec.Applications.Aqulina.Macros {
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.myCancelButton;
-            this.ClientSize = new System.Drawing.Size(402, 303);
+            this.ClientSize = new System.Drawing.Size(402, 107);
             this.Controls.Add(this.myCancelButton);
             this.Controls.Add(this.myOKButton);
-            this.Controls.Add(this.myPreviewTextBox);
-            this.Controls.Add(this.myPreviewLabel);
             this.Controls.Add(this.myStepNumericUpDown);
             this.Controls.Add(this.myStepLabel);
             this.Controls.Add(this.myStartNumericUpDown);
@@ -298,7 +248,7 @@ namespace Velvotec.Applications.Aqulina.Macros {
             this.Controls.Add(this.myFormatLabel);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.MinimumSize = new System.Drawing.Size(418, 260);
+            this.MinimumSize = new System.Drawing.Size(418, 146);
             this.Name = "NumberingTextMacroInputForm";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;

@@ -17,7 +17,6 @@ namespace Velvotec.Applications.Aqulina.Macros {
 
         public StartEndDecorationTextInputForm() {
             InitializeComponent();
-            updatePreview();
         }
 
         #region メソッド
@@ -27,7 +26,6 @@ namespace Velvotec.Applications.Aqulina.Macros {
         /// </summary>
         public void InitialzeBy(string aTargetText) {
             _targetText = aTargetText ?? "";
-            updatePreview();
         }
 
         /// <summary>
@@ -62,17 +60,9 @@ namespace Velvotec.Applications.Aqulina.Macros {
             return builder.ToString();
         }
 
-        private void updatePreview() {
-            myPreviewTextBox.Text = Build().Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
-        }
-
         #endregion
 
         #region イベントハンドラ
-
-        private void myValue_Changed(object sender, EventArgs e) {
-            updatePreview();
-        }
 
         private void myOKButton_Click(object sender, EventArgs e) {
             DialogResult = DialogResult.OK;
@@ -92,8 +82,6 @@ namespace Velvotec.Applications.Aqulina.Macros {
         private TextBox myStartTextBox;
         private Label myEndLabel;
         private TextBox myEndTextBox;
-        private Label myPreviewLabel;
-        private TextBox myPreviewTextBox;
         private Button myOKButton;
         private Button myCancelButton;
 
@@ -117,8 +105,6 @@ namespace Velvotec.Applications.Aqulina.Macros {
             this.myStartTextBox = new System.Windows.Forms.TextBox();
             this.myEndLabel = new System.Windows.Forms.Label();
             this.myEndTextBox = new System.Windows.Forms.TextBox();
-            this.myPreviewLabel = new System.Windows.Forms.Label();
-            this.myPreviewTextBox = new System.Windows.Forms.TextBox();
             this.myOKButton = new System.Windows.Forms.Button();
             this.myCancelButton = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -140,7 +126,6 @@ namespace Velvotec.Applications.Aqulina.Macros {
             this.myStartTextBox.Name = "myStartTextBox";
             this.myStartTextBox.Size = new System.Drawing.Size(298, 19);
             this.myStartTextBox.TabIndex = 1;
-            this.myStartTextBox.TextChanged += new System.EventHandler(this.myValue_Changed);
             // 
             // myEndLabel
             // 
@@ -159,37 +144,11 @@ namespace Velvotec.Applications.Aqulina.Macros {
             this.myEndTextBox.Name = "myEndTextBox";
             this.myEndTextBox.Size = new System.Drawing.Size(298, 19);
             this.myEndTextBox.TabIndex = 3;
-            this.myEndTextBox.TextChanged += new System.EventHandler(this.myValue_Changed);
-            // 
-            // myPreviewLabel
-            // 
-            this.myPreviewLabel.AutoSize = true;
-            this.myPreviewLabel.Location = new System.Drawing.Point(12, 68);
-            this.myPreviewLabel.Name = "myPreviewLabel";
-            this.myPreviewLabel.Size = new System.Drawing.Size(53, 12);
-            this.myPreviewLabel.TabIndex = 4;
-            this.myPreviewLabel.Text = "プレビュー";
-            // 
-            // myPreviewTextBox
-            // 
-            this.myPreviewTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
-            | System.Windows.Forms.AnchorStyles.Left) 
-            | System.Windows.Forms.AnchorStyles.Right)));
-            this.myPreviewTextBox.BackColor = System.Drawing.SystemColors.Control;
-            this.myPreviewTextBox.Location = new System.Drawing.Point(14, 84);
-            this.myPreviewTextBox.Multiline = true;
-            this.myPreviewTextBox.Name = "myPreviewTextBox";
-            this.myPreviewTextBox.ReadOnly = true;
-            this.myPreviewTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-            this.myPreviewTextBox.Size = new System.Drawing.Size(376, 174);
-            this.myPreviewTextBox.TabIndex = 7;
-            this.myPreviewTextBox.TabStop = false;
-            this.myPreviewTextBox.WordWrap = false;
             // 
             // myOKButton
             // 
             this.myOKButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.myOKButton.Location = new System.Drawing.Point(234, 268);
+            this.myOKButton.Location = new System.Drawing.Point(234, 68);
             this.myOKButton.Name = "myOKButton";
             this.myOKButton.Size = new System.Drawing.Size(75, 23);
             this.myOKButton.TabIndex = 5;
@@ -201,7 +160,7 @@ namespace Velvotec.Applications.Aqulina.Macros {
             // 
             this.myCancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.myCancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.myCancelButton.Location = new System.Drawing.Point(315, 268);
+            this.myCancelButton.Location = new System.Drawing.Point(315, 68);
             this.myCancelButton.Name = "myCancelButton";
             this.myCancelButton.Size = new System.Drawing.Size(75, 23);
             this.myCancelButton.TabIndex = 6;
@@ -215,18 +174,16 @@ namespace Velvotec.Applications.Aqulina.Macros {
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.myCancelButton;
-            this.ClientSize = new System.Drawing.Size(402, 303);
+            this.ClientSize = new System.Drawing.Size(402, 103);
             this.Controls.Add(this.myCancelButton);
             this.Controls.Add(this.myOKButton);
-            this.Controls.Add(this.myPreviewTextBox);
-            this.Controls.Add(this.myPreviewLabel);
             this.Controls.Add(this.myEndTextBox);
             this.Controls.Add(this.myEndLabel);
             this.Controls.Add(this.myStartTextBox);
             this.Controls.Add(this.myStartLabel);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.MinimumSize = new System.Drawing.Size(300, 220);
+            this.MinimumSize = new System.Drawing.Size(300, 142);
             this.Name = "StartEndDecorationTextInputForm";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;

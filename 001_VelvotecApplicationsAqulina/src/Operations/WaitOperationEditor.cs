@@ -79,10 +79,7 @@ namespace Velvotec.Applications.Aqulina.Operations
             WaitOperation operation = (WaitOperation)aSourceObject;
 
             // The value is set before the handler is attached, so loading it does not write back.
-            // Values outside the box's range are clamped to it.
-            decimal value = operation.WaitMillisecond;
-            value = Math.Max(myWaitMillisecondNumericUpDown.Minimum, Math.Min(myWaitMillisecondNumericUpDown.Maximum, value));
-            myWaitMillisecondNumericUpDown.Value = value;
+            myWaitMillisecondNumericUpDown.Value = operation.WaitMillisecond;
 
             ValueChanged += delegate
             {

@@ -1,6 +1,5 @@
 // Stand-in for the maker's library (Velvotec.Libraries.UI.Tree): a tree view that shows a TreeModel<T>.
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Velvotec.Libraries.Tree;
 
@@ -8,9 +7,9 @@ namespace Velvotec.Libraries.UI.Tree {
 	/// <summary>
 	/// Each node shows one TreeElement&lt;T&gt;: Tag is the element (InitializeBy shows copies of
 	/// the model's elements), Text its Name. Its images
-	/// are 0 a closed folder, 1 an open folder (folders, by the view's default image indexes)
-	/// and 2 ItemBitmap (item nodes). Node moves by dragging come from DragDropSuppoter, which
-	/// the constructor creates and switches on.
+	/// are 0 a closed folder, 1 an open folder (folders, by the view's default image indexes;
+	/// blank placeholders) and 2 ItemBitmap (item nodes). Node moves by dragging come from
+	/// DragDropSuppoter, which the constructor creates and switches on.
 	/// </summary>
 	public class EnhancedTreeView<T> : TreeView {
 		private const int FolderImageIndex = 0;
@@ -21,9 +20,9 @@ namespace Velvotec.Libraries.UI.Tree {
 
 		public EnhancedTreeView() {
 			myImageList = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(16, 16) };
-			myImageList.Images.Add(createFolderBitmap(false));
-			myImageList.Images.Add(createFolderBitmap(true));
-			myImageList.Images.Add(new Bitmap(16, 16));
+			for ( var i = 0; i < 3; i++ ) {
+				myImageList.Images.Add(new Bitmap(16, 16));
+			}
 			this.ImageList = myImageList;
 			this.ImageIndex = FolderImageIndex;
 			this.SelectedImageIndex = OpenedFolderImageIndex;
@@ -125,28 +124,6 @@ namespace Velvotec.Libraries.UI.Tree {
 				}
 			}
 			return false;
-		}
-
-		/// <summary>A 16×16 yellow folder, drawn open (front flap lowered) or closed.</summary>
-		private static Bitmap createFolderBitmap(bool isOpened) {
-			var theBitmap = new Bitmap(16, 16);
-			using ( var theGraphics = Graphics.FromImage(theBitmap) )
-			using ( var theBack = new SolidBrush(Color.FromArgb(230, 180, 60)) )
-			using ( var theFront = new SolidBrush(Color.FromArgb(250, 210, 90)) )
-			using ( var theBorder = new Pen(Color.FromArgb(150, 110, 20)) ) {
-				theGraphics.SmoothingMode = SmoothingMode.None;
-				theGraphics.FillRectangle(theBack, 1, 3, 6, 2);
-				theGraphics.FillRectangle(theBack, 1, 4, 14, 10);
-				theGraphics.DrawRectangle(theBorder, 1, 4, 14, 10);
-				if ( isOpened ) {
-					var theFlap = new[] { new Point(3, 8), new Point(15, 8), new Point(13, 14), new Point(1, 14) };
-					theGraphics.FillPolygon(theFront, theFlap);
-					theGraphics.DrawPolygon(theBorder, theFlap);
-				} else {
-					theGraphics.FillRectangle(theFront, 2, 6, 13, 8);
-				}
-			}
-			return theBitmap;
 		}
 	}
 }
