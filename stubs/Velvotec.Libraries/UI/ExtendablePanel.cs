@@ -2,6 +2,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Windows.Forms.Layout;
+using Velvotec.Libraries.UI.Layouts;
 using Velvotec.Libraries.UI.Windows;
 
 namespace Velvotec.Libraries.UI
@@ -96,10 +97,10 @@ namespace Velvotec.Libraries.UI
             set { SetStyle(ControlStyles.SupportsTransparentBackColor, value); }
         }
 
-        /// <summary>Controls.Add と同じ。</summary>
+        /// <summary>Controls.Add(aControl, LinearLayoutControlKind.WidthFit) と同じ。</summary>
         public void Add(Control aControl)
         {
-            myControls.Add(aControl);
+            myControls.Add(aControl, LinearLayoutControlKind.WidthFit);
         }
 
         protected override void OnPaintBackground(PaintEventArgs anEventArgs)
