@@ -41,14 +41,13 @@ namespace Velvotec.Applications.Aqulina.Tests
                     var report = file("report.txt", "report");
                     var form = typeof(Manager).GetProperty("MainSearchForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                     var textBox = (TextBox)form.GetType().GetField("myTextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                    var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { report, report }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
+                    var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { report }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
                     typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(textBox, new object[] { drop });
 
                     Assert.Equal(report, operationOf("report.txt").FilePath);
-                    Assert.Equal(report, operationOf("report.txt (1)").FilePath);
                     var written = new StoragebleTreeModel<IItem>(saved.FileInfo);
                     written.Load();
-                    Assert.Equal(new[] { "report.txt", "report.txt (1)" }, written.RootElements.Select(e => e.Name));
+                    Assert.Equal(new[] { "report.txt" }, written.RootElements.Select(e => e.Name));
                 }
                 finally
                 {

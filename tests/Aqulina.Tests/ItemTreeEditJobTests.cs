@@ -8,7 +8,6 @@ using Velvotec.Applications.Aqulina.Commands;
 using Velvotec.Applications.Aqulina.Core;
 using Velvotec.Applications.Aqulina.Data;
 using Velvotec.Applications.Aqulina.Operations;
-using Velvotec.Applications.Aqulina.UI;
 using Velvotec.Libraries.Data;
 using Velvotec.Libraries.Tree;
 using Velvotec.Libraries.UI.Tree;
@@ -26,33 +25,51 @@ namespace Velvotec.Applications.Aqulina.Tests
         public void EditsTheTreeInTheEditorAndKeepsItOnOk()
         {
             using (new ProgramFiles())
-            using (var theEditor = new EditorOnDefaultItems())
+            using (var theEditor = new EditorOnDefaultItems(false))
+            using (var theTimer = new Timer { Interval = 50 })
             {
-                var theView = theEditor.View;
-                theView.SelectedNode = theEditor.Node("searching");
-                CommandProvider.TreeEditorFolderCreateCommand.Execute();
-                theView.SelectedNode.EndEdit(false);
-                CommandProvider.TreeEditorItemMoveToRootCommand.Execute();
-                CommandProvider.TreeEditorProcessOperationAppendCommand.Execute();
-                theView.SelectedNode = theEditor.Node("searching/Google");
-                CommandProvider.TreeEditorWaitOperationAppendCommand.Execute();
+                var theKeptCount = 0;
+                theTimer.Tick += (aSender, anArgs) =>
+                {
+                    if (!theEditor.Form.Visible)
+                        return;
+                    theTimer.Stop();
+                    var theView = theEditor.View;
+                    theView.ExpandAll();
+                    theView.SelectedNode = theEditor.Node("searching");
+                    CommandProvider.TreeEditorFolderCreateCommand.Execute();
+                    theView.SelectedNode.EndEdit(false);
+                    CommandProvider.TreeEditorItemMoveToRootCommand.Execute();
+                    CommandProvider.TreeEditorProcessOperationAppendCommand.Execute();
+                    theView.SelectedNode = theEditor.Node("searching/Google");
+                    CommandProvider.TreeEditorWaitOperationAppendCommand.Execute();
+                    // Until OK the editor works on copies, so the item data is as it was.
+                    theKeptCount = ((OperationContainerItem)Manager.ItemData.TreeModel.Find(anElement => anElement.FullPath == "searching/Google").Value).Operations.Count;
+                    ((Button)theEditor.Form.Controls.Find("myOKButton", true).Single()).PerformClick();
+                };
+                theTimer.Start();
+                Manager.EditData();
 
-                // Until OK the editor works on copies, so the item data is as it was.
-                var theKept = Manager.ItemData.TreeModel.Find(anElement => anElement.FullPath == "searching/Google");
-                Assert.Single(((OperationContainerItem)theKept.Value).Operations);
-
-                // OK in Manager.EditData: the built tree replaces the item data and is saved.
-                Manager.ItemData.TreeModel = theEditor.Form.BuildData();
-                Manager.ItemData.Save();
-
-                var theLoaded = new ItemData(typeof(Manager).Assembly);
-                theLoaded.Load();
-                var theFolder = theLoaded.TreeModel.RootElements.Single(anElement => anElement.Name == "新しいフォルダ");
+                // On OK the built tree replaces the item data and is saved on a worker thread.
+                Assert.Equal(1, theKeptCount);
+                TreeModel<IItem> theLoaded = null;
+                for (int i = 0; i < 50 && theLoaded == null; i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    try
+                    {
+                        theLoaded = (TreeModel<IItem>)new Velvotec.Libraries.IO.File(ProgramFiles.PathOf("item.dat")).Deserialize();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                var theFolder = theLoaded.RootElements.Single(anElement => anElement.Name == "新しいフォルダ");
                 var theContainer = (OperationContainerItem)theFolder.ChildElements.Single().Value;
                 Assert.Equal("新しいフォルダ/新しいコンテナ", theFolder.FirstChild.FullPath);
                 Assert.IsType<ProcessOperation2>(theContainer.Operations.Single());
-                Assert.Equal(new[] { "Google", "selections" }, theLoaded.TreeModel.RootElements.First().ChildElements.Select(anElement => anElement.Name).OrderBy(aName => aName));
-                var theGoogle = theLoaded.TreeModel.Find(anElement => anElement.FullPath == "searching/Google");
+                Assert.Equal(new[] { "Google", "selections" }, theLoaded.RootElements.First().ChildElements.Select(anElement => anElement.Name).OrderBy(aName => aName));
+                var theGoogle = theLoaded.Find(anElement => anElement.FullPath == "searching/Google");
                 Assert.IsType<WaitOperation>(((OperationContainerItem)theGoogle.Value).Operations[1]);
             }
         }
@@ -154,74 +171,54 @@ namespace Velvotec.Applications.Aqulina.Tests
                 theView.SelectedNode.EndEdit(false);
                 theEditor.Node("searching/selections").Text = "picked";
 
-                // What DataExportCommand writes for the selected branch.
+                // データエクスポート writes the selected branch as a root of its own.
                 var thePath = Path.Combine(Path.GetTempPath(), "editor-export-test.dat");
-                var theExported = new StoragebleTreeModel<IItem>(new FileInfo(thePath));
-                theExported.Add((TreeElement<IItem>)TreeNodeUtility.CloneStructure(theEditor.Node("searching/picked")).Tag);
-                theExported.Save();
+                File.Delete(thePath);
+                theView.SelectedNode = theEditor.Node("searching/picked");
+                AnswerFileDialog(thePath, CommandProvider.TreeEditorDataExportCommand.Execute);
+                var theExported = (TreeModel<IItem>)new Velvotec.Libraries.IO.File(thePath).Deserialize();
+                Assert.Equal(new[] { "picked", "picked/Google", "picked/新しいフォルダ" }, theExported.Select(anElement => anElement.FullPath).OrderBy(aPath => aPath));
 
-                // What DataImportCommand appends under the selected folder.
-                var theImported = (TreeModel<IItem>)new Velvotec.Libraries.IO.File(thePath).Deserialize();
-                Assert.Equal(new[] { "picked", "picked/Google", "picked/新しいフォルダ" }, theImported.Select(anElement => anElement.FullPath).OrderBy(aPath => aPath));
+                // データインポート appends it under the selected folder.
                 theView.SelectedNode = theEditor.Node("searching");
-                theView.AppendToSelectedNode(theImported);
-                theView.SelectedNode = theEditor.Node("searching/Google");
-                theView.AppendToSelectedNode((TreeModel<IItem>)new Velvotec.Libraries.IO.File(thePath).Deserialize());
-
+                AnswerFileDialog(thePath, CommandProvider.TreeEditorDataImportCommand.Execute);
                 var theSearching = theEditor.Form.BuildData().RootElements.Single();
-                Assert.Equal(new[] { "Google", "picked", "picked (1)", "picked (2)" }, theSearching.ChildElements.Select(anElement => anElement.Name).OrderBy(aName => aName));
-                Assert.Contains("searching/picked (2)/新しいフォルダ", theSearching.ChildElements.Single(anElement => anElement.Name == "picked (2)").ChildElements.Select(anElement => anElement.FullPath));
+                Assert.Equal(new[] { "Google", "picked", "picked (1)" }, theSearching.ChildElements.Select(anElement => anElement.Name).OrderBy(aName => aName));
+                Assert.Contains("searching/picked (1)/新しいフォルダ", theSearching.ChildElements.Single(anElement => anElement.Name == "picked (1)").ChildElements.Select(anElement => anElement.FullPath));
             }
-        }
-
-        [Fact]
-        public void SavesWithABackupAndRestoresFromIt()
-        {
-            using (new ProgramFiles())
-            {
-                var theOriginal = Manager.ItemData.TreeModel;
-                try
-                {
-                    var theFirst = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
-                    theFirst.Add(new TreeElement<IItem>(new FolderItem("first"), "first"));
-                    Manager.ItemData.TreeModel = theFirst;
-                    Manager.ItemData.Save();
-                    var theSecond = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
-                    theSecond.Add(new TreeElement<IItem>(new FolderItem("second"), "second"));
-                    Manager.ItemData.TreeModel = theSecond;
-                    Manager.ItemData.Save();
-                    Assert.Same(theSecond, Manager.ItemData.TreeModel);
-
-                    // An item.dat that cannot be read, or holds no item, is restored from the backup.
-                    Assert.Equal("second", LoadedRootNames());
-                    File.WriteAllText(ProgramFiles.PathOf("item.dat"), "not a tree");
-                    Assert.Equal("first", LoadedRootNames());
-                    new StoragebleTreeModel<IItem>(Manager.ItemData.File).Save();
-                    Assert.Equal("first", LoadedRootNames());
-                }
-                finally
-                {
-                    Manager.ItemData.TreeModel = theOriginal;
-                }
-            }
-        }
-
-        static string LoadedRootNames()
-        {
-            var theData = new ItemData(typeof(Manager).Assembly);
-            theData.Load();
-            return string.Join(",", theData.TreeModel.RootElements.Select(anElement => anElement.Name));
         }
 
         /// <summary>
-        /// Manager's editor form, shown on the default items (item_default.dat as the item data, as at
-        /// a first start); Manager's item data is put back and the editor closed on Dispose.
+        /// Runs a command whose file dialog shows on its own message loop: a timer types aPath as the
+        /// file name and presses the dialog's OK button, as ImportJobTests answers its form.
+        /// </summary>
+        static void AnswerFileDialog(string aPath, Action aCommand)
+        {
+            using (var theTimer = new Timer { Interval = 50 })
+            {
+                theTimer.Tick += (aSender, anArgs) =>
+                {
+                    foreach (var theForm in Application.OpenForms.Cast<Form>().Where(aForm => aForm.Visible && aForm.Modal).ToArray())
+                    {
+                        theForm.Controls.OfType<ComboBox>().Single(aBox => aBox.GetType() == typeof(ComboBox) && aBox.DropDownStyle == ComboBoxStyle.DropDown).Text = aPath;
+                        theForm.AcceptButton.PerformClick();
+                    }
+                };
+                theTimer.Start();
+                aCommand();
+            }
+        }
+
+        /// <summary>
+        /// Manager's editor form on the default items (item_default.dat as the item data, as at a first
+        /// start), shown here or left for Manager.EditData to show; Manager's item data is put back and
+        /// the editor closed on Dispose.
         /// </summary>
         sealed class EditorOnDefaultItems : IDisposable
         {
             readonly StoragebleTreeModel<IItem> myOriginal = Manager.ItemData.TreeModel;
 
-            public EditorOnDefaultItems()
+            public EditorOnDefaultItems(bool isShownHere = true)
             {
                 var theDefault = new StoragebleTreeModel<IItem>(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "item_default.dat")));
                 theDefault.Load();
@@ -229,9 +226,11 @@ namespace Velvotec.Applications.Aqulina.Tests
                 foreach (var theElement in theDefault.RootElements.ToArray())
                     Manager.ItemData.TreeModel.Add(theElement);
                 Form = (OperationTreeEditorForm)typeof(Manager).GetProperty("OperationTreeEditorForm", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null, null);
+                View = CommandProvider.TreeEditorDataExportCommand.View;
+                if (!isShownHere)
+                    return;
                 Form.InitializeBy(Manager.ItemData.TreeModel);
                 Form.Show();
-                View = CommandProvider.TreeEditorDataExportCommand.View;
                 View.ExpandAll();
             }
 

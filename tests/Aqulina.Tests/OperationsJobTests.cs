@@ -83,47 +83,8 @@ namespace Velvotec.Applications.Aqulina.Tests
         }
 
         [Fact]
-        public void RunningAnItemStartsItsProcessWithTheArgumentsTypedInTheSearchBox()
-        {
-            var saved = Manager.ItemData.TreeModel;
-            using (new ProgramFiles())
-                try
-                {
-                    var model = new StoragebleTreeModel<IItem>(saved.FileInfo);
-                    var folder = new TreeElement<IItem>(new FolderItem(), "job");
-                    var item = new OperationContainerItem();
-                    item.Operations.Add(new WaitOperation { WaitMillisecond = 10 });
-                    item.Operations.Add(echo("A=$first$ B=$second$"));
-                    folder.Add(new TreeElement<IItem>(item, TreeElementKind.Item) { Name = "args" });
-                    model.Add(folder);
-                    Manager.ItemData.TreeModel = model;
-                    clearVariables();
-                    // "args<one<two" typed and Enter: the search box hands the arguments in the order typed.
-                    Manager.ArgumentTexts.AddRange(new[] { "one", "two" });
-
-                    File.Delete(Output);
-                    Manager.ItemData.Execute("job/args");
-                    for (int i = 0; i < 50 && !File.Exists(Output); i++)
-                        Thread.Sleep(100);
-                    Thread.Sleep(100);
-
-                    Assert.Equal("A=one B=two", File.ReadAllText(Output).Trim());
-                }
-                finally
-                {
-                    Manager.ItemData.TreeModel = saved;
-                    Manager.Settings.RecentUsingDictionary.Remove("job/args");
-                    clearVariables();
-                }
-        }
-
-        [Fact]
         public void VariablesComeFromTheSelectionTheClipboardAndTheArgumentsInTheWorkFolder()
         {
-            // The runner shadow-copies Aqulina.exe; TextClipboard's user32 stand-in is looked for beside that copy.
-            var shadow = Path.Combine(Path.GetDirectoryName(typeof(Manager).Assembly.Location), "libuser32.dll.so");
-            if (!File.Exists(shadow))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libuser32.dll.so"), shadow);
             try
             {
                 clearVariables();

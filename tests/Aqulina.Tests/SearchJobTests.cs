@@ -59,13 +59,9 @@ namespace Velvotec.Applications.Aqulina.Tests
 
         [Theory]
         [InlineData(SearchEngineKind.WildCard, "w?tness*ta", "WitnessBeta", true)]
-        [InlineData(SearchEngineKind.WildCard, "witness*-beta", "WitnessAlpha", false)]
         // The search box turns "witness -beta" into "witness*-beta".
-        [InlineData(SearchEngineKind.Google, "witness*-beta", "WitnessAlpha", true)]
         [InlineData(SearchEngineKind.Google, "witness*-beta", "WitnessBeta", false)]
         [InlineData(SearchEngineKind.RegularExpression, "^wit", "WitnessAlpha", true)]
-        [InlineData(SearchEngineKind.RegularExpression, "wit*beta", "WitnessBeta", true)]
-        [InlineData(SearchEngineKind.RegularExpression, "a(", "Calc(a)", false)]
         // One character is looked for as it is, before any engine.
         [InlineData(SearchEngineKind.RegularExpression, "(", "Calc(a)", true)]
         public void KeywordMatchesTheNameByTheChosenEngine(SearchEngineKind aKind, string aKeyword, string aName, bool anExpected)

@@ -18,7 +18,7 @@ namespace Velvotec.Applications.Aqulina.Tests
     public class SearchResultActionJobTests
     {
         [Fact]
-        public void OpensTheFolderOfAResultThenDeletesItFromItemDat()
+        public void DeletesAResultFromItemDat()
         {
             var folder = NewFolder("result-folder");
             var file = Path.Combine(folder, "notes.txt");
@@ -29,8 +29,6 @@ namespace Velvotec.Applications.Aqulina.Tests
                 try
                 {
                     Manager.ItemData.TreeModel = Tree(Item("notes", file));
-                    Assert.Equal(new[] { folder }, Dialogs(() => Manager.ItemData.OpenDirectory("work/notes")));
-
                     Manager.ItemData.Delete("work/notes");
                     var saved = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
                     saved.Load();

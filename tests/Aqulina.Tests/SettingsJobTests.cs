@@ -1,4 +1,7 @@
+using System;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Velvotec.Applications.Aqulina.Core;
 using Velvotec.Applications.Aqulina.Data;
@@ -76,6 +79,19 @@ namespace Velvotec.Applications.Aqulina.Tests
             }
         }
 
+        /// <summary>
+        /// Manager's key handler, installed as the start installs it and taken off the keyboard again,
+        /// so that only the test raises it.
+        /// </summary>
+        static EventHandler<KeyboardEventArgs> KeyHandler()
+        {
+            typeof(Manager).GetMethod("setupKeyboardEvent", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            var handlers = (Delegate)typeof(Keyboard).GetField("myKeyDown", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var handler = (EventHandler<KeyboardEventArgs>)handlers.GetInvocationList().Last();
+            Keyboard.KeyDown -= handler;
+            return handler;
+        }
+
         [Fact]
         public void AMatchingHotKeyRunsItsItemAndOthersRunNothing()
         {
@@ -94,9 +110,8 @@ namespace Velvotec.Applications.Aqulina.Tests
                     Assert.False(item.IsMatch(new KeyboardEventArgs(Keys.D2 | Keys.Control, false)));
                     Assert.False(item.IsMatch(new KeyboardEventArgs(Keys.D2 | Keys.Alt, true)));
                     var pressed = new KeyboardEventArgs(Keys.D2 | Keys.Alt, false);
-                    var matched = Manager.Settings.ExtensionHotKeyItems.Find(each => each.IsMatch(pressed));
-                    Assert.Same(item, matched);
-                    matched.Execute();
+                    KeyHandler()(null, pressed);
+                    Assert.True(pressed.Handled);
                     Assert.Equal(1, Manager.Settings.RecentUsingDictionary["hotkeys/run"]);
 
                     // An item with no item path, or with a folder's path, runs nothing.

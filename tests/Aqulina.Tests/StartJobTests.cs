@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Velvotec.Applications.Aqulina.Core;
 using Velvotec.Applications.Aqulina.Data;
-using Velvotec.Libraries.Data;
+using Velvotec.Libraries.Cryptography.Activations;
 using Velvotec.Libraries.Tree;
 using Xunit;
 
@@ -12,39 +14,55 @@ namespace Velvotec.Applications.Aqulina.Tests
     public class StartJobTests
     {
         [Fact]
-        public void WhatTheCloseSavesTheNextStartReadsBack()
+        public void TheStartReadsTheSettingsBeforeItsDonationNoticeShowsTheFirstStartDate()
         {
             var theOldTree = Manager.ItemData.TreeModel;
             var theOldShown = Manager.Settings.ShownDataImportForm;
             var theOldStart = Manager.Settings.StartDateTime;
+            var theTrayIcon = (Form)typeof(Manager).GetProperty("TrayIcon", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var theClose = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), typeof(Manager).GetMethod("OnRequestedApplicationClose", BindingFlags.NonPublic | BindingFlags.Static));
+            var theClipboardHandler = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), typeof(Manager).GetMethod("clipboardOnChanged", BindingFlags.NonPublic | BindingFlags.Static));
+            string theNotice = null;
             try
             {
                 using (new ProgramFiles())
+                using (var theTimer = new Timer { Interval = 50 })
                 {
-                    // The first start: no files yet, so the items come from item_default.dat.
-                    Manager.ItemData.TreeModel = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
-                    Manager.Settings.Load();
-                    Manager.ItemData.Load();
-                    Manager.Settings.ShownDataImportForm = true;
-                    Manager.Settings.StartDateTime = new DateTime(2020, 4, 1);
-                    Manager.ItemData.TreeModel.Add(new TreeElement<IItem>(new FolderItem("start"), "start"));
+                    // What an earlier run saved; the settings in memory know nothing of it.
+                    var theSaved = new AqulinaSettingData(Manager.CurrentDirectory);
+                    theSaved.ShownDataImportForm = true;
+                    theSaved.StartDateTime = new DateTime(2020, 4, 1);
+                    theSaved.Save();
+                    Manager.Settings.StartDateTime = DateTime.MinValue;
 
-                    // What CloseApplication and ReBoot save.
-                    Manager.Settings.Save();
-                    Manager.ItemData.Save();
-                    Assert.True(File.Exists(ProgramFiles.PathOf("setting.dat")));
-                    Assert.True(File.Exists(ProgramFiles.PathOf("item.dat")));
+                    // The notice is read and closed with its button; then the tray icon's dialog, the
+                    // program's message loop, is closed without closing the application.
+                    theTrayIcon.Closed -= theClose;
+                    theTimer.Tick += (aSender, anArgs) =>
+                    {
+                        foreach (var theForm in Application.OpenForms.Cast<Form>().Where(aForm => aForm.Visible && aForm.Modal).ToArray())
+                        {
+                            if (theForm is DonationNotifyForm)
+                            {
+                                theNotice = theForm.Controls.OfType<Label>().Single().Text;
+                                theForm.Controls.OfType<Button>().Single().PerformClick();
+                            }
+                            else
+                                theForm.DialogResult = DialogResult.Cancel;
+                        }
+                    };
+                    theTimer.Start();
+                    Manager.ShowTrayIcon();
 
-                    // The next start reads them with the classes Manager creates.
-                    var theSettings = new AqulinaSettingData(Manager.CurrentDirectory);
-                    theSettings.Load();
-                    Assert.True(theSettings.ShownDataImportForm);
-                    Assert.Equal(new DateTime(2020, 4, 1), theSettings.StartDateTime);
-                    Assert.Equal(new[] { "searching", "start" }, LoadedItems().RootElements.Select(anElement => anElement.Name));
+                    Assert.Contains("ご利用開始日: 2020/04/01", theNotice);
+                    Assert.Contains(Manager.ItemData.TreeModel, anElement => anElement.FullPath == "searching/Google");
                 }
             }
             finally
             {
+                // The start's clipboard watch is taken off again, so that later tests raise it themselves.
+                theTrayIcon.Closed += theClose;
+                Velvotec.Libraries.Environments.Clipboard.Changed -= theClipboardHandler;
                 Manager.ItemData.TreeModel = theOldTree;
                 Manager.Settings.ShownDataImportForm = theOldShown;
                 Manager.Settings.StartDateTime = theOldStart;

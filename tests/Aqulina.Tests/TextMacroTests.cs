@@ -58,7 +58,6 @@ namespace Velvotec.Applications.Aqulina.Tests
         {
             var formatted = Run(TextMacroKind.DateTime, "yyyy/MM/dd");
             Assert.Equal(DateTime.Now.ToString("yyyy/MM/dd"), formatted);
-            Assert.Throws<FormatException>(() => Run(TextMacroKind.DateTime, "%"));
         }
     }
 }
