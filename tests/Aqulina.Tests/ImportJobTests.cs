@@ -47,6 +47,7 @@ namespace Velvotec.Applications.Aqulina.Tests
                         "note.txt=/elsewhere/note.txt",
                         "sub=" + Path.Combine(folder, "sub"),
                         "Example.url=https://example.com/page",
+                        "NoAddress.url=",
                         "Tool.exe=" + tool,
                         "note.txt (1)=" + Path.Combine(folder, "sub", "note.txt") }, describe(imported));
                     Assert.Equal(new[] { folder }, Manager.Settings.DataImportTargetFolderPaths.ToArray());
@@ -55,7 +56,7 @@ namespace Velvotec.Applications.Aqulina.Tests
 
                     runImport(DialogResult.OK, null);
                     runImport(DialogResult.Cancel, null);
-                    Assert.Equal(5, imported.ChildElements.Count);
+                    Assert.Equal(6, imported.ChildElements.Count);
                 }
             }
             finally
@@ -68,7 +69,7 @@ namespace Velvotec.Applications.Aqulina.Tests
             }
         }
 
-        /// <summary>A folder holding files, a subfolder, a .url and a .lnk to a file beside it; gives the link's target.</summary>
+        /// <summary>A folder holding files, a subfolder, a .url, one without a URL= line and a .lnk to a file beside it; gives the link's target.</summary>
         static string makeFolder(string aFolder)
         {
             if (Directory.Exists(aFolder))
@@ -78,6 +79,7 @@ namespace Velvotec.Applications.Aqulina.Tests
             File.WriteAllText(Path.Combine(aFolder, "gone.txt"), "gone");
             File.WriteAllText(Path.Combine(aFolder, "sub", "note.txt"), "note");
             File.WriteAllText(Path.Combine(aFolder, "Example.url"), "[InternetShortcut]\r\nURL=https://example.com/page\r\n");
+            File.WriteAllText(Path.Combine(aFolder, "NoAddress.url"), "[InternetShortcut]\r\n");
             var tool = aFolder + "-Tool.sh";
             File.WriteAllText(tool, "echo tool");
             var link = new Velvotec.Libraries.IO.File(tool).CreateShortcut();
@@ -127,7 +129,7 @@ namespace Velvotec.Applications.Aqulina.Tests
                 try
                 {
                     var saved = (TreeModel<IItem>)new Velvotec.Libraries.IO.File(aPath).Deserialize();
-                    if (saved.RootElements.Any(element => element.Name == "imported items" && element.ChildElements.Count == 5))
+                    if (saved.RootElements.Any(element => element.Name == "imported items" && element.ChildElements.Count == 6))
                         return;
                 }
                 catch (Exception)

@@ -1,6 +1,5 @@
 // Stand-in for the maker's library (Velvotec.Libraries.IO): an internet shortcut (.url) file, an ini file whose URL= line names the address.
 using System;
-using System.IO;
 
 namespace Velvotec.Libraries.IO {
 	/// <summary>Read on first use.</summary>
@@ -36,19 +35,17 @@ namespace Velvotec.Libraries.IO {
 			get { return true; }
 		}
 
-		/// <summary>The value of the first "URL=" line; throws InvalidDataException when there is none.</summary>
+		/// <summary>The value of the first "URL=" line; empty when there is none, as an ini read gives for a missing key.</summary>
 		public string Url {
 			get {
 				if ( myUrl == null ) {
+					myUrl = "";
 					foreach ( var theLine in System.IO.File.ReadAllLines( FullName ) ) {
 						var theTrimmed = theLine.Trim();
 						if ( theTrimmed.StartsWith( "URL=", StringComparison.OrdinalIgnoreCase ) ) {
 							myUrl = theTrimmed.Substring( 4 ).Trim();
 							break;
 						}
-					}
-					if ( myUrl == null ) {
-						throw new InvalidDataException( "'" + FullName + "' has no URL= line." );
 					}
 				}
 				return myUrl;
