@@ -1,5 +1,7 @@
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Velvotec.Applications.Aqulina.Core;
 using Velvotec.Applications.Aqulina.UI;
 using Velvotec.Libraries.Runtimes.Serialization;
@@ -44,6 +46,42 @@ namespace Velvotec.Applications.Aqulina.Tests
                 settings.SummaryFont = summary;
                 settings.InputFormTextBackColor = back;
                 settings.SearchResultIconWidthAndHeight = icon;
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>テーマ → インポート, the file chosen in its dialog by a timer: the result list measures with the theme's font.</summary>
+        [Fact]
+        public void AnImportedThemeFontIsMeasuredAfresh()
+        {
+            var settings = Manager.Settings;
+            var font = settings.InputFormFont;
+            var path = Path.Combine(Path.GetTempPath(), "aqulina-import.theme");
+            try
+            {
+                settings.InputFormFont = new Font(font.FontFamily, font.Size * 3);
+                BinarySerializeUtility.Serialize(new Theme(), path);
+                settings.InputFormFont = font;
+                var before = settings.TextMeasureCache.GetPathSize("Aqulina");
+                using (var timer = new Timer { Interval = 50 })
+                {
+                    timer.Tick += (sender, args) => {
+                        foreach (var form in Application.OpenForms.Cast<Form>().Where(form => form.Visible && form.Modal).ToArray())
+                        {
+                            form.Controls.OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                            ((Button)form.AcceptButton).PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    new Theme().Import();
+                }
+
+                Assert.True(settings.TextMeasureCache.GetPathSize("Aqulina").Width > before.Width * 2);
+            }
+            finally
+            {
+                settings.InputFormFont = font;
+                settings.TextMeasureCache.Clear();
                 File.Delete(path);
             }
         }

@@ -335,6 +335,7 @@ namespace Velvotec.Applications.Aqulina.UI
 			Manager.Settings.SearchResultIconWidthAndHeight = theme._filterResultListIconWidthAndHeight;
 
 			//画面に反映
+			Manager.Settings.TextMeasureCache.Clear();
 			Manager.MainSearchForm.Initialize();
 			Manager.MainSearchResultForm.Initialize();
 			Manager.CalculateResultForm.InitializeBySetting();
