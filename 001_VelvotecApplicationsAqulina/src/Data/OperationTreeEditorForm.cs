@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Windows.APIs.User32;
@@ -63,10 +64,10 @@ namespace Velvotec.Applications.Aqulina.Data {
                 // control placed at x = 3.
                 control.Width = this.myRightPanel.Width - 6;
                 control.Location = new Point(3, 3);
-                // Height is taken from the Bottom of the last child in Controls order, so the
-                // lowest child must come last; a control with no children keeps its own height.
+                // Height is taken from the Bottom of the lowest child; a control with no children
+                // keeps its own height.
                 if (0 < control.Controls.Count) {
-                    control.Height = control.Controls[control.Controls.Count - 1].Bottom;
+                    control.Height = control.Controls.Cast<Control>().Max(aChild => aChild.Bottom);
                 }
                 // Only one binding control is shown at a time; the previous one is removed before
                 // the new one is added.

@@ -13,7 +13,7 @@ namespace Velvotec.Applications.Aqulina.UI
         {
             InitializeComponent();
 
-            myUpperCountNumericUpDown.TextChanged += delegate(object sender, EventArgs e)
+            myUpperCountNumericUpDown.ValueChanged += delegate(object sender, EventArgs e)
             {
                 OnValueChanged(EventArgs.Empty);
             };
@@ -44,7 +44,7 @@ namespace Velvotec.Applications.Aqulina.UI
         {
             // The fields are filled before the handler is attached, so loading them does not write
             // back into the item.
-            myUpperCountNumericUpDown.Text = aSourceItem.RecentUpperCount.ToString();
+            myUpperCountNumericUpDown.Value = aSourceItem.RecentUpperCount;
             myPrefixTextBox.Text = aSourceItem.PrefixString;
 
             this.ValueChanged += delegate
