@@ -321,7 +321,7 @@ namespace Velvotec.Applications.Aqulina.UI {
             this.myUpButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.myUpButton.Name = "myUpButton";
             this.myUpButton.Size = new System.Drawing.Size(23, 22);
-            this.myUpButton.Text = "上へ移動";
+            this.myUpButton.Text = "下へ移動";
             this.myUpButton.Click += new System.EventHandler(this.myUpButton_Click);
             // 
             // myDownButton
@@ -331,7 +331,7 @@ namespace Velvotec.Applications.Aqulina.UI {
             this.myDownButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.myDownButton.Name = "myDownButton";
             this.myDownButton.Size = new System.Drawing.Size(23, 22);
-            this.myDownButton.Text = "下へ移動";
+            this.myDownButton.Text = "上へ移動";
             this.myDownButton.Visible = false;
             this.myDownButton.Click += new System.EventHandler(this.myDownButton_Click);
             // 

@@ -1,4 +1,4 @@
-// Stand-in for the maker's library (Velvotec.Libraries.UI.Layouts): stacks a container's children one under another in collection order.
+// Stand-in for the maker's library (Velvotec.Libraries.UI.Layouts): stacks a container's children one under another, in collection order or (BottomUp) the reverse.
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Layout;
@@ -15,9 +15,9 @@ namespace Velvotec.Libraries.UI.Layouts
         }
 
         /// <summary>
-        /// Both kinds stack the same way (the callers only show this order):
-        /// index 0 goes to the top, each next child under the previous one's bottom, so the last child
-        /// is the lowest. Margins keep the gaps; children added through
+        /// Vertical puts index 0 at the top, each next child under the previous one's bottom, so the last
+        /// child is the lowest; BottomUp stacks them the other way round, so index 0 is the lowest.
+        /// Margins keep the gaps; children added through
         /// ExtendableControlCollection.Add(Control, WidthFit) take the container's visible width.
         /// Hidden children are placed too (a child's own visibility can't be told from its parent's).
         /// </summary>
@@ -33,8 +33,9 @@ namespace Velvotec.Libraries.UI.Layouts
             Padding padding = container.Padding;
             int innerWidth = container.ClientSize.Width - padding.Horizontal;
             int top = display.Top + padding.Top;
-            foreach (Control control in container.Controls)
+            for (int i = 0; i < container.Controls.Count; i++)
             {
+                Control control = container.Controls[myKind == LinearLayoutKind.BottomUp ? container.Controls.Count - 1 - i : i];
                 Padding margin = control.Margin;
                 int width = control.Width;
                 if (panel != null && panel.Controls.KindOf(control) == LinearLayoutControlKind.WidthFit)

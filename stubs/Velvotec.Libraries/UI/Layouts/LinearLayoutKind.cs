@@ -5,7 +5,7 @@ namespace Velvotec.Libraries.UI.Layouts
     {
         /// <summary>上から下へ、コレクションの順に縦に積む。</summary>
         Vertical,
-        /// <summary>コレクションの順に、各コントロールを前のコントロールの下端へ付けて積む (最後の要素が最も下)。</summary>
+        /// <summary>下から上へ、コレクションの順に縦に積む (要素 0 が最も下)。</summary>
         BottomUp,
     }
 }
