@@ -124,11 +124,11 @@ namespace Velvotec.Applications.Aqulina.Tests
                 Assert.Null(theEditor.Node("searching/selections"));
                 Assert.NotNull(theEditor.Node("新しいフォルダ/selections/Google"));
 
-                // A file dropped onto a folder becomes an item there, shown as a copy while dragged.
+                // A file dropped onto a folder becomes an item there, shown as a move while dragged.
                 var theFile = Path.Combine(Path.GetTempPath(), "editor-drop-test.sh");
                 File.WriteAllText(theFile, "echo\n");
                 var theFileData = new DataObject(DataFormats.FileDrop, new[] { theFile });
-                Assert.Equal(DragDropEffects.Copy, theEditor.Drag(theFileData, theEditor.Node("searching")));
+                Assert.Equal(DragDropEffects.Move, theEditor.Drag(theFileData, theEditor.Node("searching")));
                 theEditor.Drop(theFileData, theEditor.Node("searching"));
                 var theAdded = (TreeElement<IItem>)theEditor.Node("searching/editor-drop-test.sh").Tag;
                 Assert.Equal(theFile, ((ProcessOperation2)((OperationContainerItem)theAdded.Value).Operations.Single()).FilePath);

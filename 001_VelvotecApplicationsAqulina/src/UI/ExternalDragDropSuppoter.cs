@@ -38,14 +38,14 @@ namespace Velvotec.Applications.Aqulina.UI
             }
             Node.EnsureVisible();
 
-            // Internal node drags are shown as moves and file drops as copies; other data is rejected.
+            // Both internal node drags and file drops are shown as moves; other data is rejected.
             if (this.IsEventArgumentDataTreeNode(args))
             {
                 args.Effect = DragDropEffects.Move;
             }
             else if (args.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                args.Effect = DragDropEffects.Copy;
+                args.Effect = DragDropEffects.Move;
             }
             else
             {
@@ -59,6 +59,7 @@ namespace Velvotec.Applications.Aqulina.UI
             {
                 (this.View as TreeView).SelectedNode = Node;
                 (this.View as TreeView).SelectedNode.EnsureVisible();
+                args.Effect = DragDropEffects.Move;
             }
             else
             {
