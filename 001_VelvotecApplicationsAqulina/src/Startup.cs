@@ -21,7 +21,15 @@ namespace Velvotec.Applications.Aqulina
         [STAThread]
         public static void Main()
         {
-            _channel = new IpcChannel(Manager.ApplicationName + Environment.UserName);
+            try
+            {
+                _channel = new IpcChannel(Manager.ApplicationName + Environment.UserName);
+            }
+            catch (Exception)
+            {
+                // Another Aqulina of this user listens on the channel already; this start ends quietly.
+                return;
+            }
             ChannelServices.RegisterChannel(_channel, false);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
