@@ -1312,6 +1312,9 @@ namespace Velvotec.Applications.Aqulina.Core
             ItemData.Save();
             Startup.UnregsterChannel();
             Application.Restart();
+            // Under Mono, Exit ends only the innermost dialog loop, so with a dialog open the tray's
+            // loop would go on for good.
+            Environment.Exit(0);
         }
 
         /// <summary>
