@@ -1,14 +1,14 @@
-// Stand-in for the maker's library (Velvotec.Libraries.Cryptography.Activations): the plain message dialog the donation forms are made of.
+// Stand-in for the maker's library (Velvotec.Libraries.Cryptography.Activations): the plain message dialog the donation forms are made of, also shown when a registration key is refused.
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Velvotec.Libraries.Cryptography.Activations {
 	/// <summary>A fixed dialog with a title, a message and a 閉じる button that closes it.</summary>
-	public abstract class NoticeForm : Form {
+	public class NoticeForm : Form {
 		private Label myMessageLabel;
 		private Button myCloseButton;
 
-		protected NoticeForm(string aTitle, string aMessage) {
+		public NoticeForm(string aTitle, string aMessage) {
 			this.InitializeComponent();
 			this.Text = aTitle;
 			myMessageLabel.Text = aMessage;

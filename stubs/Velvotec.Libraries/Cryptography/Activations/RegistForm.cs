@@ -55,7 +55,10 @@ namespace Velvotec.Libraries.Cryptography.Activations {
 		}
 
 		private void regist() {
-			MessageBox.Show(this, "入力された登録キーは無効です。", "ユーザー登録", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			// Disposed here: Mono's MessageBox leaves its owned form to a finalizer, which fails once the program ends.
+			using (var theNotice = new NoticeForm("ユーザー登録", "入力された登録キーは無効です。")) {
+				theNotice.ShowDialog(this);
+			}
 			myKeyTextBox.SelectAll();
 			myKeyTextBox.Focus();
 		}
