@@ -214,12 +214,17 @@ namespace Velvotec.Applications.Aqulina.Tests
 
                 // With the setting on, the pasted text stays on the clipboard; a cancelled input pastes nothing.
                 Manager.Settings.IsEnabledTextPastingTextSaveClipboard = true;
-                operation.Text = "n=$name$";
+                operation = new TextPastingOperation { Text = "n=$name$" };
                 operation.Parameters.Add(new TextPastingParameter("name", TextMacroKind.None, "", true));
                 clearVariables();
                 answer<TextPastingOperationInputForm>(DialogResult.OK, form => form.InputText = "Taro");
                 operation.Operate();
                 Assert.Equal("n=Taro", Clipboard.GetText());
+                // "item<Jiro" typed in the search box fills it without asking.
+                clearVariables();
+                Manager.ArgumentTexts.Add("Jiro");
+                operation.Operate();
+                Assert.Equal("n=Jiro", Clipboard.GetText());
 
                 Clipboard.SetText("before");
                 clearVariables();
@@ -284,7 +289,7 @@ namespace Velvotec.Applications.Aqulina.Tests
                     Assert.Equal("Alt + Windows + F5", operations[2].ToString());
                     Assert.Equal(1234, ((WaitOperation)operations[3]).WaitMillisecond);
                     var converted = Assert.IsType<ProcessOperation2>(operations[4]);
-                    Assert.Equal(new object[] { "/bin/old", "$y$", "", ProcessWindowStyle.Maximized, true },
+                    Assert.Equal(new object[] { "/bin/old", "$y$", "/bin", ProcessWindowStyle.Maximized, true },
                         new object[] { converted.FilePath, converted.ArgumentString, converted.WorkDirectoryPath, converted.WindowStyle, converted.IsValiableUrlEncode });
                 }
                 finally

@@ -20,7 +20,7 @@ namespace Velvotec.Applications.Aqulina.Tests
         {
             var output = Path.Combine(Path.GetTempPath(), "search-job-output.txt");
             var script = Path.Combine(Path.GetTempPath(), "search-job-witness.sh");
-            File.WriteAllText(script, "#!/bin/sh\nprintf '%s\\n' \"$@\" > \"" + output + "\"\n");
+            File.WriteAllText(script, "#!/bin/sh\nprintf '%s\\n' \"$@\" \"$(pwd)\" > \"" + output + "\"\n");
             Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
             File.Delete(output);
             var item = new OperationContainerItem();
@@ -30,6 +30,7 @@ namespace Velvotec.Applications.Aqulina.Tests
             var tree = new StoragebleTreeModel<IItem>(new FileInfo(ProgramFiles.PathOf("item.dat")));
             tree.Add(folder);
             var savedTree = Manager.ItemData.TreeModel;
+            var savedNoResult = Manager.Settings.NoResultExecuteItemPath;
             var searchForm = Manager.MainSearchResultForm.MainForm;
             using (new ProgramFiles())
             {
@@ -44,12 +45,24 @@ namespace Velvotec.Applications.Aqulina.Tests
                     typeof(MainSearchForm).GetMethod("OnRequestExecute", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(searchForm, new object[] { EventArgs.Empty });
                     WaitFor(() => File.Exists(output) && File.ReadAllText(output).EndsWith("\n"));
 
-                    Assert.Equal("one\ntwo\n", File.ReadAllText(output));
+                    // An empty work folder runs the program in its own folder.
+                    Assert.Equal("one\ntwo\n" + Path.GetDirectoryName(script) + "\n", File.ReadAllText(output));
                     Assert.Equal(1, Manager.Settings.RecentUsingDictionary["Tools/WitnessAlpha"]);
+
+                    // With no match, the item run for no result gets every piece in the order typed.
+                    Manager.Settings.NoResultExecuteItemPath = "Tools/WitnessAlpha";
+                    File.Delete(output);
+                    searchForm.Text = "hello<world";
+                    WaitFor(() => !Manager.MainSearchResultForm.Visible);
+                    typeof(MainSearchForm).GetMethod("OnRequestExecute", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(searchForm, new object[] { EventArgs.Empty });
+                    WaitFor(() => File.Exists(output) && File.ReadAllText(output).EndsWith("\n"));
+
+                    Assert.StartsWith("hello\nworld\n", File.ReadAllText(output));
                 }
                 finally
                 {
                     Manager.Settings.RecentUsingDictionary.Remove("Tools/WitnessAlpha");
+                    Manager.Settings.NoResultExecuteItemPath = savedNoResult;
                     searchForm.Text = "";
                     Manager.ItemData.TreeModel = savedTree;
                     Manager.ItemData.Caches.Clear();

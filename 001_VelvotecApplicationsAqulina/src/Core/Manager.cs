@@ -438,12 +438,8 @@ namespace Velvotec.Applications.Aqulina.Core
                             {
                                 arguments.Add(MainSearchForm.TextBox.Text.Trim());
                             }
-                            else if (arguments[0] != MainSearchForm.TextBox.Text.Trim()) 
-                            {
-                                // The split pieces are reversed when the first piece differs from
-                                // the whole text.
-                                arguments.Reverse();
-                            }
+                            // The pieces, in the order typed, replace the arguments queued while typing.
+                            ArgumentTexts.Clear();
                             ArgumentTexts.AddRange(arguments);
 
                             oparateItemForNoResult();

@@ -128,9 +128,9 @@ return "通常";
 		{
 			get {
 				// A blank working folder falls back to the parent of the file path, but only when
-				// the path looks absolute (contains ":\"); a bare program name resolved from the
+				// the path is absolute (Path.IsPathRooted); a bare program name resolved from the
 				// search path gets an empty working folder instead.
-				if ( _workDirectoryPath.Trim().IsEmpty() && FilePath.Contains( @":\" ) )
+				if ( _workDirectoryPath.Trim().IsEmpty() && System.IO.Path.IsPathRooted( FilePath ) )
 				{
 					Velvotec.Libraries.IO.Directory dir = null;
 					// A path that cannot be parsed as a directory yields no parent; the exception

@@ -198,8 +198,6 @@ namespace Velvotec.Applications.Aqulina.Core
                     {
                         argumentString = parameter.Macro(parameter.Name);
                     }
-
-                    Manager.OperationVariableDictionary[parameterName] = argumentString;
                 }
 
                 // Queued ArgumentTexts, when enabled, take priority over both the dialog and the
@@ -275,11 +273,8 @@ namespace Velvotec.Applications.Aqulina.Core
                     {
                         text = text.Replace("$" + parameter.Name + "$",
                        argumentString);                    
+                        Manager.OperationVariableDictionary[parameterName] = argumentString;
                     }
-
-                    // This overwrites any value just stored from ArgumentTexts with
-                    // argumentString, so a later parameter of the same name reads argumentString.
-                    Manager.OperationVariableDictionary[parameterName] = argumentString;
                 }
             }
 
