@@ -46,7 +46,7 @@ namespace Velvotec.Applications.Aqulina.UI
 			this.myArgumentTextBox.TextChanged += delegate { OnValueChanged(EventArgs.Empty); };
 
 
-			this.myWindowStyleComboBox.TextChanged += delegate { OnValueChanged(EventArgs.Empty); };
+			this.myWindowStyleComboBox.SelectedIndexChanged += delegate { OnValueChanged(EventArgs.Empty); };
 			this.myUrlEncodeCheckBox.CheckedChanged += delegate { OnValueChanged(EventArgs.Empty); };
 			this.myWorkDirectoryTextBox.TextChanged += delegate { OnValueChanged(EventArgs.Empty); };
 
