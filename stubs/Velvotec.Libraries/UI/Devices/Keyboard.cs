@@ -209,6 +209,14 @@ namespace Velvotec.Libraries.UI.Devices {
 				case Keys.OemPeriod: return "period";
 				case Keys.OemMinus: return "minus";
 				case Keys.Oemcomma: return "comma";
+				case Keys.OemQuestion: return "slash";
+				case Keys.OemSemicolon: return "semicolon";
+				case Keys.Oemplus: return "equal";
+				case Keys.OemOpenBrackets: return "bracketleft";
+				case Keys.OemCloseBrackets: return "bracketright";
+				case Keys.OemQuotes: return "apostrophe";
+				case Keys.OemPipe: return "backslash";
+				case Keys.Oemtilde: return "grave";
 			}
 			return aKeyCode.ToString();
 		}
