@@ -13,7 +13,7 @@ namespace Velvotec.Applications.Aqulina.Tests
     public class OperationTreeMenuJobTests
     {
         [Fact]
-        public void OpensAFolderLevelRunsAnItemAndDeletesOne()
+        public void OpensAFolderLevelRunsOrOpensAnItemAndDeletesOneOnlyOnceConfirmed()
         {
             var folder = NewFolder("tree-menu");
             var log = Path.Combine(folder, "run.log");
@@ -23,58 +23,37 @@ namespace Velvotec.Applications.Aqulina.Tests
                 var kept = Manager.ItemData.TreeModel;
                 try
                 {
-                    Manager.ItemData.TreeModel = Tree(Item("run", script), Item("old", script));
-
-                    var menu = OpenedLevel();
-                    Assert.Equal(new[] { "run", "old" }, Names(menu.NextMenu));
-                    Raise(menu.NextMenu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Return));
-                    Assert.True(menu.IsDisposed);
-                    Assert.Equal(1, LinesOf(log, 1));
-
-                    var level = OpenedLevel().NextMenu;
-                    level.ListBox.SelectedIndex = 1;
-                    Assert.Single(Dialogs(() => Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Delete)), DialogResult.OK));
-                    Assert.Equal(new[] { "run" }, Names(level));
-                    var saved = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
-                    saved.Load();
-                    Assert.Equal(new[] { "work", "work/run" }, saved.Select(element => element.FullPath));
-                }
-                finally
-                {
-                    Manager.OperationTreeMenu.Close();
-                    Manager.ItemData.TreeModel = kept;
-                }
-            }
-        }
-
-        [Fact]
-        public void KeysSelectByNameAskBeforeDeletingOpenOnlyTheFolderAndClose()
-        {
-            var folder = NewFolder("tree-menu-keys");
-            var log = Path.Combine(folder, "run.log");
-            var script = Script(Path.Combine(folder, "run.sh"), "echo ran >> \"" + log + "\"");
-            using (new ProgramFiles())
-            {
-                var kept = Manager.ItemData.TreeModel;
-                try
-                {
-                    Manager.ItemData.TreeModel = Tree(Item("other", folder), Item("run", script));
+                    Manager.ItemData.TreeModel = Tree(Item("run", script), Item("other", folder), Item("old", script));
                     var menu = OpenedLevel();
                     var level = menu.NextMenu;
+                    Assert.Equal(new[] { "run", "other", "old" }, Names(level));
 
                     // Typing selects by name; Right on an item opens nothing; Delete asks first, and Cancel keeps the item.
-                    Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.R));
-                    Assert.Equal("run", level.SelectedElement.Name);
+                    Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.O));
+                    Assert.Equal("other", level.SelectedElement.Name);
                     Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Right));
                     Assert.Null(level.NextMenu);
                     Assert.Single(Dialogs(() => Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Delete))));
-                    Assert.Equal(new[] { "other", "run" }, Names(level));
+                    Assert.Equal(new[] { "run", "other", "old" }, Names(level));
 
-                    // Shift+Enter opens the item's folder and does not run it.
+                    // Enter runs the item and closes the menu.
+                    level.ListBox.SelectedIndex = 0;
+                    Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                    Assert.True(menu.IsDisposed);
+                    Assert.Equal(1, LinesOf(log, 1));
+
+                    // Delete, confirmed, takes the item out of the menu and item.dat.
+                    level = OpenedLevel().NextMenu;
+                    level.ListBox.SelectedIndex = 2;
+                    Assert.Single(Dialogs(() => Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Delete)), DialogResult.OK));
+                    Assert.Equal(new[] { "run", "other" }, Names(level));
+                    var saved = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
+                    saved.Load();
+                    Assert.Equal(new[] { "work", "work/run", "work/other" }, saved.Select(element => element.FullPath));
+
+                    // Shift+Enter opens the item's folder and does not run it; on a folder row it opens nothing.
                     Assert.Equal(new[] { folder }, Opened(() => Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Return | Keys.Shift))));
-                    Assert.Equal(0, LinesOf(log, 1));
-
-                    // On a folder row it opens nothing and shows no error.
+                    Assert.Equal(1, LinesOf(log, 2));
                     menu = OpenedLevel();
                     Assert.Empty(Dialogs(() => Raise(menu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Return | Keys.Shift))));
 

@@ -1,88 +1,75 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Velvotec.Applications.Aqulina.Core;
 using Velvotec.Applications.Aqulina.UI;
-using Velvotec.Libraries.Runtimes.Serialization;
 using Xunit;
 
 namespace Velvotec.Applications.Aqulina.Tests
 {
     /// <summary>
-    /// Issue 16: a theme written as テーマ → エクスポート brings the fonts, colours and icon size back when read.
+    /// Issue 16: テーマ → エクスポート, then インポート, each file chosen in its dialog by a timer: the fonts,
+    /// colours and icon size come back, and the result list measures with the theme's font.
     /// </summary>
     public class ThemeJobTests
     {
         [Fact]
-        public void AnExportedThemeReadsBackTheFontsColoursAndIconSize()
+        public void AnExportedThemeImportsBackItsLookAndIsMeasuredAfresh()
         {
             var settings = Manager.Settings;
+            var font = settings.InputFormFont;
             var summary = settings.SummaryFont;
             var back = settings.InputFormTextBackColor;
             var icon = settings.SearchResultIconWidthAndHeight;
             var path = Path.Combine(Path.GetTempPath(), "aqulina-test.theme");
+            File.Delete(path);
             try
             {
+                settings.InputFormFont = new Font(font.FontFamily, font.Size * 3);
                 settings.SummaryFont = new Font(FontFamily.GenericSerif, 11f, FontStyle.Bold);
                 settings.InputFormTextBackColor = Color.Yellow;
                 settings.SearchResultIconWidthAndHeight = 48;
-                BinarySerializeUtility.Serialize(new Theme(), path);
+                choosing(path, () => new Theme().Export());
+                settings.InputFormFont = font;
                 settings.SummaryFont = summary;
                 settings.InputFormTextBackColor = back;
                 settings.SearchResultIconWidthAndHeight = icon;
+                var before = settings.TextMeasureCache.GetPathSize("Aqulina");
+                choosing(path, () => new Theme().Import());
 
-                var theme = (Theme)BinarySerializeUtility.Desirialize(new FileInfo(path));
-
-                Assert.Equal(11f, theme.SummaryFont.Size);
-                Assert.True(theme.SummaryFont.Bold);
-                Assert.Equal(settings.InputFormFont, theme.InputFormFont);
-                Assert.Equal(Color.Yellow.ToArgb(), theme.InputFormTextBackColor.ToArgb());
-                Assert.Equal(settings.FilterResultListSelectedBackColor, theme.FilterResultListSelectedBackColor);
-                Assert.Equal(48, theme.FilterResultListIconWidthAndHeight);
+                Assert.True(settings.TextMeasureCache.GetPathSize("Aqulina").Width > before.Width * 2);
+                Assert.Equal(11f, settings.SummaryFont.Size);
+                Assert.True(settings.SummaryFont.Bold);
+                Assert.Equal(Color.Yellow.ToArgb(), settings.InputFormTextBackColor.ToArgb());
+                Assert.Equal(48, settings.SearchResultIconWidthAndHeight);
             }
             finally
             {
+                settings.InputFormFont = font;
                 settings.SummaryFont = summary;
                 settings.InputFormTextBackColor = back;
                 settings.SearchResultIconWidthAndHeight = icon;
+                settings.TextMeasureCache.Clear();
                 File.Delete(path);
             }
         }
 
-        /// <summary>テーマ → インポート, the file chosen in its dialog by a timer: the result list measures with the theme's font.</summary>
-        [Fact]
-        public void AnImportedThemeFontIsMeasuredAfresh()
+        /// <summary>Runs the action while a timer types aPath into the file dialog it opens and accepts it.</summary>
+        static void choosing(string aPath, Action anAction)
         {
-            var settings = Manager.Settings;
-            var font = settings.InputFormFont;
-            var path = Path.Combine(Path.GetTempPath(), "aqulina-import.theme");
-            try
+            using (var timer = new Timer { Interval = 50 })
             {
-                settings.InputFormFont = new Font(font.FontFamily, font.Size * 3);
-                BinarySerializeUtility.Serialize(new Theme(), path);
-                settings.InputFormFont = font;
-                var before = settings.TextMeasureCache.GetPathSize("Aqulina");
-                using (var timer = new Timer { Interval = 50 })
-                {
-                    timer.Tick += (sender, args) => {
-                        foreach (var form in Application.OpenForms.Cast<Form>().Where(form => form.Visible && form.Modal).ToArray())
-                        {
-                            form.Controls.OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                            ((Button)form.AcceptButton).PerformClick();
-                        }
-                    };
-                    timer.Start();
-                    new Theme().Import();
-                }
-
-                Assert.True(settings.TextMeasureCache.GetPathSize("Aqulina").Width > before.Width * 2);
-            }
-            finally
-            {
-                settings.InputFormFont = font;
-                settings.TextMeasureCache.Clear();
-                File.Delete(path);
+                timer.Tick += (sender, args) => {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(form => form.Visible && form.Modal).ToArray())
+                    {
+                        form.Controls.OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = aPath;
+                        ((Button)form.AcceptButton).PerformClick();
+                    }
+                };
+                timer.Start();
+                anAction();
             }
         }
     }
