@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Velvotec.Applications.Aqulina.UI;
@@ -21,20 +20,9 @@ namespace Velvotec.Applications.Aqulina.Operations
         {
             InitializeComponent();
 
-            // The arrows change Value; typed digits only change Text until the box is left, and a
-            // tool strip click does not take the focus, so typed numbers are reported as they are
-            // typed.
             myWaitMillisecondNumericUpDown.ValueChanged += delegate(object sender, EventArgs e)
             {
                 OnValueChanged(EventArgs.Empty);
-            };
-            myWaitMillisecondNumericUpDown.TextChanged += delegate(object sender, EventArgs e)
-            {
-                decimal typed;
-                if (tryParseText(out typed))
-                {
-                    OnValueChanged(EventArgs.Empty);
-                }
             };
         }
         #endregion
@@ -47,11 +35,6 @@ namespace Velvotec.Applications.Aqulina.Operations
         {
             get
             {
-                decimal typed;
-                if (tryParseText(out typed))
-                {
-                    return (int)typed;
-                }
                 return (int)myWaitMillisecondNumericUpDown.Value;
             }
         }
@@ -85,21 +68,6 @@ namespace Velvotec.Applications.Aqulina.Operations
             {
                 operation.WaitMillisecond = WaitMillisecond;
             };
-        }
-        #endregion
-
-        #region プライベートメソッド
-        /// <summary>
-        /// 入力欄の文字列を数値として読み、入力できる範囲へ収めます。読めない場合は false を返します。
-        /// </summary>
-        private bool tryParseText(out decimal aValue)
-        {
-            if (!decimal.TryParse(myWaitMillisecondNumericUpDown.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out aValue))
-            {
-                return false;
-            }
-            aValue = Math.Max(myWaitMillisecondNumericUpDown.Minimum, Math.Min(myWaitMillisecondNumericUpDown.Maximum, decimal.Truncate(aValue)));
-            return true;
         }
         #endregion
 
