@@ -58,28 +58,15 @@ namespace Velvotec.Applications.Aqulina.Tests
         }
 
         [Fact]
-        public void CopiedTextsGoToTheTopOfTheFirstHistoryFolder()
-        {
-            withHistory((history, second) =>
-            {
-                copy("abc2");
-                copy("abc1");
-
-                Assert.Equal(new[] { "abc1", "abc2" }, texts(history));
-                Assert.Matches(@"^clip \d{4}/\d\d/\d\d \d\d:\d\d:\d\d abc1$", history.FirstChild.Name);
-                Assert.Equal(TreeElementKind.Item, history.FirstChild.Kind);
-                Assert.False(second.HasChild);
-            });
-        }
-
-        [Fact]
-        public void LongTextsAreCutRepeatsAndBlanksSkippedAndTheFolderKeptToItsUpperCount()
+        public void CopiedTextsGoToTheTopOfTheFirstHistoryFolderCutRepeatsAndBlanksSkippedAndKeptToItsUpperCount()
         {
             withHistory((history, second) =>
             {
                 copy("first line" + Environment.NewLine + "second line of a text that runs well past fifty characters");
                 Assert.Equal(50, history.FirstChild.Name.Length);
-                Assert.EndsWith(" first linesecond line ...", history.FirstChild.Name);
+                Assert.Matches(@"^clip \d{4}/\d\d/\d\d \d\d:\d\d:\d\d first linesecond line \.\.\.$", history.FirstChild.Name);
+                Assert.Equal(TreeElementKind.Item, history.FirstChild.Kind);
+                Assert.False(second.HasChild);
 
                 copy("two");
                 copy("two ");

@@ -192,7 +192,7 @@ namespace Velvotec.Applications.Aqulina.Tests
         /// Runs a command whose file dialog shows on its own message loop: a timer types aPath as the
         /// file name and presses the dialog's OK button, as ImportJobTests answers its form.
         /// </summary>
-        static void AnswerFileDialog(string aPath, Action aCommand)
+        internal static void AnswerFileDialog(string aPath, Action aCommand)
         {
             using (var theTimer = new Timer { Interval = 50 })
             {

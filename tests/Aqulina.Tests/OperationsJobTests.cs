@@ -83,7 +83,7 @@ namespace Velvotec.Applications.Aqulina.Tests
         }
 
         [Fact]
-        public void VariablesComeFromTheSelectionTheClipboardAndTheArgumentsInTheWorkFolder()
+        public void VariablesComeFromTheSelectionTheClipboardAndTheArgumentsUrlEncodedWhenAskedInTheWorkFolder()
         {
             try
             {
@@ -100,30 +100,18 @@ namespace Velvotec.Applications.Aqulina.Tests
                 });
 
                 clearVariables();
+                Manager.OperationVariableDictionary["sel"] = "a b";
+                Clipboard.SetText("c&d");
+                Manager.ArgumentTexts.Add("e f");
+                var encoded = echo("$sel$,$cb$,$word$");
+                encoded.IsValiableUrlEncode = true;
+                Assert.Equal("a+b,c%26d,e+f", run(encoded));
+
+                clearVariables();
                 var work = echo("");
                 work.ArgumentString = "-c \"pwd > " + Output + "\"";
                 work.WorkDirectoryPath = Path.GetTempPath();
                 Assert.Equal(Path.GetTempPath().TrimEnd('/'), run(work));
-            }
-            finally
-            {
-                clearVariables();
-            }
-        }
-
-        [Fact]
-        public void UrlEncodingCoversTheSelectionTheClipboardAndTheArguments()
-        {
-            try
-            {
-                clearVariables();
-                Manager.OperationVariableDictionary["sel"] = "a b";
-                Clipboard.SetText("c&d");
-                Manager.ArgumentTexts.Add("e f");
-                var operation = echo("$sel$,$cb$,$word$");
-                operation.IsValiableUrlEncode = true;
-
-                Assert.Equal("a+b,c%26d,e+f", run(operation));
             }
             finally
             {

@@ -91,18 +91,31 @@ namespace Velvotec.Applications.Aqulina.Tests
         }
 
         [Fact]
-        public void FolderSubmenuListsFoldersThenFilesAndStartsTheChosenFileOnce()
+        public void FolderSubmenuListsFoldersThenFilesDeletesOnlyOnceConfirmedAndStartsTheChosenFileOnce()
         {
             var folder = NewFolder("folder-submenu");
             Directory.CreateDirectory(Path.Combine(folder, "sub"));
             File.WriteAllText(Path.Combine(folder, "a.txt"), "");
             var log = Path.Combine(folder, "started.log");
             var script = Script(Path.Combine(folder, "b.sh"), "echo started >> \"" + log + "\"");
+            var doomed = Path.Combine(folder, "c.txt");
+            File.WriteAllText(doomed, "");
 
             // A file's path lists the folder holding it.
             var menu = new FileElementSubMenuForm();
             menu.InitializeBy(null, Path.Combine(folder, "a.txt"), Point.Empty);
-            Assert.Equal(new[] { "sub", "a.txt", "b.sh", }, menu.ListBox.Items.Cast<object>().Select(path => Path.GetFileName(path.ToString())));
+            Assert.Equal(new[] { "sub", "a.txt", "b.sh", "c.txt" }, menu.ListBox.Items.Cast<object>().Select(path => Path.GetFileName(path.ToString())));
+            menu.InitializeBy(null, folder, Point.Empty);
+            menu.Show();
+
+            // Delete asks first; Cancel keeps the file, OK removes it and the menu stays open.
+            menu.ListBox.SelectedItem = doomed;
+            Assert.Single(Dialogs(() => Raise(menu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Delete))));
+            Assert.True(File.Exists(doomed));
+            Assert.Single(Dialogs(() => Raise(menu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Delete)), DialogResult.OK));
+            Assert.False(File.Exists(doomed));
+            Assert.True(menu.Visible);
+            Assert.Equal(new[] { "sub", "a.txt", "b.sh" }, menu.ListBox.Items.Cast<object>().Select(path => Path.GetFileName(path.ToString())));
 
             menu.ListBox.SelectedItem = script;
             Raise(menu.ListBox, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
@@ -115,33 +128,6 @@ namespace Velvotec.Applications.Aqulina.Tests
             Raise(menu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Enter));
             Assert.True(menu.IsDisposed);
             Assert.Equal(2, LinesOf(log, 2));
-        }
-
-        [Fact]
-        public void FolderSubmenuDeletesAFileOnlyOnceConfirmedAndStaysOpen()
-        {
-            var folder = NewFolder("folder-submenu-delete");
-            File.WriteAllText(Path.Combine(folder, "a.txt"), "");
-            var doomed = Path.Combine(folder, "b.txt");
-            File.WriteAllText(doomed, "");
-            var menu = new FileElementSubMenuForm();
-            try
-            {
-                menu.InitializeBy(null, folder, Point.Empty);
-                menu.Show();
-                menu.ListBox.SelectedItem = doomed;
-                Assert.Single(Dialogs(() => Raise(menu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Delete))));
-                Assert.True(File.Exists(doomed));
-
-                Assert.Single(Dialogs(() => Raise(menu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Delete)), DialogResult.OK));
-                Assert.False(File.Exists(doomed));
-                Assert.True(menu.Visible);
-                Assert.Equal(new[] { Path.Combine(folder, "a.txt") }, menu.ListBox.Items.Cast<object>().Select(path => path.ToString()));
-            }
-            finally
-            {
-                menu.Close();
-            }
         }
 
         internal static StoragebleTreeModel<IItem> Tree(params TreeElement<IItem>[] someItems)

@@ -1,8 +1,5 @@
-using System;
 using System.Drawing;
 using System.IO;
-using System.Linq;
-using System.Windows.Forms;
 using Velvotec.Applications.Aqulina.Core;
 using Velvotec.Applications.Aqulina.UI;
 using Xunit;
@@ -31,13 +28,13 @@ namespace Velvotec.Applications.Aqulina.Tests
                 settings.SummaryFont = new Font(FontFamily.GenericSerif, 11f, FontStyle.Bold);
                 settings.InputFormTextBackColor = Color.Yellow;
                 settings.SearchResultIconWidthAndHeight = 48;
-                choosing(path, () => new Theme().Export());
+                ItemTreeEditJobTests.AnswerFileDialog(path, new Theme().Export);
                 settings.InputFormFont = font;
                 settings.SummaryFont = summary;
                 settings.InputFormTextBackColor = back;
                 settings.SearchResultIconWidthAndHeight = icon;
                 var before = settings.TextMeasureCache.GetPathSize("Aqulina");
-                choosing(path, () => new Theme().Import());
+                ItemTreeEditJobTests.AnswerFileDialog(path, new Theme().Import);
 
                 Assert.True(settings.TextMeasureCache.GetPathSize("Aqulina").Width > before.Width * 2);
                 Assert.Equal(11f, settings.SummaryFont.Size);
@@ -53,23 +50,6 @@ namespace Velvotec.Applications.Aqulina.Tests
                 settings.SearchResultIconWidthAndHeight = icon;
                 settings.TextMeasureCache.Clear();
                 File.Delete(path);
-            }
-        }
-
-        /// <summary>Runs the action while a timer types aPath into the file dialog it opens and accepts it.</summary>
-        static void choosing(string aPath, Action anAction)
-        {
-            using (var timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (sender, args) => {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Where(form => form.Visible && form.Modal).ToArray())
-                    {
-                        form.Controls.OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = aPath;
-                        ((Button)form.AcceptButton).PerformClick();
-                    }
-                };
-                timer.Start();
-                anAction();
             }
         }
     }
