@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Velvotec.Applications.Aqulina.Core;
 using Velvotec.Libraries.Data;
@@ -9,7 +8,7 @@ using Xunit;
 namespace Velvotec.Applications.Aqulina.Tests
 {
     /// <summary>
-    /// Issue 16: a file dropped on the search box becomes an item at the root, saved.
+    /// Issue 16: files dropped on the search box become items at the root, saved.
     /// </summary>
     public class FileDropJobTests
     {
@@ -30,34 +29,7 @@ namespace Velvotec.Applications.Aqulina.Tests
         }
 
         [Fact]
-        public void FilesDroppedOnTheSearchBoxBecomeSavedItemsAtTheRoot()
-        {
-            var saved = Manager.ItemData.TreeModel;
-            using (new ProgramFiles())
-            {
-                try
-                {
-                    Manager.ItemData.TreeModel = new StoragebleTreeModel<IItem>(saved.FileInfo);
-                    var report = file("report.txt", "report");
-                    var form = typeof(Manager).GetProperty("MainSearchForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                    var textBox = (TextBox)form.GetType().GetField("myTextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                    var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { report }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
-                    typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(textBox, new object[] { drop });
-
-                    Assert.Equal(report, operationOf("report.txt").FilePath);
-                    var written = new StoragebleTreeModel<IItem>(saved.FileInfo);
-                    written.Load();
-                    Assert.Equal(new[] { "report.txt" }, written.RootElements.Select(e => e.Name));
-                }
-                finally
-                {
-                    Manager.ItemData.TreeModel = saved;
-                }
-            }
-        }
-
-        [Fact]
-        public void ItemsAreNamedAfterTheFileTheLinkTargetOrTheHostAndNumberedWhenTheNameIsTaken()
+        public void FilesDroppedOnTheSearchBoxBecomeSavedItemsNamedAfterTheFileTheLinkTargetOrTheHost()
         {
             var saved = Manager.ItemData.TreeModel;
             using (new ProgramFiles())
@@ -68,14 +40,18 @@ namespace Velvotec.Applications.Aqulina.Tests
                     var notes = file("notes.txt", "notes");
                     var url = file("Example.url", "[InternetShortcut]\r\nURL=https://example.org/page\r\n");
                     var link = new Velvotec.Libraries.IO.File(notes).CreateShortcut().FullName;
-                    foreach (var path in new[] { notes, notes, link, url, "https://example.org/other" })
-                        Manager.ItemData.AppendProcessOperation("", path);
+                    var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { notes, notes, link, url }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
+                    SearchResultActionJobTests.Raise(Manager.MainSearchResultForm.MainForm.TextBox, "OnDragDrop", drop);
+                    Manager.ItemData.AppendProcessOperation("", "https://example.org/other");
 
                     Assert.Equal(new[] { "notes.txt", "notes.txt (1)", "notes.txt (2)", "Example.url", "example.org" },
                         Manager.ItemData.TreeModel.RootElements.Select(e => e.Name));
                     Assert.Equal(notes, operationOf("notes.txt (2)").FilePath);
                     Assert.Equal("https://example.org/page", operationOf("Example.url").FilePath);
                     Assert.Equal("https://example.org/other", operationOf("example.org").FilePath);
+                    var written = new StoragebleTreeModel<IItem>(saved.FileInfo);
+                    written.Load();
+                    Assert.Equal(5, written.RootElements.Count);
                 }
                 finally
                 {

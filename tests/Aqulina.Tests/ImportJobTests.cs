@@ -31,9 +31,9 @@ namespace Velvotec.Applications.Aqulina.Tests
                     var tool = makeFolder(folder);
                     var model = new StoragebleTreeModel<IItem>(new FileInfo(ProgramFiles.PathOf("item.dat")));
                     var imported = new TreeElement<IItem>(new FolderItem("imported items"), "imported items");
-                    imported.Add(itemOf("note.txt", "/elsewhere/note.txt"));
+                    imported.Add(SearchResultActionJobTests.Item("note.txt", "/elsewhere/note.txt"));
                     model.RootElements.Add(imported);
-                    model.RootElements.Add(itemOf("Memo", Path.Combine(folder, "memo.txt").ToUpper()));
+                    model.RootElements.Add(SearchResultActionJobTests.Item("Memo", Path.Combine(folder, "memo.txt").ToUpper()));
                     Manager.ItemData.TreeModel = model;
                     Manager.Settings.DataImportTargetFolderPaths.Clear();
                     Manager.Settings.DataImportTargetFolderPaths.Add(folder);
@@ -52,7 +52,7 @@ namespace Velvotec.Applications.Aqulina.Tests
                         "note.txt (1)=" + Path.Combine(folder, "sub", "note.txt") }, describe(imported));
                     Assert.Equal(new[] { folder }, Manager.Settings.DataImportTargetFolderPaths.ToArray());
                     Assert.True(File.Exists(ProgramFiles.PathOf("setting.dat")));
-                    waitForSaved(ProgramFiles.PathOf("item.dat"));
+                    SavedItems(saved => saved.RootElements.Any(element => element.Name == "imported items" && element.ChildElements.Count == 6));
 
                     runImport(DialogResult.OK, null);
                     runImport(DialogResult.Cancel, null);
@@ -88,13 +88,6 @@ namespace Velvotec.Applications.Aqulina.Tests
             return tool;
         }
 
-        static TreeElement<IItem> itemOf(string aName, string aPath)
-        {
-            var item = new OperationContainerItem { Name = aName };
-            item.Operations.Add(new ProcessOperation2 { FilePath = aPath });
-            return new TreeElement<IItem>(item, TreeElementKind.Information) { Name = aName };
-        }
-
         static string[] describe(TreeElement<IItem> aFolder)
         {
             return aFolder.ChildElements.Select(element =>
@@ -121,23 +114,23 @@ namespace Velvotec.Applications.Aqulina.Tests
             }
         }
 
-        /// <summary>The item data is saved on a worker thread; waits until the file reads back with the imported folder.</summary>
-        static void waitForSaved(string aPath)
+        /// <summary>The item data is saved on a worker thread: item.dat once it reads back as aReady asks.</summary>
+        internal static TreeModel<IItem> SavedItems(Func<TreeModel<IItem>, bool> aReady)
         {
             for (int i = 0; i < 100; i++)
             {
                 try
                 {
-                    var saved = (TreeModel<IItem>)new Velvotec.Libraries.IO.File(aPath).Deserialize();
-                    if (saved.RootElements.Any(element => element.Name == "imported items" && element.ChildElements.Count == 6))
-                        return;
+                    var saved = (TreeModel<IItem>)new Velvotec.Libraries.IO.File(ProgramFiles.PathOf("item.dat")).Deserialize();
+                    if (aReady(saved))
+                        return saved;
                 }
                 catch (Exception)
                 {
                 }
                 System.Threading.Thread.Sleep(100);
             }
-            Assert.Fail("item.dat was not saved");
+            throw new Xunit.Sdk.XunitException("item.dat was not saved");
         }
     }
 }

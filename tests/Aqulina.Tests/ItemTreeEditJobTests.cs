@@ -52,18 +52,7 @@ namespace Velvotec.Applications.Aqulina.Tests
 
                 // On OK the built tree replaces the item data and is saved on a worker thread.
                 Assert.Equal(1, theKeptCount);
-                TreeModel<IItem> theLoaded = null;
-                for (int i = 0; i < 50 && theLoaded == null; i++)
-                {
-                    System.Threading.Thread.Sleep(100);
-                    try
-                    {
-                        theLoaded = (TreeModel<IItem>)new Velvotec.Libraries.IO.File(ProgramFiles.PathOf("item.dat")).Deserialize();
-                    }
-                    catch (Exception)
-                    {
-                    }
-                }
+                var theLoaded = ImportJobTests.SavedItems(aSaved => true);
                 var theFolder = theLoaded.RootElements.Single(anElement => anElement.Name == "新しいフォルダ");
                 var theContainer = (OperationContainerItem)theFolder.ChildElements.Single().Value;
                 Assert.Equal("新しいフォルダ/新しいコンテナ", theFolder.FirstChild.FullPath);
