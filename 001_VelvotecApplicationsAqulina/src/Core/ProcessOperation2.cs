@@ -402,7 +402,7 @@ return "通常";
 					{
 						Process.Start( psInfo );
 					}
-					catch ( Exception ) when ( Environment.OSVersion.Platform == PlatformID.Unix && ( tmpFilePath.Contains( "://" ) || new File( tmpFilePath ).IsExists || new Directory( tmpFilePath ).IsExists ) )
+					catch ( Exception ) when ( Environment.OSVersion.Platform == PlatformID.Unix && ( tmpFilePath.Contains( "://" ) || File.Exists( tmpFilePath ) || Directory.Exists( tmpFilePath ) ) )
 					{
 						// Mono's shell execute finds xdg-open but never hands it the target (mono/mono#19836).
 						Process.Start( "xdg-open", "\"" + tmpFilePath + "\"" );
