@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Velvotec.Applications.Aqulina.Core;
 using Velvotec.Libraries.Data;
 using Xunit;
+using static Velvotec.Applications.Aqulina.Tests.SearchResultActionJobTests;
 
 namespace Velvotec.Applications.Aqulina.Tests
 {
@@ -31,33 +32,24 @@ namespace Velvotec.Applications.Aqulina.Tests
         [Fact]
         public void FilesDroppedOnTheSearchBoxBecomeSavedItemsNamedAfterTheFileTheLinkTargetOrTheHost()
         {
-            var saved = Manager.ItemData.TreeModel;
-            using (new ProgramFiles())
+            WithItems(new StoragebleTreeModel<IItem>(Manager.ItemData.File), () =>
             {
-                try
-                {
-                    Manager.ItemData.TreeModel = new StoragebleTreeModel<IItem>(saved.FileInfo);
-                    var notes = file("notes.txt", "notes");
-                    var url = file("Example.url", "[InternetShortcut]\r\nURL=https://example.org/page\r\n");
-                    var link = new Velvotec.Libraries.IO.File(notes).CreateShortcut().FullName;
-                    var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { notes, notes, link, url }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
-                    SearchResultActionJobTests.Raise(Manager.MainSearchResultForm.MainForm.TextBox, "OnDragDrop", drop);
-                    Manager.ItemData.AppendProcessOperation("", "https://example.org/other");
+                var notes = file("notes.txt", "notes");
+                var url = file("Example.url", "[InternetShortcut]\r\nURL=https://example.org/page\r\n");
+                var link = new Velvotec.Libraries.IO.File(notes).CreateShortcut().FullName;
+                var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { notes, notes, link, url }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
+                Raise(Manager.MainSearchResultForm.MainForm.TextBox, "OnDragDrop", drop);
+                Manager.ItemData.AppendProcessOperation("", "https://example.org/other");
 
-                    Assert.Equal(new[] { "notes.txt", "notes.txt (1)", "notes.txt (2)", "Example.url", "example.org" },
-                        Manager.ItemData.TreeModel.RootElements.Select(e => e.Name));
-                    Assert.Equal(notes, operationOf("notes.txt (2)").FilePath);
-                    Assert.Equal("https://example.org/page", operationOf("Example.url").FilePath);
-                    Assert.Equal("https://example.org/other", operationOf("example.org").FilePath);
-                    var written = new StoragebleTreeModel<IItem>(saved.FileInfo);
-                    written.Load();
-                    Assert.Equal(5, written.RootElements.Count);
-                }
-                finally
-                {
-                    Manager.ItemData.TreeModel = saved;
-                }
-            }
+                Assert.Equal(new[] { "notes.txt", "notes.txt (1)", "notes.txt (2)", "Example.url", "example.org" },
+                    Manager.ItemData.TreeModel.RootElements.Select(e => e.Name));
+                Assert.Equal(notes, operationOf("notes.txt (2)").FilePath);
+                Assert.Equal("https://example.org/page", operationOf("Example.url").FilePath);
+                Assert.Equal("https://example.org/other", operationOf("example.org").FilePath);
+                var written = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
+                written.Load();
+                Assert.Equal(5, written.RootElements.Count);
+            });
         }
     }
 }

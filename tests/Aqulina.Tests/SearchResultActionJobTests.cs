@@ -23,22 +23,13 @@ namespace Velvotec.Applications.Aqulina.Tests
             var folder = NewFolder("result-folder");
             var file = Path.Combine(folder, "notes.txt");
             File.WriteAllText(file, "");
-            using (new ProgramFiles())
+            WithItems(Tree(Item("notes", file)), () =>
             {
-                var kept = Manager.ItemData.TreeModel;
-                try
-                {
-                    Manager.ItemData.TreeModel = Tree(Item("notes", file));
-                    Manager.ItemData.Delete("work/notes");
-                    var saved = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
-                    saved.Load();
-                    Assert.Equal(new[] { "work" }, saved.Select(element => element.FullPath));
-                }
-                finally
-                {
-                    Manager.ItemData.TreeModel = kept;
-                }
-            }
+                Manager.ItemData.Delete("work/notes");
+                var saved = new StoragebleTreeModel<IItem>(Manager.ItemData.File);
+                saved.Load();
+                Assert.Equal(new[] { "work" }, saved.Select(element => element.FullPath));
+            });
         }
 
         [Fact]
@@ -47,47 +38,28 @@ namespace Velvotec.Applications.Aqulina.Tests
             var folder = NewFolder("open-directory");
             var file = Path.Combine(folder, "plan.txt");
             File.WriteAllText(file, "");
-            using (new ProgramFiles())
+            WithItems(Tree(Item("folder", folder), Item("plan", file), Item("lost", Path.Combine(folder, "gone", "lost.txt"))), () =>
             {
-                var kept = Manager.ItemData.TreeModel;
-                try
-                {
-                    Manager.ItemData.TreeModel = Tree(Item("folder", folder), Item("plan", file), Item("lost", Path.Combine(folder, "gone", "lost.txt")));
+                Assert.Equal(new[] { folder }, Opened(() => Manager.ItemData.OpenDirectory("work/folder")));
+                Assert.Equal(new[] { folder }, Opened(() => Manager.ItemData.OpenDirectory("WORK/Plan")));
+                Assert.Empty(Dialogs(() => Manager.ItemData.OpenDirectory("work/lost")));
+                Assert.Empty(Dialogs(() => Manager.ItemData.OpenDirectory("work")));
 
-                    Assert.Equal(new[] { folder }, Opened(() => Manager.ItemData.OpenDirectory("work/folder")));
-                    Assert.Equal(new[] { folder }, Opened(() => Manager.ItemData.OpenDirectory("WORK/Plan")));
-                    Assert.Empty(Dialogs(() => Manager.ItemData.OpenDirectory("work/lost")));
-                    Assert.Empty(Dialogs(() => Manager.ItemData.OpenDirectory("work")));
-
-                    // Delete, unlike OpenDirectory, matches the full path with its case.
-                    Manager.ItemData.Delete("WORK/Plan");
-                    Assert.NotNull(Manager.ItemData.TreeModel.Find(element => element.FullPath == "work/plan"));
-                }
-                finally
-                {
-                    Manager.ItemData.TreeModel = kept;
-                }
-            }
+                // Delete, unlike OpenDirectory, matches the full path with its case.
+                Manager.ItemData.Delete("WORK/Plan");
+                Assert.NotNull(Manager.ItemData.TreeModel.Find(element => element.FullPath == "work/plan"));
+            });
         }
 
         [Fact]
         public void FailureDialogsDeleteRemovesTheFailedItemAndNoOther()
         {
             var lost = Path.Combine(NewFolder("failed-item"), "lost.bin");
-            using (new ProgramFiles())
+            WithItems(Tree(Item("other", lost + "2"), Item("lost", lost)), () =>
             {
-                var kept = Manager.ItemData.TreeModel;
-                try
-                {
-                    Manager.ItemData.TreeModel = Tree(Item("other", lost + "2"), Item("lost", lost));
-                    Assert.Equal(new[] { lost, "確認" }, Dialogs(() => Manager.ItemData.Execute("work/lost"), DialogResult.Abort));
-                    Assert.Equal(new[] { "work", "work/other" }, Manager.ItemData.TreeModel.Select(element => element.FullPath));
-                }
-                finally
-                {
-                    Manager.ItemData.TreeModel = kept;
-                }
-            }
+                Assert.Equal(new[] { lost, "確認" }, Dialogs(() => Manager.ItemData.Execute("work/lost"), DialogResult.Abort));
+                Assert.Equal(new[] { "work", "work/other" }, Manager.ItemData.TreeModel.Select(element => element.FullPath));
+            });
         }
 
         [Fact]
@@ -128,6 +100,24 @@ namespace Velvotec.Applications.Aqulina.Tests
             Raise(menu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Enter));
             Assert.True(menu.IsDisposed);
             Assert.Equal(2, LinesOf(log, 2));
+        }
+
+        /// <summary>Runs the action with aTree as the item data, item.dat and the settings set aside; puts back what was there.</summary>
+        internal static void WithItems(StoragebleTreeModel<IItem> aTree, Action anAction)
+        {
+            using (new ProgramFiles())
+            {
+                var kept = Manager.ItemData.TreeModel;
+                try
+                {
+                    Manager.ItemData.TreeModel = aTree;
+                    anAction();
+                }
+                finally
+                {
+                    Manager.ItemData.TreeModel = kept;
+                }
+            }
         }
 
         internal static StoragebleTreeModel<IItem> Tree(params TreeElement<IItem>[] someItems)
