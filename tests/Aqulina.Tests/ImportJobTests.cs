@@ -96,22 +96,15 @@ namespace Velvotec.Applications.Aqulina.Tests
 
         static void runImport(DialogResult aChoice, Action aBeforeChoosing)
         {
-            using (var timer = new Timer { Interval = 50 })
+            ItemTreeEditJobTests.AnswerModalForms(form =>
             {
-                timer.Tick += (sender, args) => {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Where(form => form.Visible && form.Modal).ToArray())
-                    {
-                        var list = form is FileElementMultiSelectForm ? form.Controls.OfType<CheckedListBox>().Single() : null;
-                        for (int i = 0; list != null && i < list.Items.Count; i++)
-                            list.SetItemChecked(i, true);
-                        if (list != null)
-                            aBeforeChoosing?.Invoke();
-                        form.DialogResult = list != null ? aChoice : DialogResult.OK;
-                    }
-                };
-                timer.Start();
-                new DataImportFromFoldersCommand().Execute();
-            }
+                var list = form is FileElementMultiSelectForm ? form.Controls.OfType<CheckedListBox>().Single() : null;
+                for (int i = 0; list != null && i < list.Items.Count; i++)
+                    list.SetItemChecked(i, true);
+                if (list != null)
+                    aBeforeChoosing?.Invoke();
+                form.DialogResult = list != null ? aChoice : DialogResult.OK;
+            }, new DataImportFromFoldersCommand().Execute);
         }
 
         /// <summary>The item data is saved on a worker thread: item.dat once it reads back as aReady asks.</summary>

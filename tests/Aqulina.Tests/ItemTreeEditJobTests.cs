@@ -178,24 +178,31 @@ namespace Velvotec.Applications.Aqulina.Tests
         }
 
         /// <summary>
-        /// Runs a command whose file dialog shows on its own message loop: a timer types aPath as the
-        /// file name and presses the dialog's OK button, as ImportJobTests answers its form.
+        /// Runs a command whose dialogs show on their own message loops: a timer hands each visible
+        /// modal form to anAnswer, which answers it as the user would.
         /// </summary>
-        internal static void AnswerFileDialog(string aPath, Action aCommand)
+        internal static void AnswerModalForms(Action<Form> anAnswer, Action aCommand)
         {
             using (var theTimer = new Timer { Interval = 50 })
             {
                 theTimer.Tick += (aSender, anArgs) =>
                 {
                     foreach (var theForm in Application.OpenForms.Cast<Form>().Where(aForm => aForm.Visible && aForm.Modal).ToArray())
-                    {
-                        theForm.Controls.OfType<ComboBox>().Single(aBox => aBox.GetType() == typeof(ComboBox) && aBox.DropDownStyle == ComboBoxStyle.DropDown).Text = aPath;
-                        theForm.AcceptButton.PerformClick();
-                    }
+                        anAnswer(theForm);
                 };
                 theTimer.Start();
                 aCommand();
             }
+        }
+
+        /// <summary>Runs a command whose file dialog types aPath as the file name and presses OK.</summary>
+        internal static void AnswerFileDialog(string aPath, Action aCommand)
+        {
+            AnswerModalForms(theForm =>
+            {
+                theForm.Controls.OfType<ComboBox>().Single(aBox => aBox.GetType() == typeof(ComboBox) && aBox.DropDownStyle == ComboBoxStyle.DropDown).Text = aPath;
+                theForm.AcceptButton.PerformClick();
+            }, aCommand);
         }
 
         /// <summary>

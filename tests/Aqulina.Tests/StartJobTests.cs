@@ -26,7 +26,6 @@ namespace Velvotec.Applications.Aqulina.Tests
             try
             {
                 using (new ProgramFiles())
-                using (var theTimer = new Timer { Interval = 50 })
                 {
                     // What an earlier run saved; the settings in memory know nothing of it.
                     var theSaved = new AqulinaSettingData(Manager.CurrentDirectory);
@@ -38,21 +37,16 @@ namespace Velvotec.Applications.Aqulina.Tests
                     // The notice is read and closed with its button; then the tray icon's dialog, the
                     // program's message loop, is closed without closing the application.
                     theTrayIcon.Closed -= theClose;
-                    theTimer.Tick += (aSender, anArgs) =>
+                    ItemTreeEditJobTests.AnswerModalForms(theForm =>
                     {
-                        foreach (var theForm in Application.OpenForms.Cast<Form>().Where(aForm => aForm.Visible && aForm.Modal).ToArray())
+                        if (theForm is DonationNotifyForm)
                         {
-                            if (theForm is DonationNotifyForm)
-                            {
-                                theNotice = theForm.Controls.OfType<Label>().Single().Text;
-                                theForm.Controls.OfType<Button>().Single().PerformClick();
-                            }
-                            else
-                                theForm.DialogResult = DialogResult.Cancel;
+                            theNotice = theForm.Controls.OfType<Label>().Single().Text;
+                            theForm.Controls.OfType<Button>().Single().PerformClick();
                         }
-                    };
-                    theTimer.Start();
-                    Manager.ShowTrayIcon();
+                        else
+                            theForm.DialogResult = DialogResult.Cancel;
+                    }, Manager.ShowTrayIcon);
 
                     Assert.Contains("ご利用開始日: 2020/04/01", theNotice);
                     Assert.Contains(Manager.ItemData.TreeModel, anElement => anElement.FullPath == "searching/Google");
