@@ -195,9 +195,15 @@ namespace Velvotec.Applications.Aqulina.Tests
             }
         }
 
-        /// <summary>Runs a command whose file dialog types aPath as the file name and presses OK.</summary>
+        /// <summary>
+        /// Runs a command whose file dialog types aPath as the file name and presses OK. Mono's dialog
+        /// opens in the folder it showed last, or on the desktop when that folder is gone (a deleted
+        /// build folder); with no desktop folder either it stops on a notice that no tick answers, so
+        /// the desktop folder is made first.
+        /// </summary>
         internal static void AnswerFileDialog(string aPath, Action aCommand)
         {
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             AnswerModalForms(theForm =>
             {
                 theForm.Controls.OfType<ComboBox>().Single(aBox => aBox.GetType() == typeof(ComboBox) && aBox.DropDownStyle == ComboBoxStyle.DropDown).Text = aPath;
