@@ -161,9 +161,12 @@ namespace Velvotec.Applications.Aqulina.UI {
 
         private void myFilePathButton_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dialog = new OpenFileDialog();
+            using OpenFileDialog dialog = new OpenFileDialog();
 
-            dialog.ShowDialog();
+            if (dialog.ShowDialog() == DialogResult.Cancel)
+            {
+                return;
+            }
 
             myFilePathTextBox.Text = dialog.FileName;
 
