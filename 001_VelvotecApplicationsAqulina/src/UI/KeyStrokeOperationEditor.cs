@@ -129,16 +129,16 @@ namespace Velvotec.Applications.Aqulina.UI
 
             _operation = aOperation;
 
-            // Each call adds another handler. Handlers from earlier calls keep copying the key
-            // state into the operation they captured.
+            // Each call adds another handler. Every handler copies the key state into the
+            // operation of the latest call, so operations set by earlier calls are left alone.
             ValueChanged += (o, ea) =>
                  {
-                     aOperation.IsToggleAltKey = IsPushingAltKey;
-                     aOperation.IsToggleControlKey = IsPushingControlKey;
-                     aOperation.IsToggleShiftKey = IsPushingShiftKey;
-                     aOperation.IsToggleWindowsKey = IsPushingWindowsKey;
+                     _operation.IsToggleAltKey = IsPushingAltKey;
+                     _operation.IsToggleControlKey = IsPushingControlKey;
+                     _operation.IsToggleShiftKey = IsPushingShiftKey;
+                     _operation.IsToggleWindowsKey = IsPushingWindowsKey;
 
-                     aOperation.Key = PushingKeys;
+                     _operation.Key = PushingKeys;
                  };
 
 
