@@ -64,6 +64,32 @@ namespace Velvotec.Applications.Aqulina.Tests
         }
 
         [Fact]
+        public void OperationEditorsChangeOnlyTheirOwnOperation()
+        {
+            using (var theEditor = new EditorOnDefaultItems())
+            {
+                // A process operation's file dialog closed with Cancel leaves its path as it was.
+                var theProcess = new ProcessOperation { FilePath = "/bin/true" };
+                var theGoogle = theEditor.Node("searching/Google");
+                ((OperationContainerItem)((TreeElement<IItem>)theGoogle.Tag).Value).Operations.Add(theProcess);
+                theEditor.View.SelectedNode = theGoogle;
+                var theButton = theEditor.Form.Controls.Find("myFilePathButton", true).Single(aButton => aButton.Parent is UI.ProcessOperationEditor);
+                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+                AnswerModalForms(aForm => aForm.CancelButton.PerformClick(), ((Button)theButton).PerformClick);
+                Assert.Equal("/bin/true", theProcess.FilePath);
+            }
+
+            // A keystroke editor given a second operation leaves the first one's key alone.
+            var theFirst = new KeyStrokeOperation { Key = Keys.F5 };
+            using (var theKeyEditor = new UI.KeyStrokeOperationEditor())
+            {
+                theKeyEditor.InitializeBy(theFirst);
+                theKeyEditor.InitializeBy(new KeyStrokeOperation { Key = Keys.F6 });
+            }
+            Assert.Equal(Keys.F5, theFirst.Key);
+        }
+
+        [Fact]
         public void CommandsActOnTheSelectedNode()
         {
             using (var theEditor = new EditorOnDefaultItems())
