@@ -166,7 +166,7 @@ namespace Velvotec.Applications.Aqulina.UI
 
 		private void myFilePathButton_Click(object sender, System.EventArgs e)
 		{
-			OpenFileDialog aFileDialog = new OpenFileDialog();
+			using OpenFileDialog aFileDialog = new OpenFileDialog();
 			aFileDialog.Filter = "全てのファイル(*.*)|*.*";
 
 			string aInitialFilePath = this.myFilePathTextBox.Text;
@@ -206,7 +206,7 @@ namespace Velvotec.Applications.Aqulina.UI
 
 		private void myWorkDirectoryPathDialogButton_Click(object sender, System.EventArgs e)
 		{
-			FolderBrowserDialog aFolderDialog = new FolderBrowserDialog();
+			using FolderBrowserDialog aFolderDialog = new FolderBrowserDialog();
 			aFolderDialog.ShowNewFolderButton = true;
 
 			// The starting folder comes from the executable path box, not from the work directory
