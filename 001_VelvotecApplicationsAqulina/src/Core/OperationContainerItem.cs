@@ -158,7 +158,7 @@ namespace Velvotec.Applications.Aqulina.Core {
 
 		public void Operate() {
 			// The search form is hidden only while the setting is off, and shown again only under
-			// the same condition, so each Hide is paired with a Show.
+			// the same condition, so each Hide is paired with a Show, also when an operation throws.
 			if (!Manager.Settings.EnabledHideCommandExecutedAfter) {
 				Manager.MainSearchForm.Hide();
 			}
@@ -166,12 +166,15 @@ namespace Velvotec.Applications.Aqulina.Core {
 			// run are not visible to this one.
 			Manager.OperationVariableDictionary.Clear();
 
-			foreach (IOperation item in Operations) {
-				item.Operate();
-			}
-			if (!Manager.Settings.EnabledHideCommandExecutedAfter) {
-				Manager.MainSearchForm.Show();
-				Manager.MainSearchForm.Active();
+			try {
+				foreach (IOperation item in Operations) {
+					item.Operate();
+				}
+			} finally {
+				if (!Manager.Settings.EnabledHideCommandExecutedAfter) {
+					Manager.MainSearchForm.Show();
+					Manager.MainSearchForm.Active();
+				}
 			}
 		}
 
