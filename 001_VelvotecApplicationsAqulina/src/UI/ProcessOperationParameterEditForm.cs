@@ -20,6 +20,8 @@ namespace Velvotec.Applications.Aqulina.UI
             this.TopMost = true;
             this.LayoutEngine = null;
 
+            new Velvotec.Libraries.UI.Handling.ControlDraggingLocater().Bind(this);
+
             this.InitializeBySetting();
         }
 
@@ -37,8 +39,6 @@ namespace Velvotec.Applications.Aqulina.UI
 
         public void InitializeBySetting()
         {
-            new Velvotec.Libraries.UI.Handling.ControlDraggingLocater().Bind(this);
-
             this.myLabel.Text = " " + ValueName + " を入力してください。";
 
             this.myTextBox.Font = Manager.Settings.InputFormFont;
