@@ -89,6 +89,17 @@ namespace Velvotec.Applications.Aqulina.Tests
             Assert.True(menu.Visible);
             Assert.Equal(new[] { "sub", "a.txt", "b.sh" }, menu.ListBox.Items.Cast<object>().Select(path => Path.GetFileName(path.ToString())));
 
+            // Below the last row (as in a list taller than its rows) a left click keeps the selection,
+            // a right click clears it, and the mouse then moves on.
+            var below = new Point(4, menu.ListBox.GetItemRectangle(2).Bottom + 4);
+            Cursor.Position = menu.ListBox.PointToScreen(below);
+            Raise(menu.ListBox, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, below.X, below.Y, 0));
+            Assert.Equal(Path.Combine(folder, "sub"), menu.ListBox.SelectedItem);
+            Raise(menu.ListBox, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, below.X, below.Y, 0));
+            Cursor.Position = menu.ListBox.PointToScreen(new Point(below.X + 2, below.Y));
+            Raise(menu.ListBox, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, below.X + 2, below.Y, 0));
+            Assert.Equal(-1, menu.ListBox.SelectedIndex);
+
             menu.ListBox.SelectedItem = script;
             Raise(menu.ListBox, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
             Assert.True(menu.IsDisposed);

@@ -140,8 +140,9 @@ namespace Velvotec.Applications.Aqulina.UI
 
             this.myListBox.KeyDown += delegate (object sender, KeyEventArgs args)
             {
-                // The selected path is started, then the whole chain of menus is closed.
-                if (args.KeyCode == Keys.Enter)
+                // The selected path is started, then the whole chain of menus is closed. With
+                // nothing selected, Enter does nothing.
+                if (args.KeyCode == Keys.Enter && myListBox.SelectedItem != null)
                 {
                     new ProcessOperation2 { FilePath = myListBox.SelectedItem.ToString() }.Operate();
                     this.CloseAll();
@@ -150,6 +151,13 @@ namespace Velvotec.Applications.Aqulina.UI
 
             this.myListBox.MouseDoubleClick += delegate
             {
+                // With nothing selected, for example after a right click on empty space, there is
+                // nothing to start.
+                if (myListBox.SelectedItem is null)
+                {
+                    return;
+                }
+
                 new ProcessOperation2 { FilePath = myListBox.SelectedItem.ToString() }.Operate();
                 this.CloseAll();
             };
@@ -1206,7 +1214,8 @@ namespace Velvotec.Applications.Aqulina.UI
         private void myListBox_MouseDown(object sender, MouseEventArgs e)
         {
             int index = myListBox.IndexFromPoint(myListBox.PointToClient(Mouse.Location));
-            Rectangle rectangle1 = myListBox.GetItemRectangle(myListBox.SelectedIndices[0]);
+            // With nothing selected, the first row stands in for the selected one.
+            Rectangle rectangle1 = myListBox.GetItemRectangle(Math.Max(myListBox.SelectedIndex, 0));
             Point currentCoordinates = myListBox.PointToScreen(rectangle1.Location);
 
             // A right click selects the row under the pointer, or clears the selection over empty
@@ -1247,6 +1256,12 @@ namespace Velvotec.Applications.Aqulina.UI
                 }
             }
 
+            // A click below the last item selects nothing.
+            if (index == myListBox.Items.Count)
+            {
+                return;
+            }
+
             myListBox.SelectedIndex = index;
             string path = myListBox.SelectedItem.ToString();
             if (System.IO.Directory.Exists(path))
@@ -1284,7 +1299,7 @@ namespace Velvotec.Applications.Aqulina.UI
             }
 
             int index = myListBox.IndexFromPoint(myListBox.PointToClient(Mouse.Location));
-            Rectangle selectedRectangle = myListBox.GetItemRectangle(myListBox.SelectedIndices[0]);
+            Rectangle selectedRectangle = myListBox.GetItemRectangle(Math.Max(myListBox.SelectedIndex, 0));
             Point selectedCoordinates = myListBox.PointToScreen(selectedRectangle.Location);
 
             // The selection changes only while the pointer is over a row.
