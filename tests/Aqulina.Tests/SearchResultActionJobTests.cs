@@ -100,6 +100,14 @@ namespace Velvotec.Applications.Aqulina.Tests
             Raise(menu.ListBox, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, below.X + 2, below.Y, 0));
             Assert.Equal(-1, menu.ListBox.SelectedIndex);
 
+            // An unselected row keeps its row colour whatever other state flags it is drawn with.
+            using (var bitmap = new Bitmap(menu.ListBox.Width, menu.ListBox.ItemHeight))
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                typeof(ListBox).GetMethod("OnDrawItem", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu.ListBox, new object[] { new DrawItemEventArgs(graphics, menu.ListBox.Font, new Rectangle(Point.Empty, bitmap.Size), 1, DrawItemState.NoAccelerator | DrawItemState.NoFocusRect) });
+                Assert.Equal(Manager.Settings.FilterResultListOddBackColor.ToArgb(), bitmap.GetPixel(bitmap.Width - 2, 2).ToArgb());
+            }
+
             menu.ListBox.SelectedItem = script;
             Raise(menu.ListBox, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
             Assert.True(menu.IsDisposed);

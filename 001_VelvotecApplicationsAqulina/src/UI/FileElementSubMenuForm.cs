@@ -262,7 +262,7 @@ namespace Velvotec.Applications.Aqulina.UI
                 // neighbouring backgrounds overlap and leave no gap. For example, bounds at Y=20
                 // with height 24 are filled at Y=19 with height 26. The selected row keeps its
                 // exact bounds.
-                if (anArgument.State == DrawItemState.Default || anArgument.State == 0 || anArgument.State == DrawItemState.Inactive)
+                if ((anArgument.State & DrawItemState.Selected) == 0)
                 {
                     if (anArgument.Index.IsOdd()) //We change the color of back of the list to every one so visibly.
                     {
