@@ -284,7 +284,10 @@ namespace Velvotec.Applications.Aqulina.UI
                 }
 
                 //Draw background.
-                graphics.FillRectangle(new SolidBrush(backColor), rectangle);
+                using (SolidBrush backBrush = new SolidBrush(backColor))
+                {
+                    graphics.FillRectangle(backBrush, rectangle);
+                }
 
                 //Draw the icon. In process of creation it takes too much time.
                 if (Manager.Settings.IsEnabledVisibleIcon)
@@ -929,8 +932,9 @@ namespace Velvotec.Applications.Aqulina.UI
             Rectangle screenBounds = Manager.Settings.CurrentScreen.Bounds;
             Rectangle v = new Rectangle(tmpLocationX, tmpLocationY, this.Width, this.Height);
 
-            // A window that runs past the right or bottom edge is moved back inside. The top is
-            // then clamped so a tall window starts at the screen top.
+            // A window that runs past the right or bottom edge is moved back inside. The top and
+            // the left are then clamped, so a tall window starts at the screen top and a window
+            // left of the screen starts at its left edge.
             if (screenBounds.Contains(v) == false)
             {
                 if (screenBounds.Right <= v.Right)
@@ -950,7 +954,7 @@ namespace Velvotec.Applications.Aqulina.UI
 
                 if (tmpLocationX < screenBounds.Left)
                 {
-                    tmpLocationX = tmpLocationX = screenBounds.Right - this.Width;
+                    tmpLocationX = screenBounds.Left;
                 }
             }
 
@@ -985,12 +989,12 @@ namespace Velvotec.Applications.Aqulina.UI
 
             try
             {
-                // Failures to open the item are ignored.
+                // A failure to open the item is shown, as the menu is already closed.
                 new ProcessOperation2 { FilePath = this.SelectedItemFullPath }.Operate();
             }
             catch(Exception exception)
             {
-
+                Manager.ShowExceptionMessage(exception);
             }
         }
 
@@ -1126,9 +1130,10 @@ namespace Velvotec.Applications.Aqulina.UI
 
                         e.SuppressKeyPress = true;
                         // The first pass searches from the current item forward, including the
-                        // current item itself. As more letters are typed the selection stays put
-                        // while the item still matches.
-                        for (int i = myListBox.SelectedIndex; i < myListBox.Items.Count; i++)
+                        // current item itself, or from the first item when none is selected. As
+                        // more letters are typed the selection stays put while the item still
+                        // matches.
+                        for (int i = Math.Max(myListBox.SelectedIndex, 0); i < myListBox.Items.Count; i++)
                         {
                             string path = Paths[i];
                             if (Path.GetFileName(path.ToString()).Trim().ToLower().StartsWith(MatchingText.ToLower().Trim()))
