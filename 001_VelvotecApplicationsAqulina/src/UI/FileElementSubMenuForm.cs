@@ -140,8 +140,9 @@ namespace Velvotec.Applications.Aqulina.UI
 
             this.myListBox.KeyDown += delegate (object sender, KeyEventArgs args)
             {
-                // The selected path is started, then the whole chain of menus is closed.
-                if (args.KeyCode == Keys.Enter)
+                // The selected path is started, then the whole chain of menus is closed. With
+                // nothing selected, Enter does nothing.
+                if (args.KeyCode == Keys.Enter && myListBox.SelectedItem != null)
                 {
                     new ProcessOperation2 { FilePath = myListBox.SelectedItem.ToString() }.Operate();
                     this.CloseAll();
@@ -150,6 +151,13 @@ namespace Velvotec.Applications.Aqulina.UI
 
             this.myListBox.MouseDoubleClick += delegate
             {
+                // With nothing selected, for example after a right click on empty space, there is
+                // nothing to start.
+                if (myListBox.SelectedItem is null)
+                {
+                    return;
+                }
+
                 new ProcessOperation2 { FilePath = myListBox.SelectedItem.ToString() }.Operate();
                 this.CloseAll();
             };
@@ -254,7 +262,7 @@ namespace Velvotec.Applications.Aqulina.UI
                 // neighbouring backgrounds overlap and leave no gap. For example, bounds at Y=20
                 // with height 24 are filled at Y=19 with height 26. The selected row keeps its
                 // exact bounds.
-                if (anArgument.State == DrawItemState.Default || anArgument.State == 0 || anArgument.State == DrawItemState.Inactive)
+                if ((anArgument.State & DrawItemState.Selected) == 0)
                 {
                     if (anArgument.Index.IsOdd()) //We change the color of back of the list to every one so visibly.
                     {
@@ -276,7 +284,10 @@ namespace Velvotec.Applications.Aqulina.UI
                 }
 
                 //Draw background.
-                graphics.FillRectangle(new SolidBrush(backColor), rectangle);
+                using (SolidBrush backBrush = new SolidBrush(backColor))
+                {
+                    graphics.FillRectangle(backBrush, rectangle);
+                }
 
                 //Draw the icon. In process of creation it takes too much time.
                 if (Manager.Settings.IsEnabledVisibleIcon)
@@ -921,8 +932,9 @@ namespace Velvotec.Applications.Aqulina.UI
             Rectangle screenBounds = Manager.Settings.CurrentScreen.Bounds;
             Rectangle v = new Rectangle(tmpLocationX, tmpLocationY, this.Width, this.Height);
 
-            // A window that runs past the right or bottom edge is moved back inside. The top is
-            // then clamped so a tall window starts at the screen top.
+            // A window that runs past the right or bottom edge is moved back inside. The top and
+            // the left are then clamped, so a tall window starts at the screen top and a window
+            // left of the screen starts at its left edge.
             if (screenBounds.Contains(v) == false)
             {
                 if (screenBounds.Right <= v.Right)
@@ -942,7 +954,7 @@ namespace Velvotec.Applications.Aqulina.UI
 
                 if (tmpLocationX < screenBounds.Left)
                 {
-                    tmpLocationX = tmpLocationX = screenBounds.Right - this.Width;
+                    tmpLocationX = screenBounds.Left;
                 }
             }
 
@@ -977,12 +989,12 @@ namespace Velvotec.Applications.Aqulina.UI
 
             try
             {
-                // Failures to open the item are ignored.
+                // A failure to open the item is shown, as the menu is already closed.
                 new ProcessOperation2 { FilePath = this.SelectedItemFullPath }.Operate();
             }
             catch(Exception exception)
             {
-
+                Manager.ShowExceptionMessage(exception);
             }
         }
 
@@ -1118,9 +1130,10 @@ namespace Velvotec.Applications.Aqulina.UI
 
                         e.SuppressKeyPress = true;
                         // The first pass searches from the current item forward, including the
-                        // current item itself. As more letters are typed the selection stays put
-                        // while the item still matches.
-                        for (int i = myListBox.SelectedIndex; i < myListBox.Items.Count; i++)
+                        // current item itself, or from the first item when none is selected. As
+                        // more letters are typed the selection stays put while the item still
+                        // matches.
+                        for (int i = Math.Max(myListBox.SelectedIndex, 0); i < myListBox.Items.Count; i++)
                         {
                             string path = Paths[i];
                             if (Path.GetFileName(path.ToString()).Trim().ToLower().StartsWith(MatchingText.ToLower().Trim()))
@@ -1206,7 +1219,8 @@ namespace Velvotec.Applications.Aqulina.UI
         private void myListBox_MouseDown(object sender, MouseEventArgs e)
         {
             int index = myListBox.IndexFromPoint(myListBox.PointToClient(Mouse.Location));
-            Rectangle rectangle1 = myListBox.GetItemRectangle(myListBox.SelectedIndices[0]);
+            // With nothing selected, the first row stands in for the selected one.
+            Rectangle rectangle1 = myListBox.GetItemRectangle(Math.Max(myListBox.SelectedIndex, 0));
             Point currentCoordinates = myListBox.PointToScreen(rectangle1.Location);
 
             // A right click selects the row under the pointer, or clears the selection over empty
@@ -1247,6 +1261,12 @@ namespace Velvotec.Applications.Aqulina.UI
                 }
             }
 
+            // A click below the last item selects nothing.
+            if (index == myListBox.Items.Count)
+            {
+                return;
+            }
+
             myListBox.SelectedIndex = index;
             string path = myListBox.SelectedItem.ToString();
             if (System.IO.Directory.Exists(path))
@@ -1284,7 +1304,7 @@ namespace Velvotec.Applications.Aqulina.UI
             }
 
             int index = myListBox.IndexFromPoint(myListBox.PointToClient(Mouse.Location));
-            Rectangle selectedRectangle = myListBox.GetItemRectangle(myListBox.SelectedIndices[0]);
+            Rectangle selectedRectangle = myListBox.GetItemRectangle(Math.Max(myListBox.SelectedIndex, 0));
             Point selectedCoordinates = myListBox.PointToScreen(selectedRectangle.Location);
 
             // The selection changes only while the pointer is over a row.
