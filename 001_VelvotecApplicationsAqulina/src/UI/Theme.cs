@@ -10,6 +10,9 @@ using FileInfo = System.IO.FileInfo;
 using ISerializable = System.Runtime.Serialization.ISerializable;
 using SerializationInfo = System.Runtime.Serialization.SerializationInfo;
 using StreamingContext = System.Runtime.Serialization.StreamingContext;
+using SerializationBinder = System.Runtime.Serialization.SerializationBinder;
+using SerializationException = System.Runtime.Serialization.SerializationException;
+using BinaryFormatter = System.Runtime.Serialization.Formatters.Binary.BinaryFormatter;
 
 namespace Velvotec.Applications.Aqulina.UI
 {
@@ -307,7 +310,11 @@ namespace Velvotec.Applications.Aqulina.UI
 
 			try
 			{
-				theme = (Theme)BinarySerializeUtility.Desirialize(new FileInfo(fileName));
+				// A theme file holds only the theme, its fonts and colours; any other type is refused.
+				using (var aStream = System.IO.File.OpenRead(fileName))
+				{
+					theme = (Theme)new BinaryFormatter { Binder = new ThemeBinder() }.Deserialize(aStream);
+				}
 			}
 			catch
 			{
@@ -366,6 +373,24 @@ namespace Velvotec.Applications.Aqulina.UI
 			anInfo.AddValue("FilterResultListSelectedBackColor", FilterResultListSelectedBackColor);
 
 			anInfo.AddValue("FilterResultListIconWidthAndHeight", FilterResultListIconWidthAndHeight);
+		}
+
+		/// <summary>
+		/// テーマファイルが持つ型 (テーマ、フォント、色) だけを復元するバインダーです。
+		/// </summary>
+		private sealed class ThemeBinder : SerializationBinder
+		{
+			public override Type BindToType(string anAssemblyName, string aTypeName)
+			{
+				foreach (Type aType in new[] { typeof(Theme), typeof(Font), typeof(FontStyle), typeof(GraphicsUnit), typeof(Color) })
+				{
+					if (aType.FullName == aTypeName && aType.Assembly.GetName().Name == new System.Reflection.AssemblyName(anAssemblyName).Name)
+					{
+						return aType;
+					}
+				}
+				throw new SerializationException(aTypeName);
+			}
 		}
 
 		private Font _inputFormFont;
