@@ -51,5 +51,18 @@ namespace Velvotec.Applications.Aqulina.Tests
                 Assert.Equal(5, written.RootElements.Count);
             });
         }
+
+        [Fact]
+        public void AnItemAppendedToAFolderThatIsNotFoundGoesToTheRoot()
+        {
+            WithItems(Tree(), () =>
+            {
+                Manager.ItemData.AppendProcessOperation("Work", "https://example.org/other");
+                Manager.ItemData.AppendTextPastingOperation("gone", "text");
+
+                Assert.Equal(new[] { "work", "example.org", "新しいアイテム" },
+                    Manager.ItemData.TreeModel.RootElements.Select(e => e.Name));
+            });
+        }
     }
 }

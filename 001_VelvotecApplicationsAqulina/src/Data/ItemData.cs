@@ -264,7 +264,8 @@ namespace Velvotec.Applications.Aqulina.Data
 			// elements, so the name is recomputed here against the actual target folder.
 			theNewElement.Name = theOperationContainerItem.Name;
 			
-			if (aTargetFolderPath.IsEmpty()) {
+			// A target folder that is not found takes the item at the root, as an empty path does.
+			if (aTargetFolderPath.IsEmpty() || SearchFolderElement(aTargetFolderPath) == null) {
 				theNewElement.Name = GetUniqueName(TreeModel.RootElements, theOperationContainerItem.Name);
 				TreeModel.Add(theNewElement);
 			} else {
@@ -275,6 +276,7 @@ namespace Velvotec.Applications.Aqulina.Data
 			
 			Save();
 			Caches.Clear();
+			_previousSearchResults = null;
 		}
 		
 		private OperationContainerItem createProcessOperationContainerItem(string aText)
@@ -413,7 +415,8 @@ namespace Velvotec.Applications.Aqulina.Data
 			var theNewElement = new TreeElement<IItem>(theContainerItem, TreeElementKind.Item);
 			theNewElement.Name = theContainerItem.Name;
 			
-			if (aTargetFolderPath.Trim().IsEmpty()) {
+			// A target folder that is not found takes the item at the root, as an empty path does.
+			if (aTargetFolderPath.Trim().IsEmpty() || SearchFolderElement(aTargetFolderPath) == null) {
 				theNewElement.Name = GetUniqueName(TreeModel.RootElements, theContainerItem.Name);
 				TreeModel.Add(theNewElement);
 			} else {
@@ -426,6 +429,7 @@ namespace Velvotec.Applications.Aqulina.Data
 			// Unlike AppendProcessOperation, this method does not save; the new item is persisted
 			// only by a later Save.
 			Caches.Clear();
+			_previousSearchResults = null;
 		}
 		
 		private string GetUniqueName(TreeElementCollection<IItem> someElements, string aName)
@@ -456,7 +460,7 @@ namespace Velvotec.Applications.Aqulina.Data
 			
 			foreach (var element in TreeModel) {
 				// The comparison is exact and case-sensitive, and the result is null when nothing
-				// matches; callers then dereference the null result.
+				// matches; the append methods then put the item at the root.
 				if (element.FullPath == aFullPath) {
 					theFolder = element;
 					break;
@@ -507,8 +511,10 @@ namespace Velvotec.Applications.Aqulina.Data
 			theMatchedItem.Remove();
 			
 			Save();
-			// Cached results refer to tree elements, so the cache must be dropped after any change.
+			// Cached results, and the previous results a narrowing search starts from, refer to tree
+			// elements, so both must be dropped after any change.
 			Caches.Clear();
+			_previousSearchResults = null;
 		}
 		
 		public override void Backup()
