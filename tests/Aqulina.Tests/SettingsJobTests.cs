@@ -79,6 +79,16 @@ namespace Velvotec.Applications.Aqulina.Tests
             }
         }
 
+        [Fact]
+        public void TheMouseLocationKindShowsAtTheCursorBeforeAnyLocationIsStored()
+        {
+            var data = new AqulinaSettingData(Manager.CurrentDirectory);
+            data.WindowShowLocationKind = WindowShowLocationKind.MouseLocation;
+            Cursor.Position = new Point(100, 200);
+
+            Assert.Equal(new Point(100, 200), data.ShowLocation);
+        }
+
         /// <summary>
         /// Manager's key handler, installed as the start installs it and taken off the keyboard again,
         /// so that only the test raises it.

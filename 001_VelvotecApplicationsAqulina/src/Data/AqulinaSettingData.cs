@@ -564,8 +564,14 @@ namespace Velvotec.Applications.Aqulina.Data {
 					return ( Font ) Dictionary[ "SummaryFont" ];
 				} else {
 					// With no stored font, this is two thirds of the input font size, in float
-					// arithmetic. 9.75 / 3 * 2 = 6.5. A new Font is built on each read.
-					return new Font( this.InputFormFont.FontFamily, ( this.InputFormFont.Size / 3 ) * 2 );
+					// arithmetic. 9.75 / 3 * 2 = 6.5. A new Font is built on each read; the
+					// input font read for it is disposed when it is a default made for the read.
+					Font anInputFormFont = this.InputFormFont;
+					Font aSummaryFont = new Font( anInputFormFont.FontFamily, ( anInputFormFont.Size / 3 ) * 2 );
+					if ( !Dictionary.ContainsKey( "InputFormFont" ) ) {
+						anInputFormFont.Dispose();
+					}
+					return aSummaryFont;
 				}
 			}
 			set {
@@ -1197,11 +1203,11 @@ namespace Velvotec.Applications.Aqulina.Data {
 		/// <summary>ウィンドウを表示する位置</summary>
 		public Point ShowLocation {
 			// The stored point is used only when the key exists. Until something is assigned,
-			// every kind gets the centre of the primary screen.
+			// Manual (and any kind not listed) gets the centre of the primary screen.
 			get {
-				if ( Dictionary.ContainsKey( "ShowLocation" ) ) {
-					// The presence of the key only opens this branch. Centre and MouseLocation
-					// ignore the stored point and are worked out again on every read.
+				if ( Dictionary.ContainsKey( "ShowLocation" ) || WindowShowLocationKind == WindowShowLocationKind.Center || WindowShowLocationKind == WindowShowLocationKind.MouseLocation ) {
+					// Centre and MouseLocation ignore the stored point and are worked out again
+					// on every read, whether or not a point is stored.
 					switch ( WindowShowLocationKind ) {
 						case WindowShowLocationKind.Center: {
 								Screen aScreen = null;
