@@ -321,11 +321,15 @@ namespace Velvotec.Applications.Aqulina.Core
                     _mainSearchForm.TextBox.KeyDown += (sender, args) =>
                     {
                         // A Right arrow pressed at the end of the text, while no results are
-                        // shown, opens a freshly created operation tree menu. Replacing
-                        // _operationTreeMenu here means the handlers subscribed below apply only
-                        // to this instance.
+                        // shown, opens a freshly created operation tree menu; the one it replaces
+                        // is disposed. Replacing _operationTreeMenu here means the handlers
+                        // subscribed below apply only to this instance.
                         if (MainSearchForm.TextBox.SelectionStart == MainSearchForm.TextBox.Text.Length && args.KeyCode == Keys.Right && !MainSearchResultForm.Visible)
                         {
+                            if (_operationTreeMenu != null)
+                            {
+                                _operationTreeMenu.Dispose();
+                            }
                             _operationTreeMenu = new OperationTreeMenu();
                             OperationTreeMenu.CompletedInitialize += (param0, param1) =>
                             {
@@ -546,8 +550,8 @@ namespace Velvotec.Applications.Aqulina.Core
                     _trayIcon = new TrayIcon();
                     _trayIcon.Shown += (param0, param1) =>
                     {
-                        // The start sound and the Started event fire only while debugging.
-                        if (!IsDebugging)
+                        // The start sound and the Started event are skipped while debugging.
+                        if (IsDebugging)
                         {
                             return;
                         }
@@ -760,13 +764,6 @@ namespace Velvotec.Applications.Aqulina.Core
                         {
                             newValue.Name = name;
                         }
-                        // Trims the history from the end until there is room for one more entry,
-                        // so after the insert below the child count never exceeds
-                        // RecentUpperCount.
-                        while(element.HasChild && recent.RecentUpperCount <= element.ChildElements.Count)
-                        {
-                            element.ChildElements.RemoveAt(element.ChildElements.LastIndex);
-                        }
                         // Width of the prefix plus the timestamp block; with a prefix "clip" the
                         // length is 4 + 21 = 25, so Substring(25, …) is the text after the time.
                         var length = recent.PrefixString.Length + " 0000/00/00 00:00:00 ".Length;
@@ -778,6 +775,14 @@ namespace Velvotec.Applications.Aqulina.Core
                         if (element.HasChild && existsName == currentName)
                         {
                             return;
+                        }
+                        // Trims the history from the end until there is room for one more entry,
+                        // so after the insert below the child count never exceeds
+                        // RecentUpperCount. A duplicate has returned above, so nothing is lost
+                        // for it.
+                        while(element.HasChild && recent.RecentUpperCount <= element.ChildElements.Count)
+                        {
+                            element.ChildElements.RemoveAt(element.ChildElements.LastIndex);
                         }
                         element.ChildElements.InsertFirst(newValue);
 
