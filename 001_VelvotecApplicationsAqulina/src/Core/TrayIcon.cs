@@ -130,10 +130,8 @@ namespace Velvotec.Applications.Aqulina.Core
         }
 
         /// <summary>
-        /// Raises the event under the key "RequestedAppendTextPastingFromClipboardOperation", while
-        /// the public event below stores its handlers under
-        /// "RequestedAppendTextPastingOperationFromClipboard". The keys differ, so a handler
-        /// attached through that event is not called from here.
+        /// Raises the event under the key "RequestedAppendTextPastingOperationFromClipboard", the
+        /// key under which the public event below stores its handlers.
         /// </summary>
         private void myTextPastingOperationAppendTToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -217,7 +215,7 @@ namespace Velvotec.Applications.Aqulina.Core
         protected void OnRequestedAppendTextPastingFromClipboardOperation(EventArgs anEventArgs)
         {
             EventHandler<EventArgs> aHandler
-            = base.EventHandlers["RequestedAppendTextPastingFromClipboardOperation"]
+            = base.EventHandlers["RequestedAppendTextPastingOperationFromClipboard"]
             as EventHandler<EventArgs>;
             if (aHandler != null)
             {
