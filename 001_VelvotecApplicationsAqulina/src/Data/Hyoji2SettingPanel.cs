@@ -56,8 +56,8 @@ namespace Velvotec.Applications.Aqulina.Data
         }
 
         /// <summary>
-        /// Writes every control back into aData. ShowLocation is always stored: its getter honours
-        /// WindowShowLocationKind only once a location has been stored.
+        /// Writes every control back into aData. ShowLocation is always stored; its getter uses it
+        /// for the manual kind only.
         /// </summary>
         public void Apply(AqulinaSettingData aData)
         {
