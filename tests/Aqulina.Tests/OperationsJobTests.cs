@@ -174,6 +174,14 @@ namespace Velvotec.Applications.Aqulina.Tests
                 Manager.ArgumentTexts.Add("Jiro");
                 operation.Operate();
                 Assert.Equal("n=Jiro", Clipboard.GetText());
+                // Typed values fill the clipboard parameters too, editable or not, in place of the clipboard.
+                clearVariables();
+                var clipboard = new TextPastingOperation { Text = "$cb$ $clipboard$" };
+                clipboard.Parameters.Add(new TextPastingParameter("cb", TextMacroKind.None, "", true));
+                clipboard.Parameters.Add(new TextPastingParameter("clipboard", TextMacroKind.None, "", false));
+                Manager.ArgumentTexts.AddRange(new[] { "Jiro", "Saburo" });
+                clipboard.Operate();
+                Assert.Equal("Jiro Saburo", Clipboard.GetText());
 
                 Clipboard.SetText("before");
                 clearVariables();

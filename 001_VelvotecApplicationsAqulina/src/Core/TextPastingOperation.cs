@@ -141,6 +141,8 @@ namespace Velvotec.Applications.Aqulina.Core
             {
                 string argumentString = "";
                 var parameterName = parameter.Name.ToLower();
+                // Taken before the selection and clipboard branches store their value just below.
+                var isStored = Manager.OperationVariableDictionary.ContainsKey(parameterName);
 
                 // Parameter names are compared lower-cased, so "SEL" and "Selection" both count as
                 // the selection; the lower-cased name is also the key in
@@ -207,7 +209,7 @@ namespace Velvotec.Applications.Aqulina.Core
                 {
                     if (Manager.Settings.EnabledArgumentStartText && Manager.ArgumentTexts.HasItem)                        
                     {
-                        if (Manager.OperationVariableDictionary.ContainsKey(parameterName))
+                        if (isStored)
                         {
                             // Replacement is case-sensitive and uses the parameter's original-case
                             // name, while the dictionary key is lower-cased.
@@ -254,7 +256,7 @@ namespace Velvotec.Applications.Aqulina.Core
                 {
                     if (Manager.Settings.EnabledArgumentStartText&& Manager.ArgumentTexts.HasItem)
                     {
-                        if (Manager.OperationVariableDictionary.ContainsKey(parameterName))
+                        if (isStored)
                         {
                             text = text.Replace("$" + parameter.Name + "$",
                             Manager.OperationVariableDictionary[parameterName]);
