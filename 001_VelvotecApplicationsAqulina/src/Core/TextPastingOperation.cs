@@ -243,6 +243,7 @@ namespace Velvotec.Applications.Aqulina.Core
                         // the clipboard is left as it was.
                         if (dialogResult == DialogResult.Cancel)
                         {
+                            form.Dispose();
                             Manager.IsProcessingClipboard = false;
                             User32Api.SetForegroundWindow(lastActivePopupHandler);
                             return;
@@ -250,6 +251,7 @@ namespace Velvotec.Applications.Aqulina.Core
 
                         text = text.Replace("$" + parameter.Name + "$", form.InputText);
                         Manager.OperationVariableDictionary[parameterName] = form.InputText;
+                        form.Dispose();
                     }
                 }
                 else
