@@ -119,8 +119,8 @@ namespace Velvotec.Applications.Aqulina.Core
         /// </summary>
         public void Operate()
         {
-            // The flag stays set for the whole operation and is cleared on both the cancel path
-            // and the normal end, so any new early return must clear it too.
+            // The flag stays set for the whole operation and is cleared in the finally below,
+            // on the cancel path and the normal end alike.
             Manager.IsProcessingClipboard = true;
             // The handles and process are captured before any dialog opens, so focus can be given
             // back to the original window afterwards.
@@ -128,222 +128,230 @@ namespace Velvotec.Applications.Aqulina.Core
             var lastActivePopupHandler = User32Api.GetLastActivePopup(activeWindowHandler);
             var foregroundProcess = WindowUtility.GetActiveProcess();
 
-            // The selection is captured once, before the loop, because the input dialogs below can
-            // change focus and the selection.
-            if (this.Parameters.Has(parameter => parameter.Name.ToLower() == "sel" || parameter.Name.ToLower() == "selection"))
+            try
             {
-                TextClipboard.SaveSelectionText();
-            }
-
-            var text = this.Text;
-
-            foreach (var parameter in this.Parameters)
-            {
-                string argumentString = "";
-                var parameterName = parameter.Name.ToLower();
-                // Taken before the selection and clipboard branches store their value just below.
-                var isStored = Manager.OperationVariableDictionary.ContainsKey(parameterName);
-
-                // Parameter names are compared lower-cased, so "SEL" and "Selection" both count as
-                // the selection; the lower-cased name is also the key in
-                // OperationVariableDictionary.
-                if (parameterName == "sel" || parameterName == "selection")
+                // The selection is captured once, before the loop, because the input dialogs below can
+                // change focus and the selection.
+                if (this.Parameters.Has(parameter => parameter.Name.ToLower() == "sel" || parameter.Name.ToLower() == "selection"))
                 {
-                    var specialParameterValue="";
-
-                    // A value already in the dictionary wins over the live selection, so repeated
-                    // parameters reuse the first value in this run.
-                    if (Manager.OperationVariableDictionary.ContainsKey(parameterName))                    
-                    {
-                        specialParameterValue = Manager.OperationVariableDictionary[parameterName];
-                    }
-                    else
-                    {
-                        specialParameterValue = TextClipboard.SelectedText;
-                    }
-
-                    argumentString = parameter.Macro(specialParameterValue);
-                    Manager.OperationVariableDictionary[parameterName] = argumentString;
-                }
-                else if (parameterName == "cb" || parameterName == "clipboard")                
-                {
-                    var clipboardParameterValue = "";
-
-                    if (Manager.OperationVariableDictionary.ContainsKey(parameterName))
-                    {
-                        clipboardParameterValue = Manager.OperationVariableDictionary[parameterName];
-                    }
-                    else if (Clipboard.ContainsText())
-                    {
-                        clipboardParameterValue = Clipboard.GetText();
-                        clipboardParameterValue = parameter.Macro(clipboardParameterValue);
-                    }
-                    else
-                    {
-                        clipboardParameterValue = parameter.Macro("");
-                    }
-
-                   argumentString = clipboardParameterValue;
-                    Manager.OperationVariableDictionary[parameterName] = argumentString;                    
-                }
-                else if (Manager.OperationVariableDictionary.ContainsKey(parameterName))                
-                {
-                    argumentString = Manager.OperationVariableDictionary[parameterName];
-                }
-                else
-                {
-                    if (parameter.IsSupportStringFormat)
-                    {
-                        argumentString = parameter.Macro(parameter.FormatString);
-                    }
-                    else
-                    {
-                        argumentString = parameter.Macro(parameter.Name);
-                    }
+                    TextClipboard.SaveSelectionText();
                 }
 
-                // Queued ArgumentTexts, when enabled, take priority over both the dialog and the
-                // computed value; each parameter consumes one queued item, even when a stored
-                // value is used instead.
-                if (parameter.IsEditable)                
+                var text = this.Text;
+
+                foreach (var parameter in this.Parameters)
                 {
-                    if (Manager.Settings.EnabledArgumentStartText && Manager.ArgumentTexts.HasItem)                        
+                    string argumentString = "";
+                    var parameterName = parameter.Name.ToLower();
+                    // Taken before the selection and clipboard branches store their value just below.
+                    var isStored = Manager.OperationVariableDictionary.ContainsKey(parameterName);
+
+                    // Parameter names are compared lower-cased, so "SEL" and "Selection" both count as
+                    // the selection; the lower-cased name is also the key in
+                    // OperationVariableDictionary.
+                    if (parameterName == "sel" || parameterName == "selection")
                     {
-                        if (isStored)
+                        var specialParameterValue="";
+
+                        // A value already in the dictionary wins over the live selection, so repeated
+                        // parameters reuse the first value in this run.
+                        if (Manager.OperationVariableDictionary.ContainsKey(parameterName))                    
                         {
-                            // Replacement is case-sensitive and uses the parameter's original-case
-                            // name, while the dictionary key is lower-cased.
-                            text = text.Replace("$" + parameter.Name + "$",
-                            Manager.OperationVariableDictionary[parameterName]); 
+                            specialParameterValue = Manager.OperationVariableDictionary[parameterName];
                         }
                         else
                         {
-                            text = text.Replace("$" + parameter.Name + "$",
-                            Manager.ArgumentTexts.FirstItem);
-
-                            Manager.OperationVariableDictionary[parameterName]=Manager.ArgumentTexts.FirstItem;
+                            specialParameterValue = TextClipboard.SelectedText;
                         }
 
-                        Manager.ArgumentTexts.RemoveFirst();
+                        argumentString = parameter.Macro(specialParameterValue);
+                        Manager.OperationVariableDictionary[parameterName] = argumentString;
                     }
-                    else
+                    else if (parameterName == "cb" || parameterName == "clipboard")                
                     {
-                        // The dialog starts from the stored value when one exists, otherwise from
-                        // the computed argument.
-                        var form = new TextPastingOperationInputForm() { InputText = argumentString, ValueText = text, ValueName = parameter.Name };
+                        var clipboardParameterValue = "";
 
                         if (Manager.OperationVariableDictionary.ContainsKey(parameterName))
                         {
-                            form.InputText = Manager.OperationVariableDictionary[parameterName];
+                            clipboardParameterValue = Manager.OperationVariableDictionary[parameterName];
                         }
-
-                        var dialogResult = form.ShowDialog();
-
-                        // Cancel aborts before the clipboard is touched, so nothing is pasted and
-                        // the clipboard is left as it was.
-                        if (dialogResult == DialogResult.Cancel)
+                        else if (Clipboard.ContainsText())
                         {
-                            form.Dispose();
-                            Manager.IsProcessingClipboard = false;
-                            User32Api.SetForegroundWindow(lastActivePopupHandler);
-                            return;
+                            clipboardParameterValue = Clipboard.GetText();
+                            clipboardParameterValue = parameter.Macro(clipboardParameterValue);
+                        }
+                        else
+                        {
+                            clipboardParameterValue = parameter.Macro("");
                         }
 
-                        text = text.Replace("$" + parameter.Name + "$", form.InputText);
-                        Manager.OperationVariableDictionary[parameterName] = form.InputText;
-                        form.Dispose();
+                       argumentString = clipboardParameterValue;
+                        Manager.OperationVariableDictionary[parameterName] = argumentString;                    
                     }
-                }
-                else
-                {
-                    if (Manager.Settings.EnabledArgumentStartText&& Manager.ArgumentTexts.HasItem)
+                    else if (Manager.OperationVariableDictionary.ContainsKey(parameterName))                
                     {
-                        if (isStored)
+                        argumentString = Manager.OperationVariableDictionary[parameterName];
+                    }
+                    else
+                    {
+                        if (parameter.IsSupportStringFormat)
                         {
-                            text = text.Replace("$" + parameter.Name + "$",
-                            Manager.OperationVariableDictionary[parameterName]);
+                            argumentString = parameter.Macro(parameter.FormatString);
+                        }
+                        else
+                        {
+                            argumentString = parameter.Macro(parameter.Name);
+                        }
+                    }
+
+                    // Queued ArgumentTexts, when enabled, take priority over both the dialog and the
+                    // computed value; each parameter consumes one queued item, even when a stored
+                    // value is used instead.
+                    if (parameter.IsEditable)                
+                    {
+                        if (Manager.Settings.EnabledArgumentStartText && Manager.ArgumentTexts.HasItem)                        
+                        {
+                            if (isStored)
+                            {
+                                // Replacement is case-sensitive and uses the parameter's original-case
+                                // name, while the dictionary key is lower-cased.
+                                text = text.Replace("$" + parameter.Name + "$",
+                                Manager.OperationVariableDictionary[parameterName]); 
+                            }
+                            else
+                            {
+                                text = text.Replace("$" + parameter.Name + "$",
+                                Manager.ArgumentTexts.FirstItem);
+
+                                Manager.OperationVariableDictionary[parameterName]=Manager.ArgumentTexts.FirstItem;
+                            }
+
+                            Manager.ArgumentTexts.RemoveFirst();
+                        }
+                        else
+                        {
+                            // The dialog starts from the stored value when one exists, otherwise from
+                            // the computed argument.
+                            var form = new TextPastingOperationInputForm() { InputText = argumentString, ValueText = text, ValueName = parameter.Name };
+
+                            if (Manager.OperationVariableDictionary.ContainsKey(parameterName))
+                            {
+                                form.InputText = Manager.OperationVariableDictionary[parameterName];
+                            }
+
+                            var dialogResult = form.ShowDialog();
+
+                            // Cancel aborts before the clipboard is touched, so nothing is pasted and
+                            // the clipboard is left as it was.
+                            if (dialogResult == DialogResult.Cancel)
+                            {
+                                form.Dispose();
+                                Manager.IsProcessingClipboard = false;
+                                User32Api.SetForegroundWindow(lastActivePopupHandler);
+                                return;
+                            }
+
+                            text = text.Replace("$" + parameter.Name + "$", form.InputText);
+                            Manager.OperationVariableDictionary[parameterName] = form.InputText;
+                            form.Dispose();
+                        }
+                    }
+                    else
+                    {
+                        if (Manager.Settings.EnabledArgumentStartText&& Manager.ArgumentTexts.HasItem)
+                        {
+                            if (isStored)
+                            {
+                                text = text.Replace("$" + parameter.Name + "$",
+                                Manager.OperationVariableDictionary[parameterName]);
+                            }
+                            else
+                            {
+                                text = text.Replace("$" + parameter.Name + "$",
+                                Manager.ArgumentTexts.FirstItem);
+
+                                Manager.OperationVariableDictionary[parameterName] = Manager.ArgumentTexts.FirstItem;
+                            }
+
+                            Manager.ArgumentTexts.RemoveFirst();                        
                         }
                         else
                         {
                             text = text.Replace("$" + parameter.Name + "$",
-                            Manager.ArgumentTexts.FirstItem);
-
-                            Manager.OperationVariableDictionary[parameterName] = Manager.ArgumentTexts.FirstItem;
+                           argumentString);                    
+                            Manager.OperationVariableDictionary[parameterName] = argumentString;
                         }
-
-                        Manager.ArgumentTexts.RemoveFirst();                        
                     }
-                    else
+                }
+
+                // The current clipboard is saved after all dialogs have closed and before it is
+                // overwritten, so Restore below can bring it back.
+                TextClipboard.Save();
+
+                // An empty result clears the clipboard instead of calling SetText, which throws on an
+                // empty string.
+                if (text.IsNull() || text.IsEmpty())
+                {
+                    Clipboard.Clear();
+                }
+                else
+                {
+                    try
                     {
-                        text = text.Replace("$" + parameter.Name + "$",
-                       argumentString);                    
-                        Manager.OperationVariableDictionary[parameterName] = argumentString;
+                        Clipboard.SetText(text);                
+                    }
+                    catch
+                    {
+                        // Retry path: asks for 20 attempts 50 ms apart, for when another process holds
+                        // the clipboard open.
+                        Clipboard.SetDataObject(text, true, 20, 50);
+                    }
+                }
+            
+                // Waits so the clipboard change settles before the paste keystroke is sent.
+                Thread.Sleep(Manager.Settings.TextPastingWaitMillisecond);            
+                User32Api.SetForegroundWindow(lastActivePopupHandler);
+                // Releases Control and Alt in all their key codes so a held hotkey modifier does not
+                // combine with the paste keystroke.
+                Keyboard.Up(Keys.Control);
+                Keyboard.Up(Keys.ControlKey);
+                Keyboard.Up(Keys.LControlKey);
+                Keyboard.Up(Keys.RControlKey);
+                Keyboard.Up(Keys.Alt);
+                Keyboard.Up(Keys.LMenu);
+                Keyboard.Up(Keys.RMenu);
+            
+                // Excel's cell is first put into edit mode with F2, so the text goes into the cell
+                // content.
+                if (foregroundProcess.ProcessName.ToLower() == "excel")            
+                {
+                    SendKeys.SendWait("{F2}");
+                }
+
+                Keyboard.OperatePaste();
+                SendKeys.Flush();
+           
+                if (!Manager.Settings.IsEnabledTextPastingTextSaveClipboard)
+                {
+                    try
+                    {
+                        // A failed restore is retried once; a second failure is not caught and
+                        // propagates out of Operate.
+                        TextClipboard.Restore();
+                    }
+                    catch
+                    {
+                        TextClipboard.Restore();
                     }
                 }
             }
-
-            // The current clipboard is saved after all dialogs have closed and before it is
-            // overwritten, so Restore below can bring it back.
-            TextClipboard.Save();
-
-            // An empty result clears the clipboard instead of calling SetText, which throws on an
-            // empty string.
-            if (text.IsNull() || text.IsEmpty())
+            finally
             {
-                Clipboard.Clear();
-            }
-            else
-            {
-                try
-                {
-                    Clipboard.SetText(text);                
-                }
-                catch
-                {
-                    // Retry path: asks for 20 attempts 50 ms apart, for when another process holds
-                    // the clipboard open.
-                    Clipboard.SetDataObject(text, true, 20, 50);
-                }
-            }
-            
-            // Waits so the clipboard change settles before the paste keystroke is sent.
-            Thread.Sleep(Manager.Settings.TextPastingWaitMillisecond);            
-            User32Api.SetForegroundWindow(lastActivePopupHandler);
-            // Releases Control and Alt in all their key codes so a held hotkey modifier does not
-            // combine with the paste keystroke.
-            Keyboard.Up(Keys.Control);
-            Keyboard.Up(Keys.ControlKey);
-            Keyboard.Up(Keys.LControlKey);
-            Keyboard.Up(Keys.RControlKey);
-            Keyboard.Up(Keys.Alt);
-            Keyboard.Up(Keys.LMenu);
-            Keyboard.Up(Keys.RMenu);
-            
-            // Excel's cell is first put into edit mode with F2, so the text goes into the cell
-            // content.
-            if (foregroundProcess.ProcessName.ToLower() == "excel")            
-            {
-                SendKeys.SendWait("{F2}");
+                // Cleared even when reading, setting or restoring the clipboard throws, or the
+                // clipboard history would stay stopped.
+                Manager.IsProcessingClipboard = false;
             }
 
-            Keyboard.OperatePaste();
-            SendKeys.Flush();
-           
-            if (!Manager.Settings.IsEnabledTextPastingTextSaveClipboard)
-            {
-                try
-                {
-                    // A failed restore is retried once; a second failure is not caught and
-                    // propagates out of Operate.
-                    TextClipboard.Restore();
-                }
-                catch
-                {
-                    TextClipboard.Restore();
-                }
-            }
-
-            Manager.IsProcessingClipboard = false;
             // Focus is given back first by process name and title, then by the popup handle
             // captured at the start.
             WindowUtility.SetForegroundWindow(foregroundProcess.ProcessName, foregroundProcess.MainWindowTitle);
