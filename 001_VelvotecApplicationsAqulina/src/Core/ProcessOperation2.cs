@@ -588,10 +588,10 @@ return "通常";
 					// 指定されたパラメータ名を値情報に置換する。
 					aParameterText =
 						aParameterText.Replace( "$" + parameterNameBuilder + "$", Manager.OperationVariableDictionary[parameterNameBuilder.ToString().ToLower()] );
-					// The visitor restarts from the start of the rewritten text, so text inserted
-					// for one placeholder is scanned again; a value that itself contains "$name$"
-					// is substituted in turn.
-					aVisitor = new CharacterVisitor( aParameterText );
+					// Here and below the visitor goes on over the text after this placeholder, with
+					// its other occurrences (replaced all at once) taken out, so inserted text is not
+					// scanned again; a value holding its own "$name$" would be replaced forever.
+					aVisitor = new CharacterVisitor( aVisitor.CurrentText.Substring( 1 ).Replace( "$" + parameterNameBuilder + "$", "" ) );
 
 					if ( Manager.ArgumentTexts.HasItem )
 					{
@@ -610,7 +610,7 @@ return "通常";
 					// Replace swaps every occurrence of the same "$name$", so a placeholder
 					// repeated in the text consumes only one queued argument.
 					aParameterText = aParameterText.Replace( "$" + parameterNameBuilder + "$", argumentText );
-					aVisitor = new CharacterVisitor( aParameterText );
+					aVisitor = new CharacterVisitor( aVisitor.CurrentText.Substring( 1 ).Replace( "$" + parameterNameBuilder + "$", "" ) );
 
 					// 先頭の引数情報を削除する。
 					Manager.ArgumentTexts.RemoveFirst();
@@ -639,7 +639,7 @@ return "通常";
 					// 指定されたパラメータ名を値情報に置換する。
 					aParameterText =
 						aParameterText.Replace( "$" + parameterNameBuilder + "$", editForm.ValueText );
-					aVisitor = new CharacterVisitor( aParameterText );
+					aVisitor = new CharacterVisitor( aVisitor.CurrentText.Substring( 1 ).Replace( "$" + parameterNameBuilder + "$", "" ) );
 
 					// パラメータ設定情報へ、今回の置換のパラメータ情報を追加する。
 					Manager.OperationVariableDictionary[
