@@ -315,7 +315,7 @@ namespace Velvotec.Applications.Aqulina.Core
                         try {
 
                             //プロセスを開始
-                            Process.Start( startInfo );
+                            Process.Start( startInfo )?.Dispose();
 
                             new KeyboardOperation( Keys.LMenu, StrokeKind.Release ).Operate();
                             new KeyboardOperation( Keys.RMenu, StrokeKind.Release ).Operate();

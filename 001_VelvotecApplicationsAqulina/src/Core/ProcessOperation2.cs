@@ -400,12 +400,12 @@ return "通常";
 					Keyboard.Up( Keys.RMenu );
 					try
 					{
-						Process.Start( psInfo );
+						Process.Start( psInfo )?.Dispose();
 					}
 					catch ( Exception ) when ( Environment.OSVersion.Platform == PlatformID.Unix && ( tmpFilePath.Contains( "://" ) || File.Exists( tmpFilePath ) || Directory.Exists( tmpFilePath ) ) )
 					{
 						// Mono's shell execute finds xdg-open but never hands it the target (mono/mono#19836).
-						Process.Start( "xdg-open", "\"" + tmpFilePath + "\"" );
+						Process.Start( "xdg-open", "\"" + tmpFilePath + "\"" )?.Dispose();
 					}
 					Keyboard.Up( Keys.Control );
 					Keyboard.Up( Keys.ControlKey );
