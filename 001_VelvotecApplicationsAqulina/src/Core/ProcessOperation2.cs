@@ -325,6 +325,14 @@ return "通常";
 			tmpFilePath = tmpFilePath.Replace( "$aqulinaFolderPath$", appDirectory.FullName );
 			tmpFilePath = tmpFilePath.Replace( "$aqulinafolderpath$", appDirectory.FullName );
 
+			tmpArgumentString = tmpArgumentString.Replace( "$AqulinaFilePath$", appFilePath );
+			tmpArgumentString = tmpArgumentString.Replace( "$aqulinafilepath$", appFilePath );
+			tmpArgumentString = tmpArgumentString.Replace( "$aqulinaFilePath$", appFilePath );
+
+			tmpArgumentString = tmpArgumentString.Replace( "$AqulinaFolderPath$", appDirectory.FullName );
+			tmpArgumentString = tmpArgumentString.Replace( "$aqulinaFolderPath$", appDirectory.FullName );
+			tmpArgumentString = tmpArgumentString.Replace( "$aqulinafolderpath$", appDirectory.FullName );
+
 			tmpFilePath = tmpFilePath.Replace( "$SEL$", selectionText );
 			tmpFilePath = tmpFilePath.Replace( "$Sel$", selectionText );
 			tmpFilePath = tmpFilePath.Replace( "$sel$", selectionText );
