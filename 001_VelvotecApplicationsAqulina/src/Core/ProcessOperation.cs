@@ -233,6 +233,15 @@ namespace Velvotec.Applications.Aqulina.Core
                         parameter = parameter.Replace( "$aqulinaFolderPath$", aqulinaFolder.FullName );
                         parameter = parameter.Replace( "$aqulinafolderpath$", aqulinaFolder.FullName );
 
+                        //置換キーを全て置き換え
+                        argument = argument.Replace( "$AqulinaFilePath$", aqulinaFilePath );
+                        argument = argument.Replace( "$aqulinafilepath$", aqulinaFilePath );
+                        argument = argument.Replace( "$aqulinaFilePath$", aqulinaFilePath );
+
+                        argument = argument.Replace( "$AqulinaFolderPath$", aqulinaFolder.FullName );
+                        argument = argument.Replace( "$aqulinaFolderPath$", aqulinaFolder.FullName );
+                        argument = argument.Replace( "$aqulinafolderpath$", aqulinaFolder.FullName );
+
                     #endregion
 
                     #region 選択テキスト
