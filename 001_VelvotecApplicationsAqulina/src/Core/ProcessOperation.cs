@@ -332,8 +332,11 @@ namespace Velvotec.Applications.Aqulina.Core
                             new KeyboardOperation( Keys.RControlKey, StrokeKind.Release ).Operate();
 
                         } catch ( Exception ) {
+                            //起動の失敗は ExceptionThrown でユーザーへ知らせる
+                            throw;
                         }
                     };
+                    processor.ExceptionThrown += ( s, e ) => Manager.ShowExceptionMessage( e.Exception );
 
                     processor.Start();
 
