@@ -233,6 +233,15 @@ namespace Velvotec.Applications.Aqulina.Core
                         parameter = parameter.Replace( "$aqulinaFolderPath$", aqulinaFolder.FullName );
                         parameter = parameter.Replace( "$aqulinafolderpath$", aqulinaFolder.FullName );
 
+                        //置換キーを全て置き換え
+                        argument = argument.Replace( "$AqulinaFilePath$", aqulinaFilePath );
+                        argument = argument.Replace( "$aqulinafilepath$", aqulinaFilePath );
+                        argument = argument.Replace( "$aqulinaFilePath$", aqulinaFilePath );
+
+                        argument = argument.Replace( "$AqulinaFolderPath$", aqulinaFolder.FullName );
+                        argument = argument.Replace( "$aqulinaFolderPath$", aqulinaFolder.FullName );
+                        argument = argument.Replace( "$aqulinafolderpath$", aqulinaFolder.FullName );
+
                     #endregion
 
                     #region 選択テキスト
@@ -315,7 +324,7 @@ namespace Velvotec.Applications.Aqulina.Core
                         try {
 
                             //プロセスを開始
-                            Process.Start( startInfo );
+                            Process.Start( startInfo )?.Dispose();
 
                             new KeyboardOperation( Keys.LMenu, StrokeKind.Release ).Operate();
                             new KeyboardOperation( Keys.RMenu, StrokeKind.Release ).Operate();
@@ -323,8 +332,11 @@ namespace Velvotec.Applications.Aqulina.Core
                             new KeyboardOperation( Keys.RControlKey, StrokeKind.Release ).Operate();
 
                         } catch ( Exception ) {
+                            //起動の失敗は ExceptionThrown でユーザーへ知らせる
+                            throw;
                         }
                     };
+                    processor.ExceptionThrown += ( s, e ) => Manager.ShowExceptionMessage( e.Exception );
 
                     processor.Start();
 

@@ -325,6 +325,14 @@ return "通常";
 			tmpFilePath = tmpFilePath.Replace( "$aqulinaFolderPath$", appDirectory.FullName );
 			tmpFilePath = tmpFilePath.Replace( "$aqulinafolderpath$", appDirectory.FullName );
 
+			tmpArgumentString = tmpArgumentString.Replace( "$AqulinaFilePath$", appFilePath );
+			tmpArgumentString = tmpArgumentString.Replace( "$aqulinafilepath$", appFilePath );
+			tmpArgumentString = tmpArgumentString.Replace( "$aqulinaFilePath$", appFilePath );
+
+			tmpArgumentString = tmpArgumentString.Replace( "$AqulinaFolderPath$", appDirectory.FullName );
+			tmpArgumentString = tmpArgumentString.Replace( "$aqulinaFolderPath$", appDirectory.FullName );
+			tmpArgumentString = tmpArgumentString.Replace( "$aqulinafolderpath$", appDirectory.FullName );
+
 			tmpFilePath = tmpFilePath.Replace( "$SEL$", selectionText );
 			tmpFilePath = tmpFilePath.Replace( "$Sel$", selectionText );
 			tmpFilePath = tmpFilePath.Replace( "$sel$", selectionText );
@@ -400,12 +408,12 @@ return "通常";
 					Keyboard.Up( Keys.RMenu );
 					try
 					{
-						Process.Start( psInfo );
+						Process.Start( psInfo )?.Dispose();
 					}
 					catch ( Exception ) when ( Environment.OSVersion.Platform == PlatformID.Unix && ( tmpFilePath.Contains( "://" ) || File.Exists( tmpFilePath ) || Directory.Exists( tmpFilePath ) ) )
 					{
 						// Mono's shell execute finds xdg-open but never hands it the target (mono/mono#19836).
-						Process.Start( "xdg-open", "\"" + tmpFilePath + "\"" );
+						Process.Start( "xdg-open", "\"" + tmpFilePath + "\"" )?.Dispose();
 					}
 					Keyboard.Up( Keys.Control );
 					Keyboard.Up( Keys.ControlKey );
@@ -588,10 +596,10 @@ return "通常";
 					// 指定されたパラメータ名を値情報に置換する。
 					aParameterText =
 						aParameterText.Replace( "$" + parameterNameBuilder + "$", Manager.OperationVariableDictionary[parameterNameBuilder.ToString().ToLower()] );
-					// The visitor restarts from the start of the rewritten text, so text inserted
-					// for one placeholder is scanned again; a value that itself contains "$name$"
-					// is substituted in turn.
-					aVisitor = new CharacterVisitor( aParameterText );
+					// Here and below the visitor goes on over the text after this placeholder, with
+					// its other occurrences (replaced all at once) taken out, so inserted text is not
+					// scanned again; a value holding its own "$name$" would be replaced forever.
+					aVisitor = new CharacterVisitor( aVisitor.CurrentText.Substring( 1 ).Replace( "$" + parameterNameBuilder + "$", "" ) );
 
 					if ( Manager.ArgumentTexts.HasItem )
 					{
@@ -610,7 +618,7 @@ return "通常";
 					// Replace swaps every occurrence of the same "$name$", so a placeholder
 					// repeated in the text consumes only one queued argument.
 					aParameterText = aParameterText.Replace( "$" + parameterNameBuilder + "$", argumentText );
-					aVisitor = new CharacterVisitor( aParameterText );
+					aVisitor = new CharacterVisitor( aVisitor.CurrentText.Substring( 1 ).Replace( "$" + parameterNameBuilder + "$", "" ) );
 
 					// 先頭の引数情報を削除する。
 					Manager.ArgumentTexts.RemoveFirst();
@@ -639,7 +647,7 @@ return "通常";
 					// 指定されたパラメータ名を値情報に置換する。
 					aParameterText =
 						aParameterText.Replace( "$" + parameterNameBuilder + "$", editForm.ValueText );
-					aVisitor = new CharacterVisitor( aParameterText );
+					aVisitor = new CharacterVisitor( aVisitor.CurrentText.Substring( 1 ).Replace( "$" + parameterNameBuilder + "$", "" ) );
 
 					// パラメータ設定情報へ、今回の置換のパラメータ情報を追加する。
 					Manager.OperationVariableDictionary[
