@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -65,6 +66,34 @@ namespace Velvotec.Applications.Aqulina.Tests
                     Assert.True(menu.Visible);
                     Raise(menu.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Escape));
                     Assert.True(menu.IsDisposed);
+                }
+                finally
+                {
+                    Manager.OperationTreeMenu.Close();
+                    Manager.ItemData.TreeModel = kept;
+                }
+            }
+        }
+
+        [Fact]
+        public void AnEmptiedLevelTakesKeysAndThePointerWithoutAnError()
+        {
+            using (new ProgramFiles())
+            {
+                var kept = Manager.ItemData.TreeModel;
+                try
+                {
+                    Manager.ItemData.TreeModel = Tree(Item("run", "/bin/true"));
+                    var level = OpenedLevel().NextMenu;
+                    Assert.Single(Dialogs(() => Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Delete)), DialogResult.OK));
+                    Assert.Empty(Names(level));
+
+                    // Right, a move of the pointer and a click on the empty level open nothing and show no error.
+                    Assert.Empty(Dialogs(() => Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Right))));
+                    Cursor.Position = new Point(Cursor.Position.X + 1, Cursor.Position.Y + 1);
+                    Raise(level.ListBox, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 1, 1, 0));
+                    Raise(level.ListBox, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                    Assert.Null(level.NextMenu);
                 }
                 finally
                 {

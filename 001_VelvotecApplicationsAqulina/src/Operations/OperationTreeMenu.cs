@@ -87,7 +87,9 @@ namespace Velvotec.Applications.Aqulina.Operations {
                     return;
                 }
                 var indexFromPoint = this.myListBox.IndexFromPoint(this.myListBox.PointToClient(Mouse.Location));
-                var selectedRectangle = this.myListBox.GetItemRectangle(this.myListBox.SelectedIndices[0]);
+                if (this.myListBox.SelectedIndex != -1) {
+                    var selectedRectangle = this.myListBox.GetItemRectangle(this.myListBox.SelectedIndices[0]);
+                }
                 // -1 means the pointer is below the last row; the current selection is kept.
                 if (indexFromPoint == -1) {
                     return;
@@ -1076,6 +1078,10 @@ namespace Velvotec.Applications.Aqulina.Operations {
         /// _nextMenu is set before the submenu is shown, so GotFocus and OnClosed can close it.
         /// </summary>
         private void ShowSubMenu() {
+            // With nothing selected (a click below the last row, an empty menu) nothing opens.
+            if (SelectedElement == null) {
+                return;
+            }
             Rectangle selectedItemRectangle = myListBox.GetItemRectangle(myListBox.SelectedIndices[0]);
             var selectedItemScreenPoint = this.PointToScreen(selectedItemRectangle.Location);
 
@@ -1099,8 +1105,10 @@ namespace Velvotec.Applications.Aqulina.Operations {
 
         private void myListBox_MouseDown(object sender, MouseEventArgs e) {
             int indexFromPoint = this.myListBox.IndexFromPoint(this.myListBox.PointToClient(Mouse.Location));
-            Rectangle selectedItemRectangle = myListBox.GetItemRectangle(myListBox.SelectedIndices[0]);
-            this.myListBox.PointToScreen(selectedItemRectangle.Location);
+            if (myListBox.SelectedIndex != -1) {
+                Rectangle selectedItemRectangle = myListBox.GetItemRectangle(myListBox.SelectedIndices[0]);
+                this.myListBox.PointToScreen(selectedItemRectangle.Location);
+            }
 
             //-------------------------------------------------
             //クリックした指定場所がリストボックスが選択している場所に存在していないとき
