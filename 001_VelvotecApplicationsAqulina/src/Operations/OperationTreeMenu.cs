@@ -368,18 +368,22 @@ namespace Velvotec.Applications.Aqulina.Operations {
             //項目の描画
             //-------------------------------------------------
             //背景
-            graphics.FillRectangle(new SolidBrush(backColor),
-                                   new Rectangle(anArgument.Bounds.Left, anArgument.Bounds.Top,
-                                                 anArgument.Bounds.Width, anArgument.Bounds.Height));
+            using (var backBrush = new SolidBrush(backColor)) {
+                graphics.FillRectangle(backBrush,
+                                       new Rectangle(anArgument.Bounds.Left, anArgument.Bounds.Top,
+                                                     anArgument.Bounds.Width, anArgument.Bounds.Height));
+            }
 
-            //描画（上線）
-            graphics.DrawLine(new Pen(backColor),
-                              new Point(0, anArgument.Bounds.Top),
-                              new Point(anArgument.Bounds.Width, anArgument.Bounds.Top));
-            //描画（下線）
-            graphics.DrawLine(new Pen(backColor),
-                              new Point(0, anArgument.Bounds.Bottom),
-                              new Point(anArgument.Bounds.Width, anArgument.Bounds.Bottom));
+            using (var backPen = new Pen(backColor)) {
+                //描画（上線）
+                graphics.DrawLine(backPen,
+                                  new Point(0, anArgument.Bounds.Top),
+                                  new Point(anArgument.Bounds.Width, anArgument.Bounds.Top));
+                //描画（下線）
+                graphics.DrawLine(backPen,
+                                  new Point(0, anArgument.Bounds.Bottom),
+                                  new Point(anArgument.Bounds.Width, anArgument.Bounds.Bottom));
+            }
 
             //アイコン
             if (iconBitmap != null) {
@@ -619,8 +623,13 @@ namespace Velvotec.Applications.Aqulina.Operations {
         public void InitializeBy(Form aPreviousForm, TreeElement<IItem> aRootElement, Point aTopLeftLocation) {
             _rootElement = aRootElement;
             if (aPreviousForm != null) {
-                aPreviousForm.Closed += delegate {
+                EventHandler closeWithPrevious = delegate {
                     Close();
+                };
+                aPreviousForm.Closed += closeWithPrevious;
+                // The main search form is only hidden, so the handler goes when this menu closes.
+                this.Closed += delegate {
+                    aPreviousForm.Closed -= closeWithPrevious;
                 };
             }
 
@@ -826,7 +835,7 @@ namespace Velvotec.Applications.Aqulina.Operations {
 
             if (!screen.Contains(compare)) {
                 // A menu that runs past the right or bottom edge is moved back inside the screen,
-                // and its top is kept on the screen.
+                // and its top and left are kept on the screen.
                 if (screen.Right <= compare.Right) {
                     left = screen.Right - Width;
                 }
@@ -838,7 +847,7 @@ namespace Velvotec.Applications.Aqulina.Operations {
                     top = screen.Top;
                 }
                 if (left < screen.Left) {
-                    left = screen.Right - Width;
+                    left = screen.Left;
                 }
             }
 
