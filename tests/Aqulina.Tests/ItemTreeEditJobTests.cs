@@ -146,6 +146,11 @@ namespace Velvotec.Applications.Aqulina.Tests
                 Assert.Equal(new[] { "searching", "新しいフォルダ", "editor-drop-test.sh" }, theSaved.TreeModel.RootElements.Select(anElement => anElement.Name));
                 Assert.NotNull(theSaved.TreeModel.Find(anElement => anElement.FullPath == "新しいフォルダ/selections/Google"));
                 Assert.NotNull(theEditor.Node("新しいフォルダ/selections/Google"));
+
+                // A folder moves even when a folder inside it is named like an item of the target.
+                theEditor.Node("searching/editor-drop-test.sh").Text = "selections";
+                theEditor.Drop(new DataObject(theEditor.Node("新しいフォルダ")), theEditor.Node("searching"));
+                Assert.NotNull(theEditor.Node("searching/新しいフォルダ/selections/Google"));
             }
         }
 

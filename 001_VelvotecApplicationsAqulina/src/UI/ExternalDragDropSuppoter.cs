@@ -267,7 +267,7 @@ namespace Velvotec.Applications.Aqulina.UI
                 }
                 if (aNode.Nodes.Count > 0)
                 {
-                    if (IsDraggable(aNode, aTargetFolderNode) == false)
+                    if (aTargetFolderNode.FullPath.StartsWith(aNode.FullPath + (this.View as TreeView).PathSeparator))
                     {
                         return false;
                     }
