@@ -93,7 +93,45 @@ namespace Velvotec.Applications.Aqulina.Tests
             }
         }
 
-        static void WaitFor(Func<bool> aCondition)
+        [Fact]
+        public void ControlKeysMoveTheSelectionOnlyWhileTheirSettingIsOnAndALetterPicksTheRowShowingIt()
+        {
+            var rows = new TreeElement<IItem>[12];
+            for (int i = 0; i < rows.Length; i++)
+                rows[i] = SearchResultActionJobTests.Item("keyrow" + (i + 10), "/bin/true");
+            var savedBinding = Manager.Settings.IsEnabledControlKeyAndIAndKKeyBindItemDownUp;
+            var searchForm = Manager.MainSearchResultForm.MainForm;
+            var list = Manager.MainSearchResultForm.ListBox;
+            SearchResultActionJobTests.WithItems(SearchResultActionJobTests.Tree(rows), () =>
+            {
+                try
+                {
+                    Manager.ItemData.Caches.Clear();
+                    searchForm.Text = "keyrow";
+                    WaitFor(() => Manager.MainSearchResultForm.SelectedItemText == "work/keyrow10");
+
+                    Manager.Settings.IsEnabledControlKeyAndIAndKKeyBindItemDownUp = false;
+                    SearchResultActionJobTests.Raise(searchForm.TextBox, "OnKeyDown", new KeyEventArgs(Keys.Control | Manager.Settings.DiamondNextKey));
+                    Assert.Equal(0, list.SelectedIndex);
+                    Manager.Settings.IsEnabledControlKeyAndIAndKKeyBindItemDownUp = true;
+                    SearchResultActionJobTests.Raise(searchForm.TextBox, "OnKeyDown", new KeyEventArgs(Keys.Control | Manager.Settings.DiamondNextKey));
+                    Assert.Equal(1, list.SelectedIndex);
+
+                    // Down past the last shown row scrolls the list; the letters start again at its top row.
+                    for (int i = 0; i < 10; i++)
+                        SearchResultActionJobTests.Raise(searchForm.TextBox, "OnKeyDown", new KeyEventArgs(Keys.Down));
+                    Assert.NotEqual(0, list.TopIndex);
+                    Assert.Same(list.Items[list.TopIndex + 1], Manager.MainSearchResultForm.GetItemByShortcut('B'));
+                }
+                finally
+                {
+                    Manager.Settings.IsEnabledControlKeyAndIAndKKeyBindItemDownUp = savedBinding;
+                    searchForm.Text = "";
+                }
+            });
+        }
+
+        internal static void WaitFor(Func<bool> aCondition)
         {
             for (int i = 0; i < 100 && !aCondition(); i++)
             {

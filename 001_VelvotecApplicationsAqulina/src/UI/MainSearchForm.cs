@@ -71,12 +71,12 @@ namespace Velvotec.Applications.Aqulina.UI
             // runs, the first has already suppressed Return, Up and Down and raised the form's
             // KeyDown.
             myTextBox.KeyDown += ( sender, args ) => {
-                if( args.KeyCode == Manager.Settings.DiamondPreviousKey && args.Control ) {
+                if( args.KeyCode == Manager.Settings.DiamondPreviousKey && args.Control && Manager.Settings.IsEnabledControlKeyAndIAndKKeyBindItemDownUp ) {
                     this.OnRequestedUpItem( EventArgs.Empty );
                     args.SuppressKeyPress = true;
                     OnKeyDown( args );
                 }
-                else if( args.KeyCode == Keys.Up || args.Control && args.KeyCode == Manager.Settings.DiamondPreviousKey ) {
+                else if( args.KeyCode == Keys.Up ) {
                     OnRequestedUpItem( EventArgs.Empty );
                     args.SuppressKeyPress = true;
                     this.OnKeyDown( args );
@@ -84,7 +84,7 @@ namespace Velvotec.Applications.Aqulina.UI
                 else if( args.KeyCode == Keys.Delete && args.Modifiers == Keys.Control ) {
                     if( Manager.Settings.IsEnabledDeleteItemByControlPlusDKey ) OnRequestedItemDelete( EventArgs.Empty );
                 }
-                else if( args.KeyCode == Keys.Down || args.Control && args.KeyCode == Manager.Settings.DiamondNextKey ) {
+                else if( args.KeyCode == Keys.Down ) {
                     this.OnRequestedDownItem( EventArgs.Empty );
                     args.SuppressKeyPress = true;
                     OnKeyDown( args );

@@ -1096,11 +1096,11 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// <param name="aShortcutCharacter">キー</param>
 		/// <returns>アイテム</returns>
 		public TreeElement<IItem> GetItemByShortcut(Char aShortcutCharacter) {
-			// Maps 'A' to absolute index 0 and 'C' to index 2. Characters below 'A', or past the
-			// last item, return null.
+			// Maps 'A' to the top visible row (TopIndex) and 'C' to the row two below it, as the
+			// letters are drawn. Characters below 'A', or past the last item, return null.
 			Int32 inKeyShort = aShortcutCharacter;
-			Int32 inIndex = inKeyShort - 65;
-			if (inIndex < 0 || this.myListBox.Items.Count <= inIndex) {
+			Int32 inIndex = this.myListBox.TopIndex + inKeyShort - 65;
+			if (inIndex < this.myListBox.TopIndex || this.myListBox.Items.Count <= inIndex) {
 				return null;
 			} else {
 				return this.myListBox.Items[inIndex] as TreeElement<IItem>;
