@@ -81,7 +81,7 @@ namespace Velvotec.Applications.Aqulina.UI
                     args.SuppressKeyPress = true;
                     this.OnKeyDown( args );
                 }
-                else if( args.KeyCode == Keys.Delete && args.Modifiers == Keys.Control ) {
+                else if( args.KeyCode == Keys.D && args.Modifiers == Keys.Control ) {
                     if( Manager.Settings.IsEnabledDeleteItemByControlPlusDKey ) OnRequestedItemDelete( EventArgs.Empty );
                 }
                 else if( args.KeyCode == Keys.Down ) {
@@ -203,7 +203,7 @@ namespace Velvotec.Applications.Aqulina.UI
         /// テキストボックス位置
         /// </summary>
         public Point TextBoxLocation {
-            get { return PointToClient( myTextBox.Location ); }
+            get { return PointToScreen( myTextBox.Location ); }
         }
 
         /// <summary>

@@ -1311,7 +1311,8 @@ namespace Velvotec.Applications.Aqulina.UI {
 			this.MainForm.Hide();
 			
 			TreeElement<IItem> item = (TreeElement<IItem>)this.myListBox.SelectedItem;
-			OperationContainerItem container = (OperationContainerItem)(item.Value);
+			OperationContainerItem container = item == null ? null : item.Value as OperationContainerItem;
+			if (container == null) {return;}
 			
 			foreach (IOperation operation in container.Operations) {
 				if (operation.Type() == typeof(ProcessOperation2)) {
@@ -1334,8 +1335,8 @@ namespace Velvotec.Applications.Aqulina.UI {
 		}
 		/// <summary>
 		/// The database deletion has to run before initialzieFromItems. The rebuild clears and
-		/// refills the list, which changes the selection and therefore SelectedItemText. The row is
-		/// removed from _items by its list index.
+		/// refills the list, which changes the selection and therefore SelectedItemText. The selected
+		/// row's element is removed from _items; with no row selected nothing is removed.
 		/// </summary>
 		void myDeleteToolStripMenuItem_Click(object sender, EventArgs e) {
 			this.myListBox.BeginUpdate();
