@@ -1340,8 +1340,8 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// </summary>
 		void myDeleteToolStripMenuItem_Click(object sender, EventArgs e) {
 			this.myListBox.BeginUpdate();
-			Int32 selectedIndex = this.myListBox.SelectedIndex;
-			this._items.RemoveAt(selectedIndex);
+			TreeElement<IItem> selectedItem = (TreeElement<IItem>)this.myListBox.SelectedItem;
+			this._items.Remove(selectedItem);
 			Manager.ItemData.Delete(this.SelectedItemText);
 			this.initialzieFromItems();
 			this.myListBox.EndUpdate();
