@@ -131,6 +131,22 @@ namespace Velvotec.Applications.Aqulina.Tests
             });
         }
 
+        [Fact]
+        public void AnAddedElementIsListedAsItself()
+        {
+            var element = SearchResultActionJobTests.Item("added", "/bin/true");
+            var list = Manager.MainSearchResultForm.ListBox;
+            try
+            {
+                Manager.MainSearchResultForm.Add(element);
+                Assert.Same(element, list.Items[list.Items.Count - 1]);
+            }
+            finally
+            {
+                list.Items.Remove(element);
+            }
+        }
+
         internal static void WaitFor(Func<bool> aCondition)
         {
             for (int i = 0; i < 100 && !aCondition(); i++)

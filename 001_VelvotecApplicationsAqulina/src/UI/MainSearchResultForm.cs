@@ -900,7 +900,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// </summary>
 		/// <param name="anElement">追加するアイテムのコレクション</param>
 		public void Add(TreeElement<IItem> anElement) {
-			this.myListBox.Items.Add(anElement.FullPath);
+			this.myListBox.Items.Add(anElement);
 			this.FitListViewColumn();
 		}
 
