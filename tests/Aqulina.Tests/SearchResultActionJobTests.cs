@@ -102,6 +102,43 @@ namespace Velvotec.Applications.Aqulina.Tests
             Assert.Equal(2, LinesOf(log, 2));
         }
 
+        [Fact]
+        public void DeleteAfterNarrowingRemovesTheSelectedRowAndWithNoRowSelectedDeleteAndRightDoNothing()
+        {
+            var folder = NewFolder("narrowed-rows");
+            var form = Manager.MainSearchResultForm;
+            var searchForm = form.MainForm;
+            WithItems(Tree(Item("delrow-a", folder), Item("delrow-b", folder), Item("delrow-c", folder), Item("delrox-d", folder)), () =>
+            {
+                try
+                {
+                    Manager.ItemData.Caches.Clear();
+                    searchForm.Text = "delro";
+                    SearchJobTests.WaitFor(() => form.PreviousKeyword == "delro");
+                    // c, used since, comes first in the narrowed results; the list only drops d from its rows.
+                    Manager.Settings.RecentUsingDictionary["work/delrow-c"] = 1;
+                    searchForm.Text = "delrow";
+                    SearchJobTests.WaitFor(() => form.PreviousKeyword == "delrow");
+                    form.ListBox.SelectedIndex = 1;
+                    Assert.Equal("work/delrow-b", form.SelectedItemText);
+                    form.ListBox.ContextMenuStrip.Items["myDeleteToolStripMenuItem"].PerformClick();
+                    Assert.Equal(new[] { "work/delrow-c", "work/delrow-a" }, form.ListBox.Items.Cast<TreeElement<IItem>>().Select(row => row.FullPath));
+
+                    form.ListBox.SelectedIndex = -1;
+                    searchForm.TextBox.SelectionStart = searchForm.TextBox.Text.Length;
+                    Raise(searchForm.TextBox, "OnKeyDown", new KeyEventArgs(Keys.Right));
+                    form.ListBox.ContextMenuStrip.Items["myDeleteToolStripMenuItem"].PerformClick();
+                    Assert.Equal(new[] { "work/delrow-c", "work/delrow-a" }, form.ListBox.Items.Cast<TreeElement<IItem>>().Select(row => row.FullPath));
+                    Assert.Equal(new[] { "work", "work/delrow-a", "work/delrow-c", "work/delrox-d" }, Manager.ItemData.TreeModel.Select(element => element.FullPath));
+                }
+                finally
+                {
+                    Manager.Settings.RecentUsingDictionary.Remove("work/delrow-c");
+                    searchForm.Text = "";
+                }
+            });
+        }
+
         /// <summary>Runs the action with aTree as the item data, item.dat and the settings set aside; puts back what was there.</summary>
         internal static void WithItems(StoragebleTreeModel<IItem> aTree, Action anAction)
         {

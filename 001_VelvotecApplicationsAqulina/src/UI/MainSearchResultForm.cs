@@ -496,9 +496,9 @@ namespace Velvotec.Applications.Aqulina.UI {
 						MainForm.TextBox.SelectionStart = MainForm.TextBox.Text.Length;
 						
 						TreeElement<IItem> item = (TreeElement<IItem>)this.myListBox.SelectedItem;
-						OperationContainerItem container = (OperationContainerItem)(item.Value);
+						OperationContainerItem container = item == null ? null : item.Value as OperationContainerItem;
 
-						if (container.Operations.HasItem == true && container.Operations[0].Type() == typeof(ProcessOperation2)) {
+						if (container != null && container.Operations.HasItem == true && container.Operations[0].Type() == typeof(ProcessOperation2)) {
 							ProcessOperation2 process = (ProcessOperation2)container.Operations[0];
 
 							String filePath = process.FilePath;
