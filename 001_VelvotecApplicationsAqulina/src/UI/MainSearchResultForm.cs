@@ -198,7 +198,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 			// item.
 			this.myListBox.SelectedIndexChanged += delegate {
 				if (Manager.Settings.IsVisibleShortcutCharacter == false) {return;}
-				if (this.myListBox.SelectedIndex <= 0) {return;}
+				if (this.myListBox.SelectedIndex < 0) {return;}
 				
 				for (Int32 i = this.myListBox.TopIndex; i <= (this.myListBox.TopIndex + Manager.Settings.SearchResultItemCount); i ++) {
 					if (this.myListBox.Items.Count <= i) {return;}
@@ -209,7 +209,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 			};
 			this.myListBox.MouseWheel += delegate {
 				if (Manager.Settings.IsVisibleShortcutCharacter == false) {return;}
-				if (this.myListBox.SelectedIndex <= 0) {return;}
+				if (this.myListBox.SelectedIndex < 0) {return;}
 				
 				for (Int32 i = this.myListBox.TopIndex; i <= (this.myListBox.TopIndex + Manager.Settings.SearchResultItemCount); i ++) {
 					if (this.myListBox.Items.Count <= i) {return;}
@@ -403,20 +403,23 @@ namespace Velvotec.Applications.Aqulina.UI {
 			titleSummaryRectangle = new Rectangle(titleNameRectangle.Left, titleNameRectangle.Bottom + 2, npxSize.Width, npxSize.Height);
 
 			// 背景色
-			graphics.FillRectangle(new SolidBrush(backColor), new Rectangle(anArgument.Bounds.Left, anArgument.Bounds.Top, anArgument.Bounds.Width, anArgument.Bounds.Height));
+			using (SolidBrush inBrush = new SolidBrush(backColor)) {graphics.FillRectangle(inBrush, new Rectangle(anArgument.Bounds.Left, anArgument.Bounds.Top, anArgument.Bounds.Width, anArgument.Bounds.Height));}
 
 			// パスの描画
-			graphics.DrawString(fileElementPath, fontFileElementPath, new SolidBrush(colorFileElementPath), rectangleFileElementPath);
-			// オーバーライン
-			graphics.DrawLine(new Pen(backColor), new Point(0, anArgument.Bounds.Top), new Point(anArgument.Bounds.Width, anArgument.Bounds.Top));
-			// アンダーライン
-			graphics.DrawLine(new Pen(backColor), new Point(0, anArgument.Bounds.Bottom), new Point(anArgument.Bounds.Width, anArgument.Bounds.Bottom));
+			using (SolidBrush inBrush = new SolidBrush(colorFileElementPath)) {graphics.DrawString(fileElementPath, fontFileElementPath, inBrush, rectangleFileElementPath);}
+			using (Pen inBackPen = new Pen(backColor)) {
+				// オーバーライン
+				graphics.DrawLine(inBackPen, new Point(0, anArgument.Bounds.Top), new Point(anArgument.Bounds.Width, anArgument.Bounds.Top));
+				// アンダーライン
+				graphics.DrawLine(inBackPen, new Point(0, anArgument.Bounds.Bottom), new Point(anArgument.Bounds.Width, anArgument.Bounds.Bottom));
+			}
 			// 区切り線の描画
 			graphics.DrawLine(linePen, dot1, dot2);
+			linePen.Dispose();
 
 			// ショートカット文字の描画
 			if (Manager.Settings.IsVisibleShortcutCharacter == true) {
-				graphics.DrawString(shortcut, fontShortCutNumber, new SolidBrush(colorShortCutNumber), shortCutRectangle);
+				using (SolidBrush inBrush = new SolidBrush(colorShortCutNumber)) {graphics.DrawString(shortcut, fontShortCutNumber, inBrush, shortCutRectangle);}
 			}
 			// アイコンの描画
 			if (iconImage != null) {
@@ -509,7 +512,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 								filePath = "::{20D04FE0-3AEA-1069-A2D8-08002B30309D}";
 							}
 							
-							String windowsPath = @"c:\windows\";
+							String windowsPath = Environment.GetFolderPath(Environment.SpecialFolder.Windows) + @"\";
 							String systemPath = windowsPath + @"system\";
 							String system32Path = windowsPath + @"system32\";
 							
