@@ -71,20 +71,20 @@ namespace Velvotec.Applications.Aqulina.UI
             // runs, the first has already suppressed Return, Up and Down and raised the form's
             // KeyDown.
             myTextBox.KeyDown += ( sender, args ) => {
-                if( args.KeyCode == Manager.Settings.DiamondPreviousKey && args.Control ) {
+                if( args.KeyCode == Manager.Settings.DiamondPreviousKey && args.Control && Manager.Settings.IsEnabledControlKeyAndIAndKKeyBindItemDownUp ) {
                     this.OnRequestedUpItem( EventArgs.Empty );
                     args.SuppressKeyPress = true;
                     OnKeyDown( args );
                 }
-                else if( args.KeyCode == Keys.Up || args.Control && args.KeyCode == Manager.Settings.DiamondPreviousKey ) {
+                else if( args.KeyCode == Keys.Up ) {
                     OnRequestedUpItem( EventArgs.Empty );
                     args.SuppressKeyPress = true;
                     this.OnKeyDown( args );
                 }
-                else if( args.KeyCode == Keys.Delete && args.Modifiers == Keys.Control ) {
+                else if( args.KeyCode == Keys.D && args.Modifiers == Keys.Control ) {
                     if( Manager.Settings.IsEnabledDeleteItemByControlPlusDKey ) OnRequestedItemDelete( EventArgs.Empty );
                 }
-                else if( args.KeyCode == Keys.Down || args.Control && args.KeyCode == Manager.Settings.DiamondNextKey ) {
+                else if( args.KeyCode == Keys.Down ) {
                     this.OnRequestedDownItem( EventArgs.Empty );
                     args.SuppressKeyPress = true;
                     OnKeyDown( args );
@@ -203,7 +203,7 @@ namespace Velvotec.Applications.Aqulina.UI
         /// テキストボックス位置
         /// </summary>
         public Point TextBoxLocation {
-            get { return PointToClient( myTextBox.Location ); }
+            get { return PointToScreen( myTextBox.Location ); }
         }
 
         /// <summary>

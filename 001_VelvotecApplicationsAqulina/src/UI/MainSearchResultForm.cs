@@ -198,7 +198,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 			// item.
 			this.myListBox.SelectedIndexChanged += delegate {
 				if (Manager.Settings.IsVisibleShortcutCharacter == false) {return;}
-				if (this.myListBox.SelectedIndex <= 0) {return;}
+				if (this.myListBox.SelectedIndex < 0) {return;}
 				
 				for (Int32 i = this.myListBox.TopIndex; i <= (this.myListBox.TopIndex + Manager.Settings.SearchResultItemCount); i ++) {
 					if (this.myListBox.Items.Count <= i) {return;}
@@ -209,7 +209,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 			};
 			this.myListBox.MouseWheel += delegate {
 				if (Manager.Settings.IsVisibleShortcutCharacter == false) {return;}
-				if (this.myListBox.SelectedIndex <= 0) {return;}
+				if (this.myListBox.SelectedIndex < 0) {return;}
 				
 				for (Int32 i = this.myListBox.TopIndex; i <= (this.myListBox.TopIndex + Manager.Settings.SearchResultItemCount); i ++) {
 					if (this.myListBox.Items.Count <= i) {return;}
@@ -403,20 +403,23 @@ namespace Velvotec.Applications.Aqulina.UI {
 			titleSummaryRectangle = new Rectangle(titleNameRectangle.Left, titleNameRectangle.Bottom + 2, npxSize.Width, npxSize.Height);
 
 			// 背景色
-			graphics.FillRectangle(new SolidBrush(backColor), new Rectangle(anArgument.Bounds.Left, anArgument.Bounds.Top, anArgument.Bounds.Width, anArgument.Bounds.Height));
+			using (SolidBrush inBrush = new SolidBrush(backColor)) {graphics.FillRectangle(inBrush, new Rectangle(anArgument.Bounds.Left, anArgument.Bounds.Top, anArgument.Bounds.Width, anArgument.Bounds.Height));}
 
 			// パスの描画
-			graphics.DrawString(fileElementPath, fontFileElementPath, new SolidBrush(colorFileElementPath), rectangleFileElementPath);
-			// オーバーライン
-			graphics.DrawLine(new Pen(backColor), new Point(0, anArgument.Bounds.Top), new Point(anArgument.Bounds.Width, anArgument.Bounds.Top));
-			// アンダーライン
-			graphics.DrawLine(new Pen(backColor), new Point(0, anArgument.Bounds.Bottom), new Point(anArgument.Bounds.Width, anArgument.Bounds.Bottom));
+			using (SolidBrush inBrush = new SolidBrush(colorFileElementPath)) {graphics.DrawString(fileElementPath, fontFileElementPath, inBrush, rectangleFileElementPath);}
+			using (Pen inBackPen = new Pen(backColor)) {
+				// オーバーライン
+				graphics.DrawLine(inBackPen, new Point(0, anArgument.Bounds.Top), new Point(anArgument.Bounds.Width, anArgument.Bounds.Top));
+				// アンダーライン
+				graphics.DrawLine(inBackPen, new Point(0, anArgument.Bounds.Bottom), new Point(anArgument.Bounds.Width, anArgument.Bounds.Bottom));
+			}
 			// 区切り線の描画
 			graphics.DrawLine(linePen, dot1, dot2);
+			linePen.Dispose();
 
 			// ショートカット文字の描画
 			if (Manager.Settings.IsVisibleShortcutCharacter == true) {
-				graphics.DrawString(shortcut, fontShortCutNumber, new SolidBrush(colorShortCutNumber), shortCutRectangle);
+				using (SolidBrush inBrush = new SolidBrush(colorShortCutNumber)) {graphics.DrawString(shortcut, fontShortCutNumber, inBrush, shortCutRectangle);}
 			}
 			// アイコンの描画
 			if (iconImage != null) {
@@ -496,9 +499,9 @@ namespace Velvotec.Applications.Aqulina.UI {
 						MainForm.TextBox.SelectionStart = MainForm.TextBox.Text.Length;
 						
 						TreeElement<IItem> item = (TreeElement<IItem>)this.myListBox.SelectedItem;
-						OperationContainerItem container = (OperationContainerItem)(item.Value);
+						OperationContainerItem container = item == null ? null : item.Value as OperationContainerItem;
 
-						if (container.Operations.HasItem == true && container.Operations[0].Type() == typeof(ProcessOperation2)) {
+						if (container != null && container.Operations.HasItem == true && container.Operations[0].Type() == typeof(ProcessOperation2)) {
 							ProcessOperation2 process = (ProcessOperation2)container.Operations[0];
 
 							String filePath = process.FilePath;
@@ -509,7 +512,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 								filePath = "::{20D04FE0-3AEA-1069-A2D8-08002B30309D}";
 							}
 							
-							String windowsPath = @"c:\windows\";
+							String windowsPath = Environment.GetFolderPath(Environment.SpecialFolder.Windows) + @"\";
 							String systemPath = windowsPath + @"system\";
 							String system32Path = windowsPath + @"system32\";
 							
@@ -900,7 +903,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// </summary>
 		/// <param name="anElement">追加するアイテムのコレクション</param>
 		public void Add(TreeElement<IItem> anElement) {
-			this.myListBox.Items.Add(anElement.FullPath);
+			this.myListBox.Items.Add(anElement);
 			this.FitListViewColumn();
 		}
 
@@ -1096,11 +1099,11 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// <param name="aShortcutCharacter">キー</param>
 		/// <returns>アイテム</returns>
 		public TreeElement<IItem> GetItemByShortcut(Char aShortcutCharacter) {
-			// Maps 'A' to absolute index 0 and 'C' to index 2. Characters below 'A', or past the
-			// last item, return null.
+			// Maps 'A' to the top visible row (TopIndex) and 'C' to the row two below it, as the
+			// letters are drawn. Characters below 'A', or past the last item, return null.
 			Int32 inKeyShort = aShortcutCharacter;
-			Int32 inIndex = inKeyShort - 65;
-			if (inIndex < 0 || this.myListBox.Items.Count <= inIndex) {
+			Int32 inIndex = this.myListBox.TopIndex + inKeyShort - 65;
+			if (inIndex < this.myListBox.TopIndex || this.myListBox.Items.Count <= inIndex) {
 				return null;
 			} else {
 				return this.myListBox.Items[inIndex] as TreeElement<IItem>;
@@ -1311,7 +1314,8 @@ namespace Velvotec.Applications.Aqulina.UI {
 			this.MainForm.Hide();
 			
 			TreeElement<IItem> item = (TreeElement<IItem>)this.myListBox.SelectedItem;
-			OperationContainerItem container = (OperationContainerItem)(item.Value);
+			OperationContainerItem container = item == null ? null : item.Value as OperationContainerItem;
+			if (container == null) {return;}
 			
 			foreach (IOperation operation in container.Operations) {
 				if (operation.Type() == typeof(ProcessOperation2)) {
@@ -1334,13 +1338,13 @@ namespace Velvotec.Applications.Aqulina.UI {
 		}
 		/// <summary>
 		/// The database deletion has to run before initialzieFromItems. The rebuild clears and
-		/// refills the list, which changes the selection and therefore SelectedItemText. The row is
-		/// removed from _items by its list index.
+		/// refills the list, which changes the selection and therefore SelectedItemText. The selected
+		/// row's element is removed from _items; with no row selected nothing is removed.
 		/// </summary>
 		void myDeleteToolStripMenuItem_Click(object sender, EventArgs e) {
 			this.myListBox.BeginUpdate();
-			Int32 selectedIndex = this.myListBox.SelectedIndex;
-			this._items.RemoveAt(selectedIndex);
+			TreeElement<IItem> selectedItem = (TreeElement<IItem>)this.myListBox.SelectedItem;
+			this._items.Remove(selectedItem);
 			Manager.ItemData.Delete(this.SelectedItemText);
 			this.initialzieFromItems();
 			this.myListBox.EndUpdate();
