@@ -281,7 +281,7 @@ namespace Velvotec.Applications.Aqulina.Data
             this.myIsEnabledDeleteItemByControlPlusDKeyCheckBox.Location = new System.Drawing.Point(17, 244);
             this.myIsEnabledDeleteItemByControlPlusDKeyCheckBox.Name = "myIsEnabledDeleteItemByControlPlusDKeyCheckBox";
             this.myIsEnabledDeleteItemByControlPlusDKeyCheckBox.TabIndex = 10;
-            this.myIsEnabledDeleteItemByControlPlusDKeyCheckBox.Text = "Control + Delete キーで選択項目を削除する";
+            this.myIsEnabledDeleteItemByControlPlusDKeyCheckBox.Text = "Control + D キーで選択項目を削除する";
             this.myIsEnabledDeleteItemByControlPlusDKeyCheckBox.UseVisualStyleBackColor = true;
             // myIsEnabledOpenPathByKeyCheckBox
             this.myIsEnabledOpenPathByKeyCheckBox.AutoSize = true;
