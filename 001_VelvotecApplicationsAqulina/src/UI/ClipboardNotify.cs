@@ -76,7 +76,9 @@ namespace Velvotec.Applications.Aqulina.UI {
                 anEventArgs.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
             }
             var controlFont = Settings.ClipboardNotifyFont;
-            anEventArgs.Graphics.FillRectangle(new SolidBrush(Settings.InputFormTextBackColor), anEventArgs.ClipRectangle);
+            using(var backBrush = new SolidBrush(Settings.InputFormTextBackColor)) {
+                anEventArgs.Graphics.FillRectangle(backBrush, anEventArgs.ClipRectangle);
+            }
             try {
                 var panelSize = this.calculatePanelSize();
                 // calculatePanelSize added 8, so this gives back the clamped content size. Text
@@ -95,8 +97,9 @@ namespace Velvotec.Applications.Aqulina.UI {
                     }
                     TextRenderer.DrawText(anEventArgs.Graphics, builder.ToString().GetInnerFromBack("", Environment.NewLine), controlFont, panelInnerRect, Settings.InputFormTextForeColor, TextFormatFlags.EndEllipsis);
                 } else if(Clipboard.ContainsImage() == true) {
-                    var image = Clipboard.GetImage();
-                    anEventArgs.Graphics.DrawImage(image, panelInnerRect, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
+                    using(var image = Clipboard.GetImage()) {
+                        anEventArgs.Graphics.DrawImage(image, panelInnerRect, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
+                    }
                 } else if(Clipboard.ContainsText() == true) {
                     Thread.Sleep(50);
                     TextRenderer.DrawText(anEventArgs.Graphics, Clipboard.GetText(), controlFont, panelInnerRect, Settings.InputFormTextForeColor, TextFormatFlags.EndEllipsis);
@@ -129,8 +132,9 @@ namespace Velvotec.Applications.Aqulina.UI {
                     }
                     panelSize = TextRenderer.MeasureText(builder.ToString().GetInnerFromBack("", Environment.NewLine), Settings.ClipboardNotifyFont);
                 } else if(Clipboard.ContainsImage() == true) {
-                    var image = Clipboard.GetImage();
-                    panelSize = image.Size;
+                    using(var image = Clipboard.GetImage()) {
+                        panelSize = image.Size;
+                    }
                 } else if(Clipboard.ContainsText() == true) {
                     var text = Clipboard.GetText();
                     panelSize = TextRenderer.MeasureText(text, Settings.ClipboardNotifyFont);
@@ -192,6 +196,10 @@ namespace Velvotec.Applications.Aqulina.UI {
                 this.showProcessor.Cancel();
                 this.showProcessor.Start();
             } catch(Exception) {
+                // The size could not be measured; the popup is shown anyway and its paint handler
+                // draws the error message.
+                this.showProcessor.Cancel();
+                this.showProcessor.Start();
             }
         }
 
