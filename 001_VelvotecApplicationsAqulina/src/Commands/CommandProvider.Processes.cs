@@ -446,7 +446,7 @@ namespace Velvotec.Applications.Aqulina.Commands{
 
 		public override void Execute(){
 
-			var form = new Libraries.UI.FileElementMultiSelectForm();
+			using var form = new Libraries.UI.FileElementMultiSelectForm();
 
 			form.Text = "取り込み検索フォーム";
 			form.InitilizeTargetFolders(Manager.Settings.DataImportTargetFolderPaths);

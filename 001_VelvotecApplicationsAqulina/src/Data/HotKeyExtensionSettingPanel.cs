@@ -71,7 +71,7 @@ namespace Velvotec.Applications.Aqulina.Data
         private void myAddButton_Click(object sender, EventArgs e)
         {
             try {
-                HotKeyItemInputForm df = new HotKeyItemInputForm();
+                using HotKeyItemInputForm df = new HotKeyItemInputForm();
                 // On Cancel no row is added and nothing else changes.
                 if (df.ShowDialog() == System.Windows.Forms.DialogResult.Cancel) { return; }
 
@@ -129,7 +129,7 @@ namespace Velvotec.Applications.Aqulina.Data
                 // Edits only the first selected row, and does nothing when none is selected.
                 if (0 == myListView.SelectedItems.Count) { return; }
                 ListViewItem selectedItem = myListView.SelectedItems[0];
-                HotKeyItemInputForm df = new HotKeyItemInputForm();
+                using HotKeyItemInputForm df = new HotKeyItemInputForm();
                 df.Initialize((HotKeyItem2)selectedItem.Tag);
                 if (df.ShowDialog() == System.Windows.Forms.DialogResult.Cancel) { return; }
 
@@ -163,7 +163,7 @@ namespace Velvotec.Applications.Aqulina.Data
             try {
                 if (0 == myListView.SelectedItems.Count) { return; }
                 ListViewItem selectedItem = myListView.SelectedItems[0];
-                HotKeyItemInputForm df = new HotKeyItemInputForm();
+                using HotKeyItemInputForm df = new HotKeyItemInputForm();
                 df.Initialize((HotKeyItem2)selectedItem.Tag);
                 if (df.ShowDialog() == System.Windows.Forms.DialogResult.Cancel) { return; }
 

@@ -69,9 +69,11 @@ namespace Velvotec.Applications.Aqulina.Data {
                 if (0 < control.Controls.Count) {
                     control.Height = control.Controls.Cast<Control>().Max(aChild => aChild.Bottom);
                 }
-                // Only one binding control is shown at a time; the previous one is removed before
-                // the new one is added.
+                // Only one binding control is shown at a time; the previous one is removed and
+                // disposed before the new one is added.
+                var previousControls = this.myRightPanel.Controls.ToList();
                 this.myRightPanel.Controls.Clear();
+                previousControls.ForEach(aPrevious => aPrevious.Dispose());
                 this.myRightPanel.Controls.Add(control);
 
                 // ツールバーを更新。

@@ -46,9 +46,8 @@ namespace Velvotec.Applications.Aqulina.Macros {
         /// window, returns the input untouched.
         /// </summary>
         public string Invoke(string aTargetText) {
-            // The form is not disposed after ShowDialog, so it stays alive until garbage
-            // collection.
-            var form = new NumberingTextMacroInputForm();
+            // The form is disposed when this method returns.
+            using var form = new NumberingTextMacroInputForm();
             form.InitializeBy(aTargetText);
             var result = form.ShowDialog();
             if (result == DialogResult.OK)

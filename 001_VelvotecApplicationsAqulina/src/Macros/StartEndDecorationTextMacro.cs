@@ -43,8 +43,8 @@ namespace Velvotec.Applications.Aqulina.Macros {
         /// unchanged.
         /// </summary>
         public string Invoke(string aTargetText) {
-            // The form is not disposed after ShowDialog, so it lives until garbage collection.
-            var form = new StartEndDecorationTextInputForm();
+            // The form is disposed when this method returns.
+            using var form = new StartEndDecorationTextInputForm();
             form.InitialzeBy(aTargetText);
             var result = form.ShowDialog();
             if (result == DialogResult.OK)

@@ -219,8 +219,11 @@ namespace Velvotec.Applications.Aqulina.Resources
                         ShellFileInfoFlags.SHGFI_ICON);
 
                     // ToBitmap copies the pixels, so the cached bitmap does not depend on the
-                    // shell icon handle afterwards.
-                    this._folderBitmap = Icon.FromHandle(siFILEINFO.hIcon).ToBitmap();
+                    // shell icon handle afterwards, and the wrapping icon is disposed.
+                    using (var folderIcon = Icon.FromHandle(siFILEINFO.hIcon))
+                    {
+                        this._folderBitmap = folderIcon.ToBitmap();
+                    }
                 }
 
                 return this._folderBitmap;
