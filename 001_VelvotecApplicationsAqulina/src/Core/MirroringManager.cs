@@ -378,8 +378,9 @@ namespace Velvotec.Applications.Aqulina.Core
 						
 						aForm.IncrementCounter();
 						
-					} catch( Exception ) {
+					} catch( Exception exception ) {
 						aForm.IncrementCounter();
+						Manager.ShowExceptionMessage( exception );
 					}
 				}
 				
