@@ -47,18 +47,19 @@ namespace Velvotec.Applications.ReBooter
                 // Only the first matching process is killed; other instances with the same name
                 // keep running.
                 toReboot.Kill();
-                // The one-second pause gives the killed instance time to exit before the new one
-                // starts.
+                // Kill only asks for the end, so the killed instance is waited for; the one-second
+                // pause then gives it time to let go of what it held before the new one starts.
+                toReboot.WaitForExit();
                 Thread.Sleep(1000);
-                Process.Start(fileName);
+                Process restarted = Process.Start(fileName);
 
                 // --- Wait while initialized.
                 do
                 {
-                    // Polls every half second and has no timeout, so if the new instance never
-                    // appears, the loop never ends.
+                    // Polls every half second until the new instance appears, or until it has
+                    // already exited before it was seen.
                     Thread.Sleep(500);
-                } while (Process.GetProcessesByName(fileToReboot).Length == 0);
+                } while (Process.GetProcessesByName(fileToReboot).Length == 0 && !restarted.HasExited);
             }
             catch
             {
