@@ -354,6 +354,8 @@ namespace Velvotec.Applications.Aqulina.Core
 				}
 				
 				// ファイルを Copy/CopyOverWrite
+				// The first copy that fails is reported once, after the folder's other files are tried.
+				Exception copyFailure = null;
 				foreach( var file in aSourceDirectory.SubFiles ) {
 					try {
 						
@@ -380,8 +382,11 @@ namespace Velvotec.Applications.Aqulina.Core
 						
 					} catch( Exception exception ) {
 						aForm.IncrementCounter();
-						Manager.ShowExceptionMessage( exception );
+						copyFailure = copyFailure ?? exception;
 					}
+				}
+				if( copyFailure != null ) {
+					Manager.ShowExceptionMessage( copyFailure );
 				}
 				
 				// コピー先には存在するがコピー元には存在しないファイルとディレクトリを削除
