@@ -354,6 +354,8 @@ namespace Velvotec.Applications.Aqulina.Core
 				}
 				
 				// ファイルを Copy/CopyOverWrite
+				// The first copy that fails is reported once, after the folder's other files are tried.
+				Exception copyFailure = null;
 				foreach( var file in aSourceDirectory.SubFiles ) {
 					try {
 						
@@ -378,9 +380,13 @@ namespace Velvotec.Applications.Aqulina.Core
 						
 						aForm.IncrementCounter();
 						
-					} catch( Exception ) {
+					} catch( Exception exception ) {
 						aForm.IncrementCounter();
+						copyFailure = copyFailure ?? exception;
 					}
+				}
+				if( copyFailure != null ) {
+					Manager.ShowExceptionMessage( copyFailure );
 				}
 				
 				// コピー先には存在するがコピー元には存在しないファイルとディレクトリを削除
