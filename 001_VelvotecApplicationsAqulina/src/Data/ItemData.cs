@@ -265,11 +265,11 @@ namespace Velvotec.Applications.Aqulina.Data
 			theNewElement.Name = theOperationContainerItem.Name;
 			
 			// A target folder that is not found takes the item at the root, as an empty path does.
-			if (aTargetFolderPath.IsEmpty() || SearchFolderElement(aTargetFolderPath) == null) {
+			var theElement = SearchFolderElement(aTargetFolderPath);
+			if (aTargetFolderPath.IsEmpty() || theElement == null) {
 				theNewElement.Name = GetUniqueName(TreeModel.RootElements, theOperationContainerItem.Name);
 				TreeModel.Add(theNewElement);
 			} else {
-				var theElement = SearchFolderElement(aTargetFolderPath);
 				theNewElement.Name = GetUniqueName(theElement.ChildElements, theOperationContainerItem.Name);
 				theElement.Add(theNewElement);
 			}
@@ -416,12 +416,11 @@ namespace Velvotec.Applications.Aqulina.Data
 			theNewElement.Name = theContainerItem.Name;
 			
 			// A target folder that is not found takes the item at the root, as an empty path does.
-			if (aTargetFolderPath.Trim().IsEmpty() || SearchFolderElement(aTargetFolderPath) == null) {
+			var theElement = SearchFolderElement(aTargetFolderPath);
+			if (aTargetFolderPath.Trim().IsEmpty() || theElement == null) {
 				theNewElement.Name = GetUniqueName(TreeModel.RootElements, theContainerItem.Name);
 				TreeModel.Add(theNewElement);
 			} else {
-				var theElement = SearchFolderElement(aTargetFolderPath);
-				
 				theNewElement.Name = GetUniqueName(theElement.ChildElements, theContainerItem.Name);
 				theElement.Add(theNewElement);
 			}
