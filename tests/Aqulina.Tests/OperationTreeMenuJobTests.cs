@@ -19,12 +19,10 @@ namespace Velvotec.Applications.Aqulina.Tests
             var folder = NewFolder("tree-menu");
             var log = Path.Combine(folder, "run.log");
             var script = Script(Path.Combine(folder, "run.sh"), "echo ran >> \"" + log + "\"");
-            using (new ProgramFiles())
+            WithItems(Tree(Item("run", script), Item("other", folder), Item("old", script)), () =>
             {
-                var kept = Manager.ItemData.TreeModel;
                 try
                 {
-                    Manager.ItemData.TreeModel = Tree(Item("run", script), Item("other", folder), Item("old", script));
                     var menu = OpenedLevel();
                     var level = menu.NextMenu;
                     Assert.Equal(new[] { "run", "other", "old" }, Names(level));
@@ -70,20 +68,17 @@ namespace Velvotec.Applications.Aqulina.Tests
                 finally
                 {
                     Manager.OperationTreeMenu.Close();
-                    Manager.ItemData.TreeModel = kept;
                 }
-            }
+            });
         }
 
         [Fact]
         public void AnEmptiedLevelTakesKeysAndThePointerWithoutAnError()
         {
-            using (new ProgramFiles())
+            WithItems(Tree(Item("run", "/bin/true")), () =>
             {
-                var kept = Manager.ItemData.TreeModel;
                 try
                 {
-                    Manager.ItemData.TreeModel = Tree(Item("run", "/bin/true"));
                     var level = OpenedLevel().NextMenu;
                     Assert.Single(Dialogs(() => Raise(level.ListBox, "OnKeyDown", new KeyEventArgs(Keys.Delete)), DialogResult.OK));
                     Assert.Empty(Names(level));
@@ -98,9 +93,8 @@ namespace Velvotec.Applications.Aqulina.Tests
                 finally
                 {
                     Manager.OperationTreeMenu.Close();
-                    Manager.ItemData.TreeModel = kept;
                 }
-            }
+            });
         }
 
         [Fact]
