@@ -46,7 +46,7 @@ namespace Velvotec.Applications.Aqulina
         /// <summary>
         /// Main で登録したチャネルを解放します。
         /// </summary>
-        public static void UnregsterChannel()
+        public static void UnregisterChannel()
         {
             if (_channel == null)
                 return;

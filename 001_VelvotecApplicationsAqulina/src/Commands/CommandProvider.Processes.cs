@@ -834,9 +834,9 @@ namespace Velvotec.Applications.Aqulina.Commands{
 		/// Only the direct children of the given parent, or the root nodes when the parent is null,
 		/// are compared; deeper descendants may share the name.
 		/// </summary>
-		bool isExistName(TreeNode aPrentNode,string aName){
+		bool isExistName(TreeNode aParentNode,string aName){
 
-			if ( aPrentNode == null ){
+			if ( aParentNode == null ){
 
 				foreach( TreeNode node in View.Nodes ){
 
@@ -847,7 +847,7 @@ namespace Velvotec.Applications.Aqulina.Commands{
 
 			}else{
 
-				foreach( TreeNode node in aPrentNode.Nodes ){
+				foreach( TreeNode node in aParentNode.Nodes ){
 
 					if ( node.Text.Is(aName) ){
 						return true;

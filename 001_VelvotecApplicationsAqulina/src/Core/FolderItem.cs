@@ -15,7 +15,7 @@ namespace Velvotec.Applications.Aqulina.Core {
     /// and this field null.
     /// </summary>
     [NonSerialized]
-    private EventHandlerList _eventHanders;
+    private EventHandlerList _eventHandlers;
 
     #region コンストラクタ
 
@@ -59,10 +59,10 @@ namespace Velvotec.Applications.Aqulina.Core {
     private EventHandlerList EventHandlers {
       get {
         // Recreated on first use, which also covers the null left by deserialization.
-        if (_eventHanders == null) {
-          _eventHanders = new EventHandlerList();
+        if (_eventHandlers == null) {
+          _eventHandlers = new EventHandlerList();
         }
-        return _eventHanders;
+        return _eventHandlers;
       }
     }
 

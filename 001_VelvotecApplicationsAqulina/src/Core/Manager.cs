@@ -60,7 +60,7 @@ namespace Velvotec.Applications.Aqulina.Core
         private static readonly object _asyncObjectForMouseEvent = new object();
         private static Velvotec.Libraries.Threading.AsynchronousProcessor _saveItemProcessor = null;
         private static readonly object _saveAsyncObject = new object();
-        private static string _pushedKeyTetx = "";
+        private static string _pushedKeyText = "";
         private static string _filePath = null;
         private static Version _version = null;
         private static Assembly _assembly = null;
@@ -316,7 +316,7 @@ namespace Velvotec.Applications.Aqulina.Core
                         }
                     };
                     _mainSearchForm.TextChanged += MainSearchFormOnTextChanged;
-                    _mainSearchForm.RequestedShowAboutForm += OnRequestedShowAbountForm;
+                    _mainSearchForm.RequestedShowAboutForm += OnRequestedShowAboutForm;
                     _mainSearchForm.RequestedReBoot += OnRequestedReBoot;
                     _mainSearchForm.TextBox.KeyDown += (sender, args) =>
                     {
@@ -446,7 +446,7 @@ namespace Velvotec.Applications.Aqulina.Core
                             ArgumentTexts.Clear();
                             ArgumentTexts.AddRange(arguments);
 
-                            oparateItemForNoResult();
+                            operateItemForNoResult();
                             MainSearchForm.TextBox.Text = "";
                             return;
                         }
@@ -558,7 +558,7 @@ namespace Velvotec.Applications.Aqulina.Core
                         Resources.ShownSound.PlayAsynchronous();
                         Startup.OnStarted(EventArgs.Empty);
                     };
-                    _trayIcon.RequestedShowAbountForm += OnRequestedShowAbountForm;
+                    _trayIcon.RequestedShowAboutForm += OnRequestedShowAboutForm;
                     _trayIcon.RequestedReBoot += OnRequestedReBoot;
                     _trayIcon.RequestedToggleSearchForm += (param0, param1) =>
                     {
@@ -911,7 +911,7 @@ namespace Velvotec.Applications.Aqulina.Core
         /// </summary>
         public static void CloseApplication()
         {
-            Startup.UnregsterChannel();
+            Startup.UnregisterChannel();
             Settings.Save();
             ItemData.Save();
             Application.DoEvents();
@@ -978,11 +978,11 @@ namespace Velvotec.Applications.Aqulina.Core
                 MainSearchForm.Initialize();
                 MainSearchResultForm.Initialize();
                 CalculateResultForm.InitializeBySetting();
-                ClipboardNotify.Initialzie();
+                ClipboardNotify.Initialize();
             }
         }
 
-        public static void ShowAbountForm()
+        public static void ShowAboutForm()
         {
             if (AboutForm.Visible)
             {
@@ -1104,7 +1104,7 @@ namespace Velvotec.Applications.Aqulina.Core
             // behaviour.
             Velvotec.Libraries.UI.Devices.Mouse.Down += (sender, args) =>
             {
-                _pushedKeyTetx = ""; 
+                _pushedKeyText = ""; 
                 switch (Settings.OperationSubMenuShowMouseKind)
                 {
                     case OperationSubMenuShowMouseKind.None:
@@ -1116,7 +1116,7 @@ namespace Velvotec.Applications.Aqulina.Core
                             // reach the window under the cursor.
                             Mouse.HandleEventOnce();
                             _isOperationSubMenuShowing = true;
-                            _pushedKeyTetx = "Left Right";
+                            _pushedKeyText = "Left Right";
                             ToggleOperationTreeMenu();
                         }
                         break;
@@ -1127,7 +1127,7 @@ namespace Velvotec.Applications.Aqulina.Core
                             _isOperationSubMenuShowing = true;
                             // The RightToLeft case records the same "Left Right" text, because
                             // removing the released button names works regardless of order.
-                            _pushedKeyTetx = "Left Right";
+                            _pushedKeyText = "Left Right";
                             ToggleOperationTreeMenu();
                         }
                         break;
@@ -1136,7 +1136,7 @@ namespace Velvotec.Applications.Aqulina.Core
                         {
                             Mouse.HandleEventOnce();
                             _isOperationSubMenuShowing = true;
-                            _pushedKeyTetx = "Middle";
+                            _pushedKeyText = "Middle";
                             ToggleOperationTreeMenu();
                         }
                         break;
@@ -1188,14 +1188,14 @@ namespace Velvotec.Applications.Aqulina.Core
                     }
                 }
 
-                if (_pushedKeyTetx.Trim().HasCharacter())
+                if (_pushedKeyText.Trim().HasCharacter())
                 {
                     // Each released button name is removed from the recorded gesture text ("Left
                     // Right" or "Middle"); once every button in the gesture has been released, the
                     // sub-menu flag is cleared. While a gesture is in progress, the release does
                     // not close or fade the forms.
-                    _pushedKeyTetx = _pushedKeyTetx.Trim().Remove(args.Button.ToString()).Trim();
-                    if (_pushedKeyTetx.Trim().IsEmpty())
+                    _pushedKeyText = _pushedKeyText.Trim().Remove(args.Button.ToString()).Trim();
+                    if (_pushedKeyText.Trim().IsEmpty())
                     {
                         _isOperationSubMenuShowing = false;
                     }
@@ -1311,7 +1311,7 @@ namespace Velvotec.Applications.Aqulina.Core
             TrayIcon.HideIcon();
             Settings.Save();
             ItemData.Save();
-            Startup.UnregsterChannel();
+            Startup.UnregisterChannel();
             Application.Restart();
             // Under Mono, Exit ends only the innermost dialog loop, so with a dialog open the tray's
             // loop would go on for good.
@@ -1359,9 +1359,9 @@ namespace Velvotec.Applications.Aqulina.Core
             ReBoot();
         }
 
-        static void OnRequestedShowAbountForm(object sender, EventArgs args)
+        static void OnRequestedShowAboutForm(object sender, EventArgs args)
         {
-            ShowAbountForm();
+            ShowAboutForm();
         }
 
         static void OnRequestedShowSettingForm(object sender, EventArgs args)
@@ -1499,7 +1499,7 @@ namespace Velvotec.Applications.Aqulina.Core
             _previousResults = results;
         }
 
-        static void oparateItemForNoResult()
+        static void operateItemForNoResult()
         {
             ItemData.Execute(Settings.NoResultExecuteItemPath);
         }

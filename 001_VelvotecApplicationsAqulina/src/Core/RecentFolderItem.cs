@@ -26,7 +26,7 @@ namespace Velvotec.Applications.Aqulina.Core
                         this._editControl.ValueChanged += ( s, e ) => {
                             OnValueChanged( EventArgs.Empty );
                         };
-                        this._editControl.InitialzieBy( this );
+                        this._editControl.InitializeBy( this );
                     }
                     return _editControl;
                 }
@@ -69,7 +69,7 @@ namespace Velvotec.Applications.Aqulina.Core
             /// <returns>バインディング可能なコントロールを返す</returns>
             public override Control CreateBindingControl() {
                 var editor = new UI.RecentFolderItemEditor();
-                editor.InitialzieBy( this );
+                editor.InitializeBy( this );
                 editor.Dock = DockStyle.Fill;
                 return editor;
             }

@@ -117,7 +117,7 @@ namespace Velvotec.Applications.Aqulina.Core
         private void myAboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             _mouseClicking = false;
-            this.OnRequestedShowAbountForm(e);
+            this.OnRequestedShowAboutForm(e);
         }
 
         /// <summary>
@@ -197,14 +197,10 @@ namespace Velvotec.Applications.Aqulina.Core
         }
 
 
-        /// <summary>
-        /// The key keeps the spelling "Abount" and must match the accessor of
-        /// RequestedShowAbountForm.
-        /// </summary>
-        protected void OnRequestedShowAbountForm(EventArgs anEventArgs)
+        protected void OnRequestedShowAboutForm(EventArgs anEventArgs)
         {
             EventHandler<EventArgs> aHandler
-            = base.EventHandlers["RequestedShowAbountForm"]
+            = base.EventHandlers["RequestedShowAboutForm"]
             as EventHandler<EventArgs>;
             if (aHandler != null)
             {
@@ -235,18 +231,18 @@ namespace Velvotec.Applications.Aqulina.Core
         }
 
 
-        public event EventHandler<EventArgs> RequestedShowAbountForm
+        public event EventHandler<EventArgs> RequestedShowAboutForm
         {
             add
             {
 
-                base.EventHandlers.AddHandler("RequestedShowAbountForm", value);
+                base.EventHandlers.AddHandler("RequestedShowAboutForm", value);
             }
 
             remove
             {
 
-                base.EventHandlers.RemoveHandler("RequestedShowAbountForm", value);
+                base.EventHandlers.RemoveHandler("RequestedShowAboutForm", value);
             }
         }
 

@@ -21,7 +21,7 @@ namespace Velvotec.Applications.Aqulina.Data
 	{
 		private StoragebleTreeModel<IItem> _treeModel;
 		private List<SearchCache> _caches;
-		private EventHandlerList _eventHanders;
+		private EventHandlerList _eventHandlers;
 		private List<TreeElement<IItem>> _previousSearchResults;
 		private string _previousSearchKeyword = "";
 		#region "初期化 & 内部数値を返却するAccesserの定義"
@@ -80,10 +80,10 @@ namespace Velvotec.Applications.Aqulina.Data
 		private EventHandlerList EventHandlers
 		{
 			get {
-				if (_eventHanders == null) {
-					_eventHanders = new EventHandlerList();
+				if (_eventHandlers == null) {
+					_eventHandlers = new EventHandlerList();
 				}
-				return _eventHanders;
+				return _eventHandlers;
 			}
 		}
 		#endregion "初期化 & 内部数値を返却するAccesserの定義"
@@ -203,8 +203,8 @@ namespace Velvotec.Applications.Aqulina.Data
 			// is opened directly; otherwise the file's parent folder is opened, and as a last
 			// resort the system lookup result's parent folder.
 			if (theContainerItem.Operations[0] is ProcessOperation2) {
-				var theOpearation = theContainerItem.Operations[0] as ProcessOperation2;
-				var theDirectory = new Directory(theOpearation.FilePath);
+				var theOperation = theContainerItem.Operations[0] as ProcessOperation2;
+				var theDirectory = new Directory(theOperation.FilePath);
 				
 				if (theDirectory.IsExists == true) {
 					var theNewOperation = new ProcessOperation2();
@@ -212,7 +212,7 @@ namespace Velvotec.Applications.Aqulina.Data
 					theNewOperation.FilePath = theDirectory.FullName;
 					theNewOperation.Operate();
 				} else {
-					var theFile = new File(theOpearation.FilePath);
+					var theFile = new File(theOperation.FilePath);
 					
 					if (theFile.IsExists == true) {
 						if (theFile.ParentDirectory == null) {
@@ -224,7 +224,7 @@ namespace Velvotec.Applications.Aqulina.Data
 						theNewOperation.FilePath = theFile.ParentDirectory;
 						theNewOperation.Operate();
 					} else {
-						var theSystemFile = Velvotec.Libraries.IO.File.GetSystemFileByArrange(theOpearation.FilePath);
+						var theSystemFile = Velvotec.Libraries.IO.File.GetSystemFileByArrange(theOperation.FilePath);
 						
 						if (theSystemFile == null || theSystemFile.ParentDirectory == null) {
 							return;

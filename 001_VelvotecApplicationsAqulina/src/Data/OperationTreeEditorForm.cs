@@ -161,7 +161,7 @@ namespace Velvotec.Applications.Aqulina.Data {
             CommandProvider.TreeEditorItemMoveToRootCommand.Bind(this.myItemMoveToRootContextToolStripMenuItem);
             CommandProvider.TreeEditorFolderClearCommand = new TreeNodeChildClearCommand(this.myMainTreeView);
             CommandProvider.TreeEditorFolderClearCommand.Bind(this.myFolderClearToolStripMenuItem);
-            CommandProvider.TreeEditorFolderClearCommand.Bind(this.myFolderClearCotextToolStripMenuItem);
+            CommandProvider.TreeEditorFolderClearCommand.Bind(this.myFolderClearContextToolStripMenuItem);
 
             CommandProvider.TreeEditorCopyCommand = new TreeNodeCopyCommand(this.myMainTreeView);
             CommandProvider.TreeEditorCopyCommand.Bind(this.myTreeNodeCopyToolStripMenuItem);
@@ -186,7 +186,7 @@ namespace Velvotec.Applications.Aqulina.Data {
 
         #region フィールド - Field...
 
-        EventHandlerList _eventHanders = null;
+        EventHandlerList _eventHandlers = null;
 
         #endregion
 
@@ -198,10 +198,10 @@ namespace Velvotec.Applications.Aqulina.Data {
         /// </summary>
         private EventHandlerList EventHandlers {
             get {
-                if (this._eventHanders == null) {
-                    _eventHanders = new EventHandlerList();
+                if (this._eventHandlers == null) {
+                    _eventHandlers = new EventHandlerList();
                 }
-                return _eventHanders;
+                return _eventHandlers;
             }
         }
 
@@ -374,7 +374,7 @@ namespace Velvotec.Applications.Aqulina.Data {
 
         #endregion
 
-        #region 内部関数 - Internal Functin...
+        #region 内部関数 - Internal Function...
 
         /// <summary>
         /// Depth-first search used by Edit; break ends only the current level, so callers keep
@@ -460,7 +460,7 @@ namespace Velvotec.Applications.Aqulina.Data {
             }
         }
 
-        #region コントロールイベントハンドラ - Control EventHnadler
+        #region コントロールイベントハンドラ - Control EventHandler
 
         private void myFolderCreateToolStripMenuItem_Click(object sender, EventArgs e) {
         }
@@ -571,7 +571,7 @@ namespace Velvotec.Applications.Aqulina.Data {
         private ToolStripMenuItem myRecentFolderCreateToolStripMenuItem;
         private ToolStripMenuItem myRecentFolderCreateContextToolStripMenuItem;
         private ToolStripMenuItem myFolderClearToolStripMenuItem;
-        private ToolStripMenuItem myFolderClearCotextToolStripMenuItem;
+        private ToolStripMenuItem myFolderClearContextToolStripMenuItem;
         private ToolStripButton myWaitOperationAppendToolStripButton;
         private ToolStripMenuItem myWaitOperationAppendToolStripMenuItem;
         private ToolStripMenuItem myWaitOperationAppendToolStripMenuItem2;
@@ -650,7 +650,7 @@ namespace Velvotec.Applications.Aqulina.Data {
             this.myWaitOperationAppendToolStripMenuItem2 = new ToolStripMenuItem();
             this.toolStripSeparator11 = new ToolStripSeparator();
             this.myItemMoveToRootContextToolStripMenuItem = new ToolStripMenuItem();
-            this.myFolderClearCotextToolStripMenuItem = new ToolStripMenuItem();
+            this.myFolderClearContextToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator12 = new ToolStripSeparator();
             this.myCopyContextToolStripMenuItem = new ToolStripMenuItem();
             this.myCutContextToolStripMenuItem = new ToolStripMenuItem();
@@ -1046,7 +1046,7 @@ namespace Velvotec.Applications.Aqulina.Data {
                 this.myWaitOperationAppendToolStripMenuItem2,
                 this.toolStripSeparator11,
                 this.myItemMoveToRootContextToolStripMenuItem,
-                this.myFolderClearCotextToolStripMenuItem,
+                this.myFolderClearContextToolStripMenuItem,
                 this.toolStripSeparator12,
                 this.myCopyContextToolStripMenuItem,
                 this.myCutContextToolStripMenuItem,
@@ -1120,11 +1120,11 @@ namespace Velvotec.Applications.Aqulina.Data {
             this.myItemMoveToRootContextToolStripMenuItem.Size = new Size(372, 22);
             this.myItemMoveToRootContextToolStripMenuItem.Text = "アイテムをルートへ移動(&R)";
             // 
-            // myFolderClearCotextToolStripMenuItem
+            // myFolderClearContextToolStripMenuItem
             // 
-            this.myFolderClearCotextToolStripMenuItem.Name = "myFolderClearCotextToolStripMenuItem";
-            this.myFolderClearCotextToolStripMenuItem.Size = new Size(372, 22);
-            this.myFolderClearCotextToolStripMenuItem.Text = "フォルダの中身をクリア(&O)";
+            this.myFolderClearContextToolStripMenuItem.Name = "myFolderClearContextToolStripMenuItem";
+            this.myFolderClearContextToolStripMenuItem.Size = new Size(372, 22);
+            this.myFolderClearContextToolStripMenuItem.Text = "フォルダの中身をクリア(&O)";
             // 
             // toolStripSeparator12
             // 

@@ -18,10 +18,10 @@ namespace Velvotec.Applications.Aqulina.Data
         /// Both fields are set only here. The list is kept as passed, so later changes by the
         /// caller show through ResultElements.
         /// </summary>
-        public SearchCache(String aKeyword, List<TreeElement<IItem>> aResultElemtns)
+        public SearchCache(String aKeyword, List<TreeElement<IItem>> aResultElements)
         {
             _keyword = aKeyword;
-            _resultElements = aResultElemtns;
+            _resultElements = aResultElements;
         }
 
 

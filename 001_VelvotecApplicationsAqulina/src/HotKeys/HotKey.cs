@@ -24,19 +24,19 @@ namespace Velvotec.Applications.Aqulina.HotKeys
 
           #region コンストラクタ
           ///<summary>ホットキークラスを初期化するコンストラクタです。</summary>
-          ///<param name="anArgment">イベント引数です。</param>
-          public HotKey(KeyboardEventArgs anArgment)
+          ///<param name="anArgument">イベント引数です。</param>
+          public HotKey(KeyboardEventArgs anArgument)
           {
                // The key and each modifier are copied once here and are readonly, so a stored
                // shortcut never changes after capture; IsMatch in HotKeyItem compares against
                // exactly these values.
-               _keys = anArgment.Keys;
+               _keys = anArgument.Keys;
                // The modifier state comes from the IsToggled flags of the event, so a shortcut
                // captured with Alt held stores true here and later needs Alt held again to match.
-               _isPushedAlt = anArgment.IsToggledAlt;
-               _isPushedControl = anArgment.IsToggledControl;
-               _isPushedShift = anArgment.IsToggledShift;
-               _isPushedWindows = anArgment.IsToggledWindowsKey;
+               _isPushedAlt = anArgument.IsToggledAlt;
+               _isPushedControl = anArgument.IsToggledControl;
+               _isPushedShift = anArgument.IsToggledShift;
+               _isPushedWindows = anArgument.IsToggledWindowsKey;
           }
           #endregion
 

@@ -24,7 +24,7 @@ namespace Velvotec.Applications.Aqulina.Macros {
         /// <summary>
         /// 装飾する文字列で初期化します。
         /// </summary>
-        public void InitialzeBy(string aTargetText) {
+        public void InitializeBy(string aTargetText) {
             _targetText = aTargetText ?? "";
         }
 

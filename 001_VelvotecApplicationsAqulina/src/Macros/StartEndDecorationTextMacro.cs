@@ -45,7 +45,7 @@ namespace Velvotec.Applications.Aqulina.Macros {
         public string Invoke(string aTargetText) {
             // The form is disposed when this method returns.
             using var form = new StartEndDecorationTextInputForm();
-            form.InitialzeBy(aTargetText);
+            form.InitializeBy(aTargetText);
             var result = form.ShowDialog();
             if (result == DialogResult.OK)
                 return form.Build();

@@ -140,7 +140,7 @@ namespace Velvotec.Applications.Aqulina.Operations {
         }
 
         private void OnShown(object sender, System.EventArgs e) {
-            // initialzieByRootElement turns drawing off while the list is filled, so rows are
+            // initializeByRootElement turns drawing off while the list is filled, so rows are
             // first painted here, once the form is on screen; Invalidate(false) repaints the list
             // without its child controls.
             this.myListBox.IsEnableDrawing = true;
@@ -434,7 +434,7 @@ namespace Velvotec.Applications.Aqulina.Operations {
 
         /// <summary>
         /// The list index is used straight into the model collection, so list items must stay in
-        /// the same order as RootElements or RootElement.ChildElements. initialzieByRootElement
+        /// the same order as RootElements or RootElement.ChildElements. initializeByRootElement
         /// fills them in that order, and DeleteItem removes an item from both.
         /// </summary>
         public TreeElement<IItem> SelectedElement {
@@ -652,14 +652,14 @@ namespace Velvotec.Applications.Aqulina.Operations {
         }
 
         private void Action(AsynchronousActionArgument argument) {
-            initialzieByRootElement();
+            initializeByRootElement();
         }
 
-        public new void Invalidate(bool isDrawingChildContorl) {
-            base.Invalidate(isDrawingChildContorl);
+        public new void Invalidate(bool isDrawingChildControl) {
+            base.Invalidate(isDrawingChildControl);
         }
 
-        private void initialzieByRootElement() {
+        private void initializeByRootElement() {
             this.myListBox.EnableResizeRedraw = false;
             this.myListBox.IsEnableDrawing = false;
 

@@ -12,7 +12,7 @@ namespace Velvotec.Applications.Aqulina.Operations
     public class WaitOperationEditor : UserControl, IEditor
     {
         #region メンバ
-        private EventHandlerList _eventHanders;
+        private EventHandlerList _eventHandlers;
         #endregion
 
         #region コンストラクタ
@@ -43,11 +43,11 @@ namespace Velvotec.Applications.Aqulina.Operations
         {
             get
             {
-                if (_eventHanders == null)
+                if (_eventHandlers == null)
                 {
-                    _eventHanders = new EventHandlerList();
+                    _eventHandlers = new EventHandlerList();
                 }
-                return _eventHanders;
+                return _eventHandlers;
             }
         }
         #endregion

@@ -36,7 +36,7 @@ namespace Velvotec.Applications.Aqulina.Resources
 
         Bitmap _notAccessBitmap;
         Bitmap _leftCursorBitmap;
-        Bitmap _colculatorBitmap;
+        Bitmap _calculatorBitmap;
         Bitmap _driveBitmap;
         Bitmap _allowBitmap;
         Bitmap _itemBitmap;
@@ -135,12 +135,12 @@ namespace Velvotec.Applications.Aqulina.Resources
         {
             get
             {
-                if (this._colculatorBitmap == null)
+                if (this._calculatorBitmap == null)
                 {
-                    this._colculatorBitmap = base.createBitmap(this.Image32x32SizePath + ".Calculator.bmp");
+                    this._calculatorBitmap = base.createBitmap(this.Image32x32SizePath + ".Calculator.bmp");
                 }
 
-                return this._colculatorBitmap;
+                return this._calculatorBitmap;
             }
         }
         #endregion

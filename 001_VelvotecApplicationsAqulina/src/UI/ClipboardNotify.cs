@@ -46,13 +46,13 @@ namespace Velvotec.Applications.Aqulina.UI {
             Velvotec.Libraries.UI.Devices.Mouse.Moved += (object sender, MouseEventArgs args) => {
                 this.Location = new Point(args.X + Settings.ClipboardNotifyMouseOffset.X, args.Y + Settings.ClipboardNotifyMouseOffset.Y);
             };
-            this.Initialzie();
+            this.Initialize();
             // The handle is made here on the UI thread, so that Action can show and hide the popup
             // there.
             this.CreateHandle();
         }
 
-        public void Initialzie() {
+        public void Initialize() {
             this.AllowTransparency = true;
             this.TopMost = true;
             this.SetTransparent(Settings.ClipboardNotifyTransparentLevel);

@@ -19,7 +19,7 @@ namespace Velvotec.Applications.Aqulina.UI
 {
     public class ExternalDragDropSuppoter<TValue> : TreeViewDragDropSuppoter<TValue>
     {
-        private EventHandlerList _eventHanders;
+        private EventHandlerList _eventHandlers;
 
         public ExternalDragDropSuppoter(EnhancedTreeView<TValue> aView) : base(aView)
         {
@@ -296,11 +296,11 @@ namespace Velvotec.Applications.Aqulina.UI
         {
             get
             {
-                if (_eventHanders == null)
+                if (_eventHandlers == null)
                 {
-                    _eventHanders = new EventHandlerList();
+                    _eventHandlers = new EventHandlerList();
                 }
-                return _eventHanders;
+                return _eventHandlers;
             }
         }
 

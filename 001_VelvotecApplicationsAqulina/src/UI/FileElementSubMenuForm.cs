@@ -38,7 +38,7 @@ namespace Velvotec.Applications.Aqulina.UI
         /// <summary>
         /// The list of event receivers.
         /// </summary>
-        private EventHandlerList _eventHanders = null;
+        private EventHandlerList _eventHandlers = null;
 
         /// <summary>
         /// True until the handle has been created for the first display.
@@ -481,12 +481,12 @@ namespace Velvotec.Applications.Aqulina.UI
         {
             get
             {
-                if (_eventHanders == null)
+                if (_eventHandlers == null)
                 {
-                    _eventHanders = new EventHandlerList();
+                    _eventHandlers = new EventHandlerList();
                 }
 
-                return _eventHanders;
+                return _eventHandlers;
             }
         }
 

@@ -15,7 +15,7 @@ namespace Velvotec.Applications.Aqulina.UI
         /// Excluded from serialization; the list is rebuilt on first use.
         /// </summary>
         [NonSerialized]
-        EventHandlerList _eventHanders;
+        EventHandlerList _eventHandlers;
         KeyStrokeOperation _operation;
         #endregion
 
@@ -108,11 +108,11 @@ namespace Velvotec.Applications.Aqulina.UI
         {
             get
             {
-                if (null == _eventHanders)
+                if (null == _eventHandlers)
                 {
-                    _eventHanders = new EventHandlerList();
+                    _eventHandlers = new EventHandlerList();
                 }
-                return _eventHanders;
+                return _eventHandlers;
             }
         }
         #endregion

@@ -35,7 +35,7 @@ namespace Velvotec.Applications.Aqulina.UI
             this.mySettingToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator2 = new ToolStripSeparator();
             this.myDataEditToolStripMenuItem = new ToolStripMenuItem();
-            this.myDataImportFromFoldreToolStripMenuItem = new ToolStripMenuItem();
+            this.myDataImportFromFolderToolStripMenuItem = new ToolStripMenuItem();
             this.myMirroringToolStripMenuItem = new ToolStripMenuItem();
             this.myMirroringToRemovableDiskToolStripMenuItem = new ToolStripMenuItem();
             this.myMirroringToPCToolStripMenuItem = new ToolStripMenuItem();
@@ -70,7 +70,7 @@ namespace Velvotec.Applications.Aqulina.UI
                 this.mySettingToolStripMenuItem,
                 this.toolStripSeparator2,
                 this.myDataEditToolStripMenuItem,
-                this.myDataImportFromFoldreToolStripMenuItem,
+                this.myDataImportFromFolderToolStripMenuItem,
                 this.myMirroringToolStripMenuItem,
                 this.toolStripSeparator3,
                 this.myAboutToolStripMenuItem,
@@ -111,12 +111,12 @@ namespace Velvotec.Applications.Aqulina.UI
             this.myDataEditToolStripMenuItem.Text = "データ編集(&E)";
             this.myDataEditToolStripMenuItem.Click += new System.EventHandler( this.myDataEditToolStripMenuItem_Click );
             //
-            // myDataImportFromFoldreToolStripMenuItem
+            // myDataImportFromFolderToolStripMenuItem
             //
-            this.myDataImportFromFoldreToolStripMenuItem.Name = "myDataImportFromFoldreToolStripMenuItem";
-            this.myDataImportFromFoldreToolStripMenuItem.Size = new Size( 220, 22 );
-            this.myDataImportFromFoldreToolStripMenuItem.Text = "データ取り込み(&I)";
-            this.myDataImportFromFoldreToolStripMenuItem.Click += new System.EventHandler( this.myDataImportFromFoldreToolStripMenuItem_Click );
+            this.myDataImportFromFolderToolStripMenuItem.Name = "myDataImportFromFolderToolStripMenuItem";
+            this.myDataImportFromFolderToolStripMenuItem.Size = new Size( 220, 22 );
+            this.myDataImportFromFolderToolStripMenuItem.Text = "データ取り込み(&I)";
+            this.myDataImportFromFolderToolStripMenuItem.Click += new System.EventHandler( this.myDataImportFromFolderToolStripMenuItem_Click );
             //
             // myMirroringToolStripMenuItem
             //
@@ -208,7 +208,7 @@ namespace Velvotec.Applications.Aqulina.UI
         private ToolStripMenuItem myCloseToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator4;
         private ContextMenuStrip myFormMenuStrip;
-        private ToolStripMenuItem myDataImportFromFoldreToolStripMenuItem;
+        private ToolStripMenuItem myDataImportFromFolderToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripMenuItem myMirroringToolStripMenuItem;
         private ToolStripMenuItem myMirroringToRemovableDiskToolStripMenuItem;

@@ -692,7 +692,7 @@ namespace Velvotec.Applications.Aqulina.UI
             myTextBox.ImeMode = ImeMode.Off;
         }
 
-        private void myDataImportFromFoldreToolStripMenuItem_Click( object sender, EventArgs e ) {
+        private void myDataImportFromFolderToolStripMenuItem_Click( object sender, EventArgs e ) {
             // The form is hidden before the import runs and is not shown again here.
             this.Hide();
             var command = new DataImportFromFoldersCommand();

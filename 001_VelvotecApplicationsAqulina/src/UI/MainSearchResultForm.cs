@@ -27,9 +27,9 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// <summary>
 		/// 初期化終了後に発行されるイベント。
 		/// </summary>
-		public event EventHandler ComplatedInitialize {
-			add { this.EventHandlers.AddHandler("ComplatedInitialize", value);}
-			remove { this.EventHandlers.RemoveHandler("ComplatedInitialize", value);}
+		public event EventHandler CompletedInitialize {
+			add { this.EventHandlers.AddHandler("CompletedInitialize", value);}
+			remove { this.EventHandlers.RemoveHandler("CompletedInitialize", value);}
 		}
 
 		/// <summary>
@@ -98,7 +98,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// <summary>
 		/// イベント ハンドラのコレクション。
 		/// </summary>
-		private EventHandlerList _eventHanders;
+		private EventHandlerList _eventHandlers;
 
 		/// <summary>
 		/// ファイル要素サブメニュー フォーム。
@@ -158,7 +158,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// <summary>
 		/// 前回の要素。
 		/// </summary>
-		private List<TreeElement<IItem>> _previuosItems;
+		private List<TreeElement<IItem>> _previousItems;
 
 		/// <summary>
 		/// サマリーのフォント。
@@ -625,8 +625,8 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// <summary>
 		/// 前回のアイテムのコレクション。
 		/// </summary>
-		public List<TreeElement<IItem>> PreviuosItems {
-			get {return _previuosItems;}
+		public List<TreeElement<IItem>> PreviousItems {
+			get {return _previousItems;}
 		}
 
 		/// <summary>
@@ -785,10 +785,10 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// </summary>
 		private EventHandlerList EventHandlers {
 			get {
-				if (_eventHanders == null) {
-					_eventHanders = new EventHandlerList();
+				if (_eventHandlers == null) {
+					_eventHandlers = new EventHandlerList();
 				}
-				return _eventHanders;
+				return _eventHandlers;
 			}
 		}
 		#endregion
@@ -944,7 +944,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// <summary>
 		/// _items から初期化する。
 		/// </summary>
-		private void initialzieFromItems() {
+		private void initializeFromItems() {
 			this.myListBox.BeginUpdate();
 			this.myListBox.SuspendLayout();
 			this.SuspendLayout();
@@ -960,10 +960,10 @@ namespace Velvotec.Applications.Aqulina.UI {
 			
 			// キーワードが設定文字数より長く、前回のキーワードに一文字足したものである場合は、
 			// 前回の結果から得られなくなったアイテムだけを除外する。
-			if (Manager.Settings.ShowResultKeywordLength < this.Keyword.Length && this.Keyword.ToLower().StartsWith(this.PreviousKeyword.ToLower()) == true && this.Keyword.Length - this.PreviousKeyword.Length == 1 && 0 < this.myListBox.Items.Count && this.PreviuosItems != null) { 
+			if (Manager.Settings.ShowResultKeywordLength < this.Keyword.Length && this.Keyword.ToLower().StartsWith(this.PreviousKeyword.ToLower()) == true && this.Keyword.Length - this.PreviousKeyword.Length == 1 && 0 < this.myListBox.Items.Count && this.PreviousItems != null) { 
 				List<TreeElement<IItem>> inRemoveItems = new List<TreeElement<IItem>>();
 				// 今回のキーワードでは得られなかったアイテムを集める。
-				foreach (TreeElement<IItem> ite in this.PreviuosItems) {
+				foreach (TreeElement<IItem> ite in this.PreviousItems) {
 					if (_items.HasNot(ite) == true) {
 						inRemoveItems.Add(ite);
 					}
@@ -993,25 +993,25 @@ namespace Velvotec.Applications.Aqulina.UI {
 
 				// 検索フォームの位置に合わせて座標を移動する。
 				Rectangle inLocationRect = new Rectangle(new Point(this.MainForm.Location.X + 40 - this.NameStartX - 9 - 16, this.MainForm.Bottom), new Size(this.myListBox.Width + 6, this.myListBox.Height + 6));
-				Screen inshouldShownScreen = Screen.FromPoint(Manager.Settings.ShowLocation);
+				Screen inShouldShownScreen = Screen.FromPoint(Manager.Settings.ShowLocation);
 
 				// 表示位置のモニター内に収める。
 				if (Manager.Settings.EnabledAdjustMainSearchFormByResultList == true) {
-					Rectangle inLocationBounds = inshouldShownScreen.Bounds;
+					Rectangle inLocationBounds = inShouldShownScreen.Bounds;
 					if (inLocationBounds.Contains(new Point(inLocationRect.Left, inLocationRect.Top)) == false) {
 						Int32 leftdiff = inLocationRect.X;
 						Point inNextSearchResultPoint = inLocationRect.Location;
 						Point inNextPoint = this.MainForm.Location;
-						if (leftdiff - inshouldShownScreen.Bounds.Left < 0) {
-							inNextSearchResultPoint.X = inNextSearchResultPoint.X - (leftdiff - inshouldShownScreen.Bounds.Left);
-							inNextPoint.X = inNextPoint.X - (leftdiff - inshouldShownScreen.Bounds.Left);
+						if (leftdiff - inShouldShownScreen.Bounds.Left < 0) {
+							inNextSearchResultPoint.X = inNextSearchResultPoint.X - (leftdiff - inShouldShownScreen.Bounds.Left);
+							inNextPoint.X = inNextPoint.X - (leftdiff - inShouldShownScreen.Bounds.Left);
 						}
 						inLocationRect.Location = inNextSearchResultPoint;
 					}
 				}
 				// 表示位置のモニター内に収める。
 				if (Manager.Settings.EnabledAdjustMainSearchFormByResultList == true) {
-					Rectangle inLocationBounds = inshouldShownScreen.Bounds;
+					Rectangle inLocationBounds = inShouldShownScreen.Bounds;
 					if (inLocationBounds.Contains(new Point(inLocationRect.Right, inLocationRect.Bottom)) == false) {
 						Int32 rightdiff = inLocationRect.Right;
 						Int32 bottomdiff = inLocationRect.Bottom;
@@ -1044,7 +1044,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 			// The keyword and items are saved after the rebuild, for the incremental check on the
 			// next keystroke.
 			_previousKeyword = this.Keyword;
-			_previuosItems = _items;
+			_previousItems = _items;
 			
 			this.SelectFirst();
 			this.myListBox.IsEnableDrawing = true;
@@ -1059,7 +1059,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// </summary>
 		private void ExecuteInvoke() { 
 			Thread.Sleep(Manager.Settings.FilterResultViewDelayMillsecond); 
-			this.BeginInvoke(new InitializeHandler(this.initialzieFromItems));
+			this.BeginInvoke(new InitializeHandler(this.initializeFromItems));
 		}
 		
 		/// <summary>
@@ -1217,9 +1217,9 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// 初期化終了を通知する。
 		/// </summary>
 		/// <param name="anEmptyArgs">空オブジェクト。</param>
-		protected void OnComplatedInitialize(EventArgs anEmptyArgs) {
-			EventHandler inComplated = this.EventHandlers["ComplatedInitialize"] as EventHandler;
-			if (inComplated != null) {inComplated(this, anEmptyArgs);}
+		protected void OnCompletedInitialize(EventArgs anEmptyArgs) {
+			EventHandler inCompleted = this.EventHandlers["CompletedInitialize"] as EventHandler;
+			if (inCompleted != null) {inCompleted(this, anEmptyArgs);}
 		}
 		
 		/// <summary>
@@ -1236,8 +1236,8 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// </summary>
 		/// <param name="anEmptyArgs">空オブジェクト。</param>
 		protected void OnRequestOpenFolder(EventArgs anEmptyArgs) {
-			EventHandler inComplated = this.EventHandlers["RequestOpenFolder"] as EventHandler;
-			if (inComplated != null) {inComplated(this, anEmptyArgs);}
+			EventHandler inRequestOpenFolder = this.EventHandlers["RequestOpenFolder"] as EventHandler;
+			if (inRequestOpenFolder != null) {inRequestOpenFolder(this, anEmptyArgs);}
 		}
 
 		void myFolderOpenToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -1337,7 +1337,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 			}
 		}
 		/// <summary>
-		/// The database deletion has to run before initialzieFromItems. The rebuild clears and
+		/// The database deletion has to run before initializeFromItems. The rebuild clears and
 		/// refills the list, which changes the selection and therefore SelectedItemText. The selected
 		/// row's element is removed from _items; with no row selected nothing is removed.
 		/// </summary>
@@ -1346,7 +1346,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 			TreeElement<IItem> selectedItem = (TreeElement<IItem>)this.myListBox.SelectedItem;
 			this._items.Remove(selectedItem);
 			Manager.ItemData.Delete(this.SelectedItemText);
-			this.initialzieFromItems();
+			this.initializeFromItems();
 			this.myListBox.EndUpdate();
 		}
 	}

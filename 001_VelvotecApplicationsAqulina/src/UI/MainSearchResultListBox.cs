@@ -42,9 +42,9 @@ namespace Velvotec.Applications.Aqulina.UI
 		/// Exposes the protected-level overload so callers can choose whether child controls are
 		/// also invalidated.
 		/// </summary>
-		public void Invalidate(bool isDrawingChildContorl)
+		public void Invalidate(bool isDrawingChildControl)
 		{
-			base.Invalidate(isDrawingChildContorl);
+			base.Invalidate(isDrawingChildControl);
 		}
 		
 		/// <summary>コントロールのサイズを取得もしくは、

@@ -7,7 +7,7 @@ namespace Velvotec.Applications.Aqulina.UI
 {
     public partial class RecentFolderItemEditor : UserControl
     {
-        private System.ComponentModel.EventHandlerList _eventHanders;
+        private System.ComponentModel.EventHandlerList _eventHandlers;
 
         public RecentFolderItemEditor()
         {
@@ -28,19 +28,19 @@ namespace Velvotec.Applications.Aqulina.UI
         {
             get
             {
-                if (_eventHanders == null)
+                if (_eventHandlers == null)
                 {
-                    _eventHanders = new System.ComponentModel.EventHandlerList();
+                    _eventHandlers = new System.ComponentModel.EventHandlerList();
                 }
 
-                return _eventHanders;
+                return _eventHandlers;
             }
         }
 
         /// <summary>
         /// Edits are written into the given item from the handler.
         /// </summary>
-        public void InitialzieBy(RecentFolderItem aSourceItem)
+        public void InitializeBy(RecentFolderItem aSourceItem)
         {
             // The fields are filled before the handler is attached, so loading them does not write
             // back into the item.

@@ -59,7 +59,7 @@ namespace Velvotec.Applications.Aqulina.UI
             // The text box uses the same font as the operation tree editor.
             myTextBox.Font = Manager.Settings.OperationTreeEditorFont;
             myTextPastingParameterEditor.Font = Manager.Settings.OperationTreeEditorFont;
-            myTextPastingParameterEditor.Font = new Font("MS UI Gohitc", 10);
+            myTextPastingParameterEditor.Font = new Font("MS UI Gothic", 10);
         }
 
 		/// <summary>

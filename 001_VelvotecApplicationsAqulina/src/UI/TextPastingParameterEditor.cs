@@ -28,7 +28,7 @@ namespace Velvotec.Applications.Aqulina.UI
         /// 行ごとのコントロール(名前・マクロ・入力の有無・書式)です。
         /// </summary>
         private readonly System.Collections.Generic.List<Control[]> _rows = new System.Collections.Generic.List<Control[]>();
-        private EventHandlerList _eventHanders;
+        private EventHandlerList _eventHandlers;
         #endregion
 
         #region コンストラクタ
@@ -60,11 +60,11 @@ namespace Velvotec.Applications.Aqulina.UI
         {
             get
             {
-                if (_eventHanders == null)
+                if (_eventHandlers == null)
                 {
-                    _eventHanders = new EventHandlerList();
+                    _eventHandlers = new EventHandlerList();
                 }
-                return _eventHanders;
+                return _eventHandlers;
             }
         }
         #endregion

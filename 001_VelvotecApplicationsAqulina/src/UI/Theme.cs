@@ -346,7 +346,7 @@ namespace Velvotec.Applications.Aqulina.UI
 			Manager.MainSearchForm.Initialize();
 			Manager.MainSearchResultForm.Initialize();
 			Manager.CalculateResultForm.InitializeBySetting();
-			Manager.ClipboardNotify.Initialzie();
+			Manager.ClipboardNotify.Initialize();
 		}
 
 		/// <summary>
