@@ -33,10 +33,10 @@ namespace Velvotec.Applications.Aqulina.Tests
         static void withHistory(Action<TreeElement<IItem>, TreeElement<IItem>> aCopies)
         {
             var saved = Manager.ItemData.TreeModel;
-            bool notice = Manager.Settings.ClipboardNotidyEnabled, sound = Manager.Settings.IsEnabledClipboardChangedSound;
+            bool notice = Manager.Settings.ClipboardNotifyEnabled, sound = Manager.Settings.IsEnabledClipboardChangedSound;
             try
             {
-                Manager.Settings.ClipboardNotidyEnabled = false;
+                Manager.Settings.ClipboardNotifyEnabled = false;
                 Manager.Settings.IsEnabledClipboardChangedSound = false;
                 var model = new StoragebleTreeModel<IItem>(saved.FileInfo);
                 var folder = new TreeElement<IItem>(new FolderItem(), "folder");
@@ -51,7 +51,7 @@ namespace Velvotec.Applications.Aqulina.Tests
             finally
             {
                 Manager.ItemData.TreeModel = saved;
-                Manager.Settings.ClipboardNotidyEnabled = notice;
+                Manager.Settings.ClipboardNotifyEnabled = notice;
                 Manager.Settings.IsEnabledClipboardChangedSound = sound;
                 Manager.IsProcessingClipboard = false;
             }

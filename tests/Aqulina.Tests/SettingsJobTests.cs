@@ -48,7 +48,7 @@ namespace Velvotec.Applications.Aqulina.Tests
                 Find<NumericUpDown>(form, "myShowLocationYNumericUpDown").Value = 200;
                 Find<NumericUpDown>(form, "myCacheKeywordCountNumericUpDown").Value = 100;
                 Find<NumericUpDown>(form, "myRemovableGigabyteNumericUpDown").Value = 16;
-                Find<CheckBox>(form, "myClipboardNotidyEnabledCheckBox").Checked = true;
+                Find<CheckBox>(form, "myClipboardNotifyEnabledCheckBox").Checked = true;
                 Find<HotKeyInputBox>(form, "myShortcutPastingHotKeyInputBox").Initialize(new HotKey(Keys.Z, ToggleKeyFlags.Alt));
                 form.Apply(data);
                 data.Save();
@@ -68,8 +68,8 @@ namespace Velvotec.Applications.Aqulina.Tests
                 Assert.Equal(WindowShowLocationKind.Manual, read.WindowShowLocationKind);
                 Assert.Equal(new Point(300, 200), read.ShowLocation);
                 Assert.Equal(100, read.CacheKeywordCount);
-                Assert.Equal(16, read.MirroingRemovableDriveGigabyte);
-                Assert.True(read.ClipboardNotidyEnabled);
+                Assert.Equal(16, read.MirroringRemovableDriveGigabyte);
+                Assert.True(read.ClipboardNotifyEnabled);
                 Assert.Equal("Alt + Z", read.ShortcutPastingHotKey.ToString());
 
                 // The pages show what was read back: the "無効" fallback as an unchecked box.

@@ -700,7 +700,7 @@ namespace Velvotec.Applications.Aqulina.Core
                 return;
             }
 
-            if (Settings.ClipboardNotidyEnabled)
+            if (Settings.ClipboardNotifyEnabled)
             {
                 ClipboardNotify.Show();
             }
@@ -1444,7 +1444,7 @@ namespace Velvotec.Applications.Aqulina.Core
                 }
             }
 
-            if (Settings.IsEnabledSortByRecnetCount)
+            if (Settings.IsEnabledSortByRecentCount)
             {
                 var recents = new List<TreeElement<IItem>>();
                 for (int i = 0; i < results.Count; i++)

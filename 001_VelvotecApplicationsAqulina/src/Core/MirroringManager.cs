@@ -33,7 +33,7 @@ namespace Velvotec.Applications.Aqulina.Core
 					if( drives.HasItem ) {
 						foreach( var drive in drives ) {
 							if( drive.IsReady                                           &&
-							    drive.TotalSize/1024/1024/1024 < Manager.Settings.MirroingRemovableDriveGigabyte &&
+							    drive.TotalSize/1024/1024/1024 < Manager.Settings.MirroringRemovableDriveGigabyte &&
 							    !Manager.CurrentDirectory.FullName.StartsWith( drive.Name ) &&
 							    GetAqulinaDirectory( drive ) != null
 							) {
@@ -178,7 +178,7 @@ namespace Velvotec.Applications.Aqulina.Core
 					var removableName = "";
 					foreach( var drive in Drive.RemovableDrives ) {
 						Directory removableAqulinaDirectory = null;
-						if( drive.IsReady && drive.TotalSize/1024/1024/1024 < Manager.Settings.MirroingRemovableDriveGigabyte ) {
+						if( drive.IsReady && drive.TotalSize/1024/1024/1024 < Manager.Settings.MirroringRemovableDriveGigabyte ) {
 							removableAqulinaDirectory = GetAqulinaDirectory( drive );
 						}
 						if( removableAqulinaDirectory != null ) {
@@ -260,7 +260,7 @@ namespace Velvotec.Applications.Aqulina.Core
 					var removableName = "";
 					foreach( var drive in Drive.RemovableDrives ) {
 						Directory removableAqulinaDirectory = null;
-						if( drive.IsReady && drive.TotalSize/1024/1024/1024 < Manager.Settings.MirroingRemovableDriveGigabyte ) {
+						if( drive.IsReady && drive.TotalSize/1024/1024/1024 < Manager.Settings.MirroringRemovableDriveGigabyte ) {
 							removableAqulinaDirectory = GetAqulinaDirectory( drive );
 						}
 						if( removableAqulinaDirectory != null ) {

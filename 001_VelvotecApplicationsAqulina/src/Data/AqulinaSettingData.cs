@@ -51,7 +51,7 @@ namespace Velvotec.Applications.Aqulina.Data {
 			}
 		}
 		/// <summary>クリップボード通知が有効かどうか</summary>
-		public bool ClipboardNotidyEnabled {
+		public bool ClipboardNotifyEnabled {
 			get {
 				// Missing key means false. Getters written as ContainsKey && value default to off.
 				return ( Dictionary.ContainsKey( "ClipboardNotidyEnabled" ) && ( bool ) Dictionary[ "ClipboardNotidyEnabled" ] );
@@ -233,7 +233,7 @@ namespace Velvotec.Applications.Aqulina.Data {
 		}
 
 		/// <summary>USBメモリに保管する容量GB</summary>
-		public int MirroingRemovableDriveGigabyte {
+		public int MirroringRemovableDriveGigabyte {
 			get {
 				if ( Dictionary.ContainsKey( "MirroingRemovableDriveGigabyte" ) ) {
 					return ( int ) Dictionary[ "MirroingRemovableDriveGigabyte" ];
@@ -602,7 +602,7 @@ namespace Velvotec.Applications.Aqulina.Data {
 			}
 		}
 		/// <summary>検索結果リストの目録を遅らせて表示するミリ秒</summary>
-		public int FilterResultViewDelayMillsecond {
+		public int FilterResultViewDelayMillisecond {
 			get {
 				if ( Dictionary.ContainsKey( "FilterResultViewDelayMillsecond" ) ) {
 					return ( int ) Dictionary[ "FilterResultViewDelayMillsecond" ];
@@ -875,7 +875,7 @@ namespace Velvotec.Applications.Aqulina.Data {
 			}
 		}
 		/// <summary>最近使ったカウントを元にソートを有効化するかどうか</summary>
-		public bool IsEnabledSortByRecnetCount {
+		public bool IsEnabledSortByRecentCount {
 			get {
 				return ( !Dictionary.ContainsKey( "IsEnabledSortByRecnetCount" ) || ( bool ) Dictionary[ "IsEnabledSortByRecnetCount" ] );
 			}

@@ -12,7 +12,7 @@ namespace Velvotec.Applications.Aqulina.Data
     {
         private System.ComponentModel.IContainer components;
 
-        private System.Windows.Forms.CheckBox myClipboardNotidyEnabledCheckBox;
+        private System.Windows.Forms.CheckBox myClipboardNotifyEnabledCheckBox;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.NumericUpDown myMouseOffsetXNumericUpDown;
@@ -50,7 +50,7 @@ namespace Velvotec.Applications.Aqulina.Data
         /// </summary>
         public void InitializeBy(AqulinaSettingData aData)
         {
-            myClipboardNotidyEnabledCheckBox.Checked = aData.ClipboardNotidyEnabled;
+            myClipboardNotifyEnabledCheckBox.Checked = aData.ClipboardNotifyEnabled;
             myMouseOffsetXNumericUpDown.Value = aData.ClipboardNotifyMouseOffset.X;
             myMouseOffsetYNumericUpDown.Value = aData.ClipboardNotifyMouseOffset.Y;
             myMaxWidthNumericUpDown.Value = aData.ClipboardNotifyMaxSize.Width;
@@ -71,7 +71,7 @@ namespace Velvotec.Applications.Aqulina.Data
         /// </summary>
         public void Apply(AqulinaSettingData aData)
         {
-            aData.ClipboardNotidyEnabled = myClipboardNotidyEnabledCheckBox.Checked;
+            aData.ClipboardNotifyEnabled = myClipboardNotifyEnabledCheckBox.Checked;
             aData.ClipboardNotifyMouseOffset = new Point((int)myMouseOffsetXNumericUpDown.Value, (int)myMouseOffsetYNumericUpDown.Value);
             aData.ClipboardNotifyMaxSize = new Size((int)myMaxWidthNumericUpDown.Value, (int)myMaxHeightNumericUpDown.Value);
             aData.ClipboardNotifyFont = (Font)myFontLabel.Tag;
@@ -120,7 +120,7 @@ namespace Velvotec.Applications.Aqulina.Data
 
         private void InitializeComponent()
         {
-            this.myClipboardNotidyEnabledCheckBox = new System.Windows.Forms.CheckBox();
+            this.myClipboardNotifyEnabledCheckBox = new System.Windows.Forms.CheckBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.myMouseOffsetXNumericUpDown = new System.Windows.Forms.NumericUpDown();
@@ -154,13 +154,13 @@ namespace Velvotec.Applications.Aqulina.Data
             ((System.ComponentModel.ISupportInitialize)(this.myTransparentLevelNumericUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.myAutoCloseMillisecondNumericUpDown)).BeginInit();
             this.SuspendLayout();
-            // myClipboardNotidyEnabledCheckBox
-            this.myClipboardNotidyEnabledCheckBox.AutoSize = true;
-            this.myClipboardNotidyEnabledCheckBox.Location = new System.Drawing.Point(17, 15);
-            this.myClipboardNotidyEnabledCheckBox.Name = "myClipboardNotidyEnabledCheckBox";
-            this.myClipboardNotidyEnabledCheckBox.TabIndex = 0;
-            this.myClipboardNotidyEnabledCheckBox.Text = "クリップボードの内容が変わったとき、通知を表示する";
-            this.myClipboardNotidyEnabledCheckBox.UseVisualStyleBackColor = true;
+            // myClipboardNotifyEnabledCheckBox
+            this.myClipboardNotifyEnabledCheckBox.AutoSize = true;
+            this.myClipboardNotifyEnabledCheckBox.Location = new System.Drawing.Point(17, 15);
+            this.myClipboardNotifyEnabledCheckBox.Name = "myClipboardNotifyEnabledCheckBox";
+            this.myClipboardNotifyEnabledCheckBox.TabIndex = 0;
+            this.myClipboardNotifyEnabledCheckBox.Text = "クリップボードの内容が変わったとき、通知を表示する";
+            this.myClipboardNotifyEnabledCheckBox.UseVisualStyleBackColor = true;
             // label1
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(35, 45);
@@ -329,7 +329,7 @@ namespace Velvotec.Applications.Aqulina.Data
             // ClipboardSettingPanel
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.myClipboardNotidyEnabledCheckBox);
+            this.Controls.Add(this.myClipboardNotifyEnabledCheckBox);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.myMouseOffsetXNumericUpDown);

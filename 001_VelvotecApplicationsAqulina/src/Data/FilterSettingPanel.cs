@@ -19,7 +19,7 @@ namespace Velvotec.Applications.Aqulina.Data
         private System.Windows.Forms.CheckBox myIsAllowAsteriskToWildCardCheckBox;
         private System.Windows.Forms.CheckBox myIsContainsFullPathSearchingCheckBox;
         private System.Windows.Forms.CheckBox myIsContainsRecentFoldersItemPrefixNameOnlyBySearchingCheckBox;
-        private System.Windows.Forms.CheckBox myIsEnabledSortByRecnetCountCheckBox;
+        private System.Windows.Forms.CheckBox myIsEnabledSortByRecentCountCheckBox;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.NumericUpDown myShowResultKeywordLengthNumericUpDown;
         private System.Windows.Forms.Label label3;
@@ -50,7 +50,7 @@ namespace Velvotec.Applications.Aqulina.Data
             myIsAllowAsteriskToWildCardCheckBox.Checked = aData.IsAllowAsteriskToWildCard;
             myIsContainsFullPathSearchingCheckBox.Checked = aData.IsContainsFullPathSearching;
             myIsContainsRecentFoldersItemPrefixNameOnlyBySearchingCheckBox.Checked = aData.IsContainsRecentFoldersItemPrefixNameOnlyBySearching;
-            myIsEnabledSortByRecnetCountCheckBox.Checked = aData.IsEnabledSortByRecnetCount;
+            myIsEnabledSortByRecentCountCheckBox.Checked = aData.IsEnabledSortByRecentCount;
             myShowResultKeywordLengthNumericUpDown.Value = aData.ShowResultKeywordLength;
             mySearchResultItemCountNumericUpDown.Value = aData.SearchResultItemCount;
             myArgumentStartTextTextBox.Text = aData.ArgumentStartText;
@@ -74,7 +74,7 @@ namespace Velvotec.Applications.Aqulina.Data
             aData.IsAllowAsteriskToWildCard = myIsAllowAsteriskToWildCardCheckBox.Checked;
             aData.IsContainsFullPathSearching = myIsContainsFullPathSearchingCheckBox.Checked;
             aData.IsContainsRecentFoldersItemPrefixNameOnlyBySearching = myIsContainsRecentFoldersItemPrefixNameOnlyBySearchingCheckBox.Checked;
-            aData.IsEnabledSortByRecnetCount = myIsEnabledSortByRecnetCountCheckBox.Checked;
+            aData.IsEnabledSortByRecentCount = myIsEnabledSortByRecentCountCheckBox.Checked;
             aData.ShowResultKeywordLength = (int)myShowResultKeywordLengthNumericUpDown.Value;
             aData.SearchResultItemCount = (int)mySearchResultItemCountNumericUpDown.Value;
             aData.ArgumentStartText = myArgumentStartTextTextBox.Text;
@@ -116,7 +116,7 @@ namespace Velvotec.Applications.Aqulina.Data
             this.myIsAllowAsteriskToWildCardCheckBox = new System.Windows.Forms.CheckBox();
             this.myIsContainsFullPathSearchingCheckBox = new System.Windows.Forms.CheckBox();
             this.myIsContainsRecentFoldersItemPrefixNameOnlyBySearchingCheckBox = new System.Windows.Forms.CheckBox();
-            this.myIsEnabledSortByRecnetCountCheckBox = new System.Windows.Forms.CheckBox();
+            this.myIsEnabledSortByRecentCountCheckBox = new System.Windows.Forms.CheckBox();
             this.label2 = new System.Windows.Forms.Label();
             this.myShowResultKeywordLengthNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.label3 = new System.Windows.Forms.Label();
@@ -169,13 +169,13 @@ namespace Velvotec.Applications.Aqulina.Data
             this.myIsContainsRecentFoldersItemPrefixNameOnlyBySearchingCheckBox.TabIndex = 3;
             this.myIsContainsRecentFoldersItemPrefixNameOnlyBySearchingCheckBox.Text = "最近使ったフォルダの項目は、項目の名前ではなく接頭辞で検索する";
             this.myIsContainsRecentFoldersItemPrefixNameOnlyBySearchingCheckBox.UseVisualStyleBackColor = true;
-            // myIsEnabledSortByRecnetCountCheckBox
-            this.myIsEnabledSortByRecnetCountCheckBox.AutoSize = true;
-            this.myIsEnabledSortByRecnetCountCheckBox.Location = new System.Drawing.Point(17, 119);
-            this.myIsEnabledSortByRecnetCountCheckBox.Name = "myIsEnabledSortByRecnetCountCheckBox";
-            this.myIsEnabledSortByRecnetCountCheckBox.TabIndex = 4;
-            this.myIsEnabledSortByRecnetCountCheckBox.Text = "よく使う項目から順に検索結果を並べる";
-            this.myIsEnabledSortByRecnetCountCheckBox.UseVisualStyleBackColor = true;
+            // myIsEnabledSortByRecentCountCheckBox
+            this.myIsEnabledSortByRecentCountCheckBox.AutoSize = true;
+            this.myIsEnabledSortByRecentCountCheckBox.Location = new System.Drawing.Point(17, 119);
+            this.myIsEnabledSortByRecentCountCheckBox.Name = "myIsEnabledSortByRecentCountCheckBox";
+            this.myIsEnabledSortByRecentCountCheckBox.TabIndex = 4;
+            this.myIsEnabledSortByRecentCountCheckBox.Text = "よく使う項目から順に検索結果を並べる";
+            this.myIsEnabledSortByRecentCountCheckBox.UseVisualStyleBackColor = true;
             // label2
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(15, 155);
@@ -264,7 +264,7 @@ namespace Velvotec.Applications.Aqulina.Data
             this.Controls.Add(this.myIsAllowAsteriskToWildCardCheckBox);
             this.Controls.Add(this.myIsContainsFullPathSearchingCheckBox);
             this.Controls.Add(this.myIsContainsRecentFoldersItemPrefixNameOnlyBySearchingCheckBox);
-            this.Controls.Add(this.myIsEnabledSortByRecnetCountCheckBox);
+            this.Controls.Add(this.myIsEnabledSortByRecentCountCheckBox);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.myShowResultKeywordLengthNumericUpDown);
             this.Controls.Add(this.label3);

@@ -35,7 +35,7 @@ namespace Velvotec.Applications.Aqulina.Data
             // back the loaded value.
             myEnabledToPCCheckBox.Checked = aData.EnabledMirroringToPC;
             myEnabledDialogCheckBox.Checked = aData.EnabledShowDialogForMirroring;
-            myRemovableGigabyteNumericUpDown.Value = aData.MirroingRemovableDriveGigabyte;
+            myRemovableGigabyteNumericUpDown.Value = aData.MirroringRemovableDriveGigabyte;
         }
 
         public void Apply(AqulinaSettingData aData)
@@ -44,7 +44,7 @@ namespace Velvotec.Applications.Aqulina.Data
             aData.EnabledMirroringToPC = myEnabledToPCCheckBox.Checked;
             aData.EnabledShowDialogForMirroring = myEnabledDialogCheckBox.Checked;
             // DecimalPlaces is the default 0, so the cast keeps the whole number shown.
-            aData.MirroingRemovableDriveGigabyte = (int)myRemovableGigabyteNumericUpDown.Value;
+            aData.MirroringRemovableDriveGigabyte = (int)myRemovableGigabyteNumericUpDown.Value;
         }
 
         

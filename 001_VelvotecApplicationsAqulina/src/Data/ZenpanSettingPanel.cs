@@ -23,7 +23,7 @@ namespace Velvotec.Applications.Aqulina.Data
         private System.Windows.Forms.NumericUpDown myKeyStrokeOperationWaitMillisecondNumericUpDown;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.NumericUpDown myFilterResultViewDelayMillsecondNumericUpDown;
+        private System.Windows.Forms.NumericUpDown myFilterResultViewDelayMillisecondNumericUpDown;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.CheckBox myEnableProcessPriorityHighCheckBox;
         private System.Windows.Forms.CheckBox myEnabledExecuteStartUpCheckBox;
@@ -103,7 +103,7 @@ namespace Velvotec.Applications.Aqulina.Data
             mySelectionTextSavingWaitMillisecondNumericUpDown.Value   = aData.SelectionTextSavingWaitMillisecond;
             myTextPastingWaitMillisecondNumericUpDown.Value           = aData.TextPastingWaitMillisecond;
             myKeyStrokeOperationWaitMillisecondNumericUpDown.Value    = aData.KeyStokeOperationWaitMilliseconds;
-            myFilterResultViewDelayMillsecondNumericUpDown.Value      = aData.FilterResultViewDelayMillsecond;
+            myFilterResultViewDelayMillisecondNumericUpDown.Value      = aData.FilterResultViewDelayMillisecond;
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace Velvotec.Applications.Aqulina.Data
             aData.SelectionTextSavingWaitMillisecond = (int) mySelectionTextSavingWaitMillisecondNumericUpDown.Value;
             aData.TextPastingWaitMillisecond = (int)myTextPastingWaitMillisecondNumericUpDown.Value;
             aData.KeyStokeOperationWaitMilliseconds = (int)myKeyStrokeOperationWaitMillisecondNumericUpDown.Value;
-            aData.FilterResultViewDelayMillsecond = (int)myFilterResultViewDelayMillsecondNumericUpDown.Value;
+            aData.FilterResultViewDelayMillisecond = (int)myFilterResultViewDelayMillisecondNumericUpDown.Value;
         }
 
         private void myRestoreButton_Click(object sender, EventArgs e)
@@ -160,7 +160,7 @@ namespace Velvotec.Applications.Aqulina.Data
             this.myKeyStrokeOperationWaitMillisecondNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.label6 = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
-            this.myFilterResultViewDelayMillsecondNumericUpDown = new System.Windows.Forms.NumericUpDown();
+            this.myFilterResultViewDelayMillisecondNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.label8 = new System.Windows.Forms.Label();
             this.myEnableProcessPriorityHighCheckBox = new System.Windows.Forms.CheckBox();
             this.myEnabledExecuteStartUpCheckBox = new System.Windows.Forms.CheckBox();
@@ -173,7 +173,7 @@ namespace Velvotec.Applications.Aqulina.Data
             ((System.ComponentModel.ISupportInitialize)(this.mySelectionTextSavingWaitMillisecondNumericUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.myTextPastingWaitMillisecondNumericUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.myKeyStrokeOperationWaitMillisecondNumericUpDown)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.myFilterResultViewDelayMillsecondNumericUpDown)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.myFilterResultViewDelayMillisecondNumericUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.myDeactiveFormTransparentLevelNumericUpDown)).BeginInit();
             this.SuspendLayout();
             // myIsEnabledSortTreeDataCheckBox
@@ -290,22 +290,22 @@ namespace Velvotec.Applications.Aqulina.Data
             this.label7.Size = new System.Drawing.Size(31, 12);
             this.label7.TabIndex = 13;
             this.label7.Text = "ミリ秒";
-            // myFilterResultViewDelayMillsecondNumericUpDown
-            this.myFilterResultViewDelayMillsecondNumericUpDown.Increment = new decimal(new int[] {
+            // myFilterResultViewDelayMillisecondNumericUpDown
+            this.myFilterResultViewDelayMillisecondNumericUpDown.Increment = new decimal(new int[] {
             10,
             0,
             0,
             0});
-            this.myFilterResultViewDelayMillsecondNumericUpDown.Location = new System.Drawing.Point(17, 401);
-            this.myFilterResultViewDelayMillsecondNumericUpDown.Maximum = new decimal(new int[] {
+            this.myFilterResultViewDelayMillisecondNumericUpDown.Location = new System.Drawing.Point(17, 401);
+            this.myFilterResultViewDelayMillisecondNumericUpDown.Maximum = new decimal(new int[] {
             5000,
             0,
             0,
             0});
-            this.myFilterResultViewDelayMillsecondNumericUpDown.Name = "myFilterResultViewDelayMillsecondNumericUpDown";
-            this.myFilterResultViewDelayMillsecondNumericUpDown.Size = new System.Drawing.Size(89, 19);
-            this.myFilterResultViewDelayMillsecondNumericUpDown.TabIndex = 12;
-            this.myFilterResultViewDelayMillsecondNumericUpDown.Value = new decimal(new int[] {
+            this.myFilterResultViewDelayMillisecondNumericUpDown.Name = "myFilterResultViewDelayMillisecondNumericUpDown";
+            this.myFilterResultViewDelayMillisecondNumericUpDown.Size = new System.Drawing.Size(89, 19);
+            this.myFilterResultViewDelayMillisecondNumericUpDown.TabIndex = 12;
+            this.myFilterResultViewDelayMillisecondNumericUpDown.Value = new decimal(new int[] {
             10,
             0,
             0,
@@ -411,7 +411,7 @@ namespace Velvotec.Applications.Aqulina.Data
             this.Controls.Add(this.myEnabledExecuteStartUpCheckBox);
             this.Controls.Add(this.myEnableProcessPriorityHighCheckBox);
             this.Controls.Add(this.label7);
-            this.Controls.Add(this.myFilterResultViewDelayMillsecondNumericUpDown);
+            this.Controls.Add(this.myFilterResultViewDelayMillisecondNumericUpDown);
             this.Controls.Add(this.label8);
             this.Controls.Add(this.label5);
             this.Controls.Add(this.myKeyStrokeOperationWaitMillisecondNumericUpDown);
@@ -428,7 +428,7 @@ namespace Velvotec.Applications.Aqulina.Data
             ((System.ComponentModel.ISupportInitialize)(this.mySelectionTextSavingWaitMillisecondNumericUpDown)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.myTextPastingWaitMillisecondNumericUpDown)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.myKeyStrokeOperationWaitMillisecondNumericUpDown)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.myFilterResultViewDelayMillsecondNumericUpDown)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.myFilterResultViewDelayMillisecondNumericUpDown)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.myDeactiveFormTransparentLevelNumericUpDown)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

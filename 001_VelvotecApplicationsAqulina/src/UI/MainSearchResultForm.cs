@@ -1058,7 +1058,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// 検索結果一覧の初期化遅延処理。
 		/// </summary>
 		private void ExecuteInvoke() { 
-			Thread.Sleep(Manager.Settings.FilterResultViewDelayMillsecond); 
+			Thread.Sleep(Manager.Settings.FilterResultViewDelayMillisecond); 
 			this.BeginInvoke(new InitializeHandler(this.initializeFromItems));
 		}
 		
