@@ -300,7 +300,7 @@ namespace Velvotec.Applications.Aqulina.Core
                 if (_mainSearchForm == null || _mainSearchForm.IsDisposed)
                 {
                     _mainSearchForm = new MainSearchForm();
-                    _mainSearchForm.TextBox.GotFocus += (param0, param1) =>
+                    _mainSearchForm.TextBox.GotFocus += (sender, e) =>
                     {
                         if (MainSearchResultForm.FileElementSubMenuForm != null)
                         {
@@ -331,7 +331,7 @@ namespace Velvotec.Applications.Aqulina.Core
                                 _operationTreeMenu.Dispose();
                             }
                             _operationTreeMenu = new OperationTreeMenu();
-                            OperationTreeMenu.CompletedInitialize += (param0, param1) =>
+                            OperationTreeMenu.CompletedInitialize += (s, e) =>
                             {
                                 OperationTreeMenu.Show();
                                 FormExtender.Active(OperationTreeMenu);
@@ -341,7 +341,7 @@ namespace Velvotec.Applications.Aqulina.Core
                         }
                         else if (!MainSearchResultForm.Visible && MainSearchForm.TextBox.SelectionStart == MainSearchForm.TextBox.Text.Length && args.KeyCode == Settings.DiamondRightKey && args.Control)
                         {
-                            OperationTreeMenu.CompletedInitialize += (param0, param1) =>
+                            OperationTreeMenu.CompletedInitialize += (s, e) =>
                             {
                                 OperationTreeMenu.Show();
                                 FormExtender.Active(OperationTreeMenu);
@@ -378,30 +378,30 @@ namespace Velvotec.Applications.Aqulina.Core
                         // with the text box; 40, 9 and 16 are fixed pixel offsets.
                         MainSearchResultForm.Location = new Point(args.Location.X + 40 - MainSearchResultForm.NameStartX - 9 - 16, args.Location.Y + MainSearchForm.Size.Height);
                     };
-                    _mainSearchForm.RequestedDownItem += (param0, param1) =>
+                    _mainSearchForm.RequestedDownItem += (sender, e) =>
                     {
                         MainSearchResultForm.SelectNext();
                     };
-                    _mainSearchForm.RequestedUpItem += (param0, param1) =>
+                    _mainSearchForm.RequestedUpItem += (sender, e) =>
                     {
                         MainSearchResultForm.SelectPrevious();
                     };
-                    _mainSearchForm.PushPageUp += (param0, param1) =>
+                    _mainSearchForm.PushPageUp += (sender, e) =>
                     {
                         MainSearchResultForm.PageUp();
                     };
-                    _mainSearchForm.PushPageDown += (param0, param1) =>
+                    _mainSearchForm.PushPageDown += (sender, e) =>
                     {
                         MainSearchResultForm.PageDown();
                     };
-                    _mainSearchForm.PushESCKey += (param0, param1) =>
+                    _mainSearchForm.PushESCKey += (sender, e) =>
                     {
                         if (MainSearchForm.Visible)
                         {
                             MainSearchForm.Hide();
                         }
                     };
-                    _mainSearchForm.RequestedItemDelete += (param0, param1) =>
+                    _mainSearchForm.RequestedItemDelete += (sender, e) =>
                     {
                         if (MainSearchResultForm.SelectedItemText.HasCharacter())
                         {
@@ -420,7 +420,7 @@ namespace Velvotec.Applications.Aqulina.Core
                             ItemData.Delete(MainSearchResultForm.SelectedItemText);
                         }
                     };
-                    _mainSearchForm.RequestedExecuteItem += (param0, param1) =>
+                    _mainSearchForm.RequestedExecuteItem += (sender, e) =>
                     {
                         // Enter with no visible results and non-blank text runs the configured
                         // fallback item, unless that setting is "無効", passing the typed text split
@@ -483,7 +483,7 @@ namespace Velvotec.Applications.Aqulina.Core
                             ItemData.Execute(MainSearchResultForm.SelectedItemText);
                         }
                     };
-                    _mainSearchForm.RequestedOpenPath += (param0, param1) =>
+                    _mainSearchForm.RequestedOpenPath += (sender, e) =>
                     {
                         if (MainSearchResultForm.SelectedItemText.HasCharacter())
                         {
@@ -498,14 +498,14 @@ namespace Velvotec.Applications.Aqulina.Core
                         }
                     };
                     _mainSearchForm.RequestedEditItem += OnRequestedEditData;
-                    _mainSearchForm.Closed += (param0, param1) =>
+                    _mainSearchForm.Closed += (sender, e) =>
                     {
                         MainSearchResultForm.Close();
                         CalculateResultForm.Close();
                     };
                     // Hiding the search form also hides every window attached to it, so that no
                     // results or menus remain visible on their own.
-                    _mainSearchForm.VisibleChanged += (param0, param1) =>
+                    _mainSearchForm.VisibleChanged += (sender, e) =>
                     {
                         if (!MainSearchForm.Visible)
                         {
@@ -526,7 +526,7 @@ namespace Velvotec.Applications.Aqulina.Core
                     // Every time the search form becomes visible it is recentred on
                     // Settings.ShowLocation; for example, a 400×40 form at (800, 300) is placed at
                     // (600, 280).
-                    _mainSearchForm.VisibleChanged += (param0, param1) =>
+                    _mainSearchForm.VisibleChanged += (sender, e) =>
                     {
                         if (!_mainSearchForm.Visible)
                         {
@@ -548,7 +548,7 @@ namespace Velvotec.Applications.Aqulina.Core
                 if (_trayIcon == null)
                 {
                     _trayIcon = new TrayIcon();
-                    _trayIcon.Shown += (param0, param1) =>
+                    _trayIcon.Shown += (sender, e) =>
                     {
                         // The start sound and the Started event are skipped while debugging.
                         if (IsDebugging)
@@ -560,7 +560,7 @@ namespace Velvotec.Applications.Aqulina.Core
                     };
                     _trayIcon.RequestedShowAboutForm += OnRequestedShowAboutForm;
                     _trayIcon.RequestedReBoot += OnRequestedReBoot;
-                    _trayIcon.RequestedToggleSearchForm += (param0, param1) =>
+                    _trayIcon.RequestedToggleSearchForm += (sender, e) =>
                     {
                         ToggleMainForm();
                     };
@@ -608,7 +608,7 @@ namespace Velvotec.Applications.Aqulina.Core
                     _mainSearchResultForm = new MainSearchResultForm();
                     _mainSearchResultForm.MainForm = MainSearchForm;
                     _mainSearchResultForm.RequestEdit += OnRequestedEditData;
-                    _mainSearchResultForm.RequestExecuteItem += (param0, param1) =>
+                    _mainSearchResultForm.RequestExecuteItem += (sender, e) =>
                     {
                         if (Settings.EnabledHideCommandExecutedAfter)
                         {
@@ -619,7 +619,7 @@ namespace Velvotec.Applications.Aqulina.Core
                         var command = new OperationExecuteCommand(MainSearchResultForm.ListBox);
                         command.Execute();
                     };
-                    _mainSearchResultForm.RequestOpenFolder += (param0, param1) =>
+                    _mainSearchResultForm.RequestOpenFolder += (sender, e) =>
                     {
                         if (MainSearchResultForm.SelectedItemText.HasCharacter())
                         {
@@ -1298,7 +1298,7 @@ namespace Velvotec.Applications.Aqulina.Core
             // Each call adds another handler to a menu instance that may be reused, so handlers
             // accumulate until the menu is disposed and recreated.
             OperationTreeMenu.InitializeBy(MainSearchForm, null, Settings.ShowLocation);
-            OperationTreeMenu.CompletedInitialize += (param0, param1) =>
+            OperationTreeMenu.CompletedInitialize += (sender, e) =>
             {
                 OperationTreeMenu.Show();
             };

@@ -17,14 +17,14 @@ namespace Velvotec.Applications.Aqulina.Core
 			if( _rebootButton == null ) {
 				_rebootButton = new Button();
 				_rebootButton.Text = "&Reboot";
-				_rebootButton.Click += ( param0, param1 ) => Manager.ReBoot();
+				_rebootButton.Click += ( sender, e ) => Manager.ReBoot();
 			}
 			return _rebootButton;
 		} }
 		
 		public                  void   Start() {
 			new AsynchronousProcessor {
-				Action = ( param0 ) => {
+				Action = ( anArgument ) => {
 					if( Manager.CurrentDirectory.Drive.DriveType == DriveType.Removable ) {
 						return; // リムーバブルディスクから実行した場合は処理しない
 					}
@@ -70,7 +70,7 @@ namespace Velvotec.Applications.Aqulina.Core
 			
 			new AsynchronousProcessor {
 				Action =
-					( param0 ) => {
+					( anArgument ) => {
 						if( !Manager.Settings.EnabledMirroringToUSBMemory ||
 						    Manager.CurrentDirectory.Drive.DriveType == DriveType.Removable
 						) {
@@ -164,7 +164,7 @@ namespace Velvotec.Applications.Aqulina.Core
 		}
 		public                  void   MirroringFromPC() {
 			new AsynchronousProcessor {
-				Action = ( param0 ) => {
+				Action = ( anArgument ) => {
 					if( Manager.CurrentDirectory.Drive.DriveType == DriveType.Removable ) {
 						MessageBox.Show( "リムーバブルディスクからリムーバブルディスクへミラーリングすることは出来ません。" ,
 						                 "確認",
@@ -246,7 +246,7 @@ namespace Velvotec.Applications.Aqulina.Core
 		}
 		public                  void   MirroringFromRemovableDisk() {
 			new AsynchronousProcessor {
-				Action = ( param0 ) => {
+				Action = ( anArgument ) => {
 					if( Manager.CurrentDirectory.Drive.DriveType == DriveType.Removable ) {
 						MessageBox.Show( "リムーバブルディスクからリムーバブルディスクへミラーリングすることは出来ません。" ,
 						                 "確認",

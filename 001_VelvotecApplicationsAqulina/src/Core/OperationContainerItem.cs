@@ -87,7 +87,7 @@ namespace Velvotec.Applications.Aqulina.Core {
 				aPanel.Add(container);
 
 				container.Index = aPanel.Controls.LastIndex;
-				container.UpButtonClicked += (param0, param1) => {
+				container.UpButtonClicked += (sender, e) => {
 					int index = container.Index;
 					// The first entry cannot move up; a negative or zero index leaves both lists
 					// untouched.
@@ -104,7 +104,7 @@ namespace Velvotec.Applications.Aqulina.Core {
 					this.Operations.RemoveAt(index);
 					this.Operations.Insert(index - 1, item);
 				};
-				container.DownButtonClicked += (param0, param1) => {
+				container.DownButtonClicked += (sender, e) => {
 					int index = container.Index;
 					// The last entry cannot move down, so index + 1 never passes the end of either
 					// list.
@@ -119,7 +119,7 @@ namespace Velvotec.Applications.Aqulina.Core {
 					this.Operations.RemoveAt(index);
 					this.Operations.Insert(index + 1, item);
 				};
-				container.DeleteButtonClicked += (param0, param1) => {
+				container.DeleteButtonClicked += (sender, e) => {
 					// Operations is trimmed before the control is removed, while container.Index
 					// still gives the position being deleted.
 					this.Operations.RemoveAt(container.Index);

@@ -369,7 +369,7 @@ namespace Velvotec.Applications.Aqulina.Core
 
             editor.InitializeBy(this);
 
-            editor.ValueChanged += (param0, param1) =>
+            editor.ValueChanged += (sender, e) =>
             {
                 this.Text = editor.Text;                
                 this.Parameters.Apply(editor.Parameters);

@@ -55,7 +55,7 @@ namespace Velvotec.Applications.Aqulina.Data
 				if (_caches == null) {
 					_caches = new List<SearchCache>();
 					
-					_caches.ItemInserted += delegate(object param0, ListEventArgs<SearchCache> param1) {
+					_caches.ItemInserted += delegate(object sender, ListEventArgs<SearchCache> e) {
 						// Trims the list once it exceeds CacheKeywordCount. Because new entries go
 						// to the front through InsertFirst, the entry removed is always the oldest
 						// one.

@@ -74,7 +74,7 @@ namespace Velvotec.Applications.Aqulina.Data
             // must match a ListViewItem text in InitializeComponent exactly, so renaming an item
             // means changing both places. An item whose text matches no branch leaves the current
             // order untouched.
-            myContentListView.SelectedIndexChanged += delegate(object param0, EventArgs param1)
+            myContentListView.SelectedIndexChanged += delegate(object sender, EventArgs e)
                                                           {
                                                               // FocusedItem is null until an item in the list has
                                                               // taken focus. Without this guard every text

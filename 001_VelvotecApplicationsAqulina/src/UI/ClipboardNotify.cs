@@ -36,7 +36,7 @@ namespace Velvotec.Applications.Aqulina.UI {
             this.IsEnabledDoubleBuffered = true;
             this.IsEnabledResizeRedraw = true;
             this.myPanel.Paint += new PaintEventHandler(this.myPanelOnPaint);
-            this.myPanel.SizeChanged += (param0, param1) => {
+            this.myPanel.SizeChanged += (sender, e) => {
                 // The form stays 6 pixels larger than the panel in each direction, for example
                 // 284x193 gives 290x199. The equality check skips setting ClientSize when it
                 // already matches.

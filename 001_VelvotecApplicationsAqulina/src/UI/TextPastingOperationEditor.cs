@@ -44,14 +44,14 @@ namespace Velvotec.Applications.Aqulina.UI
             // list is therefore rebuilt before _text is updated and ValueChanged is raised.
             myTextBox.TextChanged += myTextBoxOnTextChanged;
 
-            myTextBox.TextChanged += delegate(object param0, EventArgs param1)
+            myTextBox.TextChanged += delegate(object sender, EventArgs e)
                                      {
 													_text = myTextBox.Text;
 													OnValueChanged(EventArgs.Empty);
 											    };
 			// Edits made in the parameter editor are merged into Parameters and then reported as a
 			// change of this editor.
-			myTextPastingParameterEditor.ValueChanged += delegate(object param0, EventArgs param1)
+			myTextPastingParameterEditor.ValueChanged += delegate(object sender, EventArgs e)
 									                 {
 									                     Parameters.Apply(myTextPastingParameterEditor.Parameters);
 														OnValueChanged(EventArgs.Empty);
@@ -112,7 +112,7 @@ namespace Velvotec.Applications.Aqulina.UI
 			// Throws InvalidCastException unless aSourceObject is a TextPastingOperation. A null
 			// argument passes the cast and then fails at sourceObject.Text.
 			TextPastingOperation sourceObject = (TextPastingOperation) aSourceObject;
-			myTextPastingParameterEditor.ValueChanged += delegate(object param0, EventArgs param1)
+			myTextPastingParameterEditor.ValueChanged += delegate(object sender, EventArgs e)
 									                 {
 									                     _parameters = (List<TextPastingParameter>) myTextPastingParameterEditor.BuildData();
 									                     _text = myTextBox.Text;
