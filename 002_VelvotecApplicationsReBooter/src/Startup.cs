@@ -29,10 +29,10 @@ namespace Velvotec.Applications.ReBooter
                 }
 
                 // --- Try to find the process to reboot.
-                string fileToReboot = Path.GetFileNameWithoutExtension(targetFile.Name);
+                string processNameToReboot = Path.GetFileNameWithoutExtension(targetFile.Name);
                 // Lookup is by file name without extension, so any running process with that name
                 // matches, even one started from another path.
-                Process[] processes = Process.GetProcessesByName(fileToReboot);
+                Process[] processes = Process.GetProcessesByName(processNameToReboot);
                 if (processes.Length == 0)
                 {
                     // --- No process running. Simply execute.
@@ -59,7 +59,7 @@ namespace Velvotec.Applications.ReBooter
                     // Polls every half second until the new instance appears, or until it has
                     // already exited before it was seen.
                     Thread.Sleep(500);
-                } while (Process.GetProcessesByName(fileToReboot).Length == 0 && !restarted.HasExited);
+                } while (Process.GetProcessesByName(processNameToReboot).Length == 0 && !restarted.HasExited);
             }
             catch
             {
