@@ -11,7 +11,7 @@ using Xunit;
 namespace Velvotec.Applications.Aqulina.Tests
 {
     /// <summary>
-    /// Issue 12: each text copied goes to the top of the first 履歴フォルダ, through Manager's clipboard handler.
+    /// Each text copied goes to the top of the first 履歴フォルダ, through Manager's clipboard handler.
     /// </summary>
     public class ClipboardHistoryJobTests
     {

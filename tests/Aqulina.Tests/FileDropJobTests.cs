@@ -9,7 +9,7 @@ using static Velvotec.Applications.Aqulina.Tests.SearchResultActionJobTests;
 namespace Velvotec.Applications.Aqulina.Tests
 {
     /// <summary>
-    /// Issue 16: files dropped on the search box become items at the root, saved.
+    /// Files dropped on the search box become items at the root, saved.
     /// </summary>
     public class FileDropJobTests
     {

@@ -15,7 +15,7 @@ using Xunit;
 namespace Velvotec.Applications.Aqulina.Tests
 {
     /// <summary>
-    /// Issue 9: what an item does when it runs — ProcessOperation2 with its variables, TextPastingOperation,
+    /// What an item does when it runs — ProcessOperation2 with its variables, TextPastingOperation,
     /// KeyStrokeOperation and WaitOperation; old ProcessOperation items converted at load.
     /// </summary>
     public class OperationsJobTests

@@ -7,7 +7,7 @@ using Xunit;
 namespace Velvotec.Applications.Aqulina.Tests
 {
     /// <summary>
-    /// Issue 16: テーマ → エクスポート, then インポート, each file chosen in its dialog by a timer: the fonts,
+    /// テーマ → エクスポート, then インポート, each file chosen in its dialog by a timer: the fonts,
     /// colours and icon size come back, and the result list measures with the theme's font.
     /// </summary>
     public class ThemeJobTests
