@@ -124,8 +124,8 @@ namespace Velvotec.Applications.Aqulina.Core
             Manager.IsProcessingClipboard = true;
             // The handles and process are captured before any dialog opens, so focus can be given
             // back to the original window afterwards.
-            var activeWindowHandler = User32Api.GetActiveWindow();
-            var lastActivePopupHandler = User32Api.GetLastActivePopup(activeWindowHandler);
+            var activeWindowHandle = User32Api.GetActiveWindow();
+            var lastActivePopupHandle = User32Api.GetLastActivePopup(activeWindowHandle);
             var foregroundProcess = WindowUtility.GetActiveProcess();
 
             try
@@ -151,20 +151,20 @@ namespace Velvotec.Applications.Aqulina.Core
                     // OperationVariableDictionary.
                     if (parameterName == "sel" || parameterName == "selection")
                     {
-                        var specialParameterValue="";
+                        var selectionParameterValue="";
 
                         // A value already in the dictionary wins over the live selection, so repeated
                         // parameters reuse the first value in this run.
                         if (Manager.OperationVariableDictionary.ContainsKey(parameterName))                    
                         {
-                            specialParameterValue = Manager.OperationVariableDictionary[parameterName];
+                            selectionParameterValue = Manager.OperationVariableDictionary[parameterName];
                         }
                         else
                         {
-                            specialParameterValue = TextClipboard.SelectedText;
+                            selectionParameterValue = TextClipboard.SelectedText;
                         }
 
-                        argumentString = parameter.Macro(specialParameterValue);
+                        argumentString = parameter.Macro(selectionParameterValue);
                         Manager.OperationVariableDictionary[parameterName] = argumentString;
                     }
                     else if (parameterName == "cb" || parameterName == "clipboard")                
@@ -247,7 +247,7 @@ namespace Velvotec.Applications.Aqulina.Core
                             {
                                 form.Dispose();
                                 Manager.IsProcessingClipboard = false;
-                                User32Api.SetForegroundWindow(lastActivePopupHandler);
+                                User32Api.SetForegroundWindow(lastActivePopupHandle);
                                 return;
                             }
 
@@ -310,7 +310,7 @@ namespace Velvotec.Applications.Aqulina.Core
             
                 // Waits so the clipboard change settles before the paste keystroke is sent.
                 Thread.Sleep(Manager.Settings.TextPastingWaitMillisecond);            
-                User32Api.SetForegroundWindow(lastActivePopupHandler);
+                User32Api.SetForegroundWindow(lastActivePopupHandle);
                 // Releases Control and Alt in all their key codes so a held hotkey modifier does not
                 // combine with the paste keystroke.
                 Keyboard.Up(Keys.Control);
@@ -355,7 +355,7 @@ namespace Velvotec.Applications.Aqulina.Core
             // Focus is given back first by process name and title, then by the popup handle
             // captured at the start.
             WindowUtility.SetForegroundWindow(foregroundProcess.ProcessName, foregroundProcess.MainWindowTitle);
-            User32Api.SetForegroundWindow(lastActivePopupHandler);
+            User32Api.SetForegroundWindow(lastActivePopupHandle);
         }
         #endregion
 
@@ -384,11 +384,11 @@ namespace Velvotec.Applications.Aqulina.Core
         /// </summary>
         public IOperation Clone()
         {
-            var obj=new TextPastingOperation();
+            var clone=new TextPastingOperation();
             
-            obj.Text = this.Text;
-            obj.Parameters.Apply(this.Parameters.Clone());
-            return obj;
+            clone.Text = this.Text;
+            clone.Parameters.Apply(this.Parameters.Clone());
+            return clone;
         }
 
         object ICloneable.Clone()
