@@ -8,7 +8,6 @@ using Windows.APIs.Shell32;
 using Velvotec.Libraries;
 using Velvotec.Libraries.UI;
 using Velvotec.Applications.Aqulina.Core;
-using O_A = Velvotec.Applications.Aqulina.Core;
 
 namespace Velvotec.Applications.Aqulina.UI
 {
@@ -90,7 +89,7 @@ namespace Velvotec.Applications.Aqulina.UI
 		{
 			get
 			{
-				return O_A.ProcessOperation2.CreateWindowStyle(this.myWindowStyleComboBox.Text);
+				return ProcessOperation2.CreateWindowStyle(this.myWindowStyleComboBox.Text);
 			}
 		}
 
@@ -127,7 +126,7 @@ namespace Velvotec.Applications.Aqulina.UI
 		public void InitializeBy(object aSourceObject)
 		{
 			// 渡されたインスタンスを ProcessOperation2Type にキャストする
-			O_A.ProcessOperation2 aProcessOperation2 = (O_A.ProcessOperation2)aSourceObject;
+			ProcessOperation2 aProcessOperation2 = (ProcessOperation2)aSourceObject;
 
 			// 値で初期化する。
 			this.myFilePathTextBox.Text = aProcessOperation2.FilePath;
@@ -230,7 +229,7 @@ namespace Velvotec.Applications.Aqulina.UI
 			catch
 			{
 				aFolderDialog.SelectedPath =
-				  aFolderDialog.SelectedPath = Velvotec.Libraries.IO.Directory.GetSpecialDirectory(SpecialFolderKind.CSIDL_PROGRAM_FILES);
+				  Velvotec.Libraries.IO.Directory.GetSpecialDirectory(SpecialFolderKind.CSIDL_PROGRAM_FILES);
 			}
 
 			DialogResult aResult = aFolderDialog.ShowDialog();
@@ -282,7 +281,7 @@ namespace Velvotec.Applications.Aqulina.UI
 		}
 
 		#region Component Designer generated code
-		private Label label1;
+		private Label myWorkDirectoryLabel;
 		private TextBox myWorkDirectoryTextBox;
 		private Button myWorkDirectoryPathDialogButton;
 
@@ -297,7 +296,7 @@ namespace Velvotec.Applications.Aqulina.UI
 			this.myWindowStyleLabel = new System.Windows.Forms.Label();
 			this.myUrlEncodeCheckBox = new System.Windows.Forms.CheckBox();
 			this.myWorkDirectoryTextBox = new System.Windows.Forms.TextBox();
-			this.label1 = new System.Windows.Forms.Label();
+			this.myWorkDirectoryLabel = new System.Windows.Forms.Label();
 			this.myWorkDirectoryPathDialogButton = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
@@ -385,14 +384,14 @@ namespace Velvotec.Applications.Aqulina.UI
 			this.myWorkDirectoryTextBox.Size = new System.Drawing.Size(433, 19);
 			this.myWorkDirectoryTextBox.TabIndex = 4;
 			// 
-			// label1
+			// myWorkDirectoryLabel
 			// 
-			this.label1.AutoSize = true;
-			this.label1.Location = new System.Drawing.Point(11, 65);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(78, 12);
-			this.label1.TabIndex = 9;
-			this.label1.Text = "作業ディレクトリ";
+			this.myWorkDirectoryLabel.AutoSize = true;
+			this.myWorkDirectoryLabel.Location = new System.Drawing.Point(11, 65);
+			this.myWorkDirectoryLabel.Name = "myWorkDirectoryLabel";
+			this.myWorkDirectoryLabel.Size = new System.Drawing.Size(78, 12);
+			this.myWorkDirectoryLabel.TabIndex = 9;
+			this.myWorkDirectoryLabel.Text = "作業ディレクトリ";
 			// 
 			// myWorkDirectoryPathDialogButton
 			// 
@@ -411,7 +410,7 @@ namespace Velvotec.Applications.Aqulina.UI
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.Controls.Add(this.myWorkDirectoryPathDialogButton);
 			this.Controls.Add(this.myWorkDirectoryTextBox);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.myWorkDirectoryLabel);
 			this.Controls.Add(this.myWindowStyleComboBox);
 			this.Controls.Add(this.myUrlEncodeCheckBox);
 			this.Controls.Add(this.myWindowStyleLabel);
