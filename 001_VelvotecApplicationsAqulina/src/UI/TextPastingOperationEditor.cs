@@ -252,7 +252,7 @@ namespace Velvotec.Applications.Aqulina.UI
 		private IContainer components;
 		private TextPastingParameterEditor myTextPastingParameterEditor;
 		private Panel myPanel;
-		private Splitter splitter1;
+		private Splitter mySplitter;
 		private TextBox myTextBox;
 
 		/// <summary>
@@ -265,7 +265,7 @@ namespace Velvotec.Applications.Aqulina.UI
 		{
 			this.myPanel = new System.Windows.Forms.Panel();
 			this.myTextBox = new System.Windows.Forms.TextBox();
-			this.splitter1 = new System.Windows.Forms.Splitter();
+			this.mySplitter = new System.Windows.Forms.Splitter();
 			this.myTextPastingParameterEditor = new Velvotec.Applications.Aqulina.UI.TextPastingParameterEditor();
 			this.myPanel.SuspendLayout();
 			this.SuspendLayout();
@@ -274,7 +274,7 @@ namespace Velvotec.Applications.Aqulina.UI
 			// 
 			this.myPanel.AutoScroll = true;
 			this.myPanel.Controls.Add(this.myTextBox);
-			this.myPanel.Controls.Add(this.splitter1);
+			this.myPanel.Controls.Add(this.mySplitter);
 			this.myPanel.Controls.Add(this.myTextPastingParameterEditor);
 			this.myPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.myPanel.Location = new System.Drawing.Point(0, 0);
@@ -294,14 +294,14 @@ namespace Velvotec.Applications.Aqulina.UI
 			this.myTextBox.Size = new System.Drawing.Size(315, 200);
 			this.myTextBox.TabIndex = 1;
 			// 
-			// splitter1
+			// mySplitter
 			// 
-			this.splitter1.Dock = System.Windows.Forms.DockStyle.Right;
-			this.splitter1.Location = new System.Drawing.Point(315, 0);
-			this.splitter1.Name = "splitter1";
-			this.splitter1.Size = new System.Drawing.Size(3, 200);
-			this.splitter1.TabIndex = 3;
-			this.splitter1.TabStop = false;
+			this.mySplitter.Dock = System.Windows.Forms.DockStyle.Right;
+			this.mySplitter.Location = new System.Drawing.Point(315, 0);
+			this.mySplitter.Name = "mySplitter";
+			this.mySplitter.Size = new System.Drawing.Size(3, 200);
+			this.mySplitter.TabIndex = 3;
+			this.mySplitter.TabStop = false;
 			// 
 			// myTextPastingParameterEditor
 			// 
