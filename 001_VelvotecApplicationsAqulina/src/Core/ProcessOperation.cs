@@ -203,7 +203,7 @@ namespace Velvotec.Applications.Aqulina.Core
                         selectedText = "";
                     }
 
-                    string parameter = FilePath;
+                    string filePath = FilePath;
                     string argument = ArgumentString;
 
                     string clipboardText = "";
@@ -225,13 +225,13 @@ namespace Velvotec.Applications.Aqulina.Core
                     #region アフリナ関連
 
                         //置換キーを全て置き換え
-                        parameter = parameter.Replace( "$AqulinaFilePath$", aqulinaFilePath );
-                        parameter = parameter.Replace( "$aqulinafilepath$", aqulinaFilePath );
-                        parameter = parameter.Replace( "$aqulinaFilePath$", aqulinaFilePath );
+                        filePath = filePath.Replace( "$AqulinaFilePath$", aqulinaFilePath );
+                        filePath = filePath.Replace( "$aqulinafilepath$", aqulinaFilePath );
+                        filePath = filePath.Replace( "$aqulinaFilePath$", aqulinaFilePath );
 
-                        parameter = parameter.Replace( "$AqulinaFolderPath$", aqulinaFolder.FullName );
-                        parameter = parameter.Replace( "$aqulinaFolderPath$", aqulinaFolder.FullName );
-                        parameter = parameter.Replace( "$aqulinafolderpath$", aqulinaFolder.FullName );
+                        filePath = filePath.Replace( "$AqulinaFolderPath$", aqulinaFolder.FullName );
+                        filePath = filePath.Replace( "$aqulinaFolderPath$", aqulinaFolder.FullName );
+                        filePath = filePath.Replace( "$aqulinafolderpath$", aqulinaFolder.FullName );
 
                         //置換キーを全て置き換え
                         argument = argument.Replace( "$AqulinaFilePath$", aqulinaFilePath );
@@ -246,12 +246,12 @@ namespace Velvotec.Applications.Aqulina.Core
 
                     #region 選択テキスト
                         //置換キーを全て置き換え
-                        parameter = parameter.Replace( "$SEL$", selectedText );
-                        parameter = parameter.Replace( "$Sel$", selectedText );
-                        parameter = parameter.Replace( "$sel$", selectedText );
-                        parameter = parameter.Replace( "$SELECTION$", selectedText );
-                        parameter = parameter.Replace( "$Selection$", selectedText );
-                        parameter = parameter.Replace( "$selection$", selectedText );
+                        filePath = filePath.Replace( "$SEL$", selectedText );
+                        filePath = filePath.Replace( "$Sel$", selectedText );
+                        filePath = filePath.Replace( "$sel$", selectedText );
+                        filePath = filePath.Replace( "$SELECTION$", selectedText );
+                        filePath = filePath.Replace( "$Selection$", selectedText );
+                        filePath = filePath.Replace( "$selection$", selectedText );
 
                         //置換キーを全て置き換え
                         argument = argument.Replace( "$SEL$", selectedText );
@@ -264,12 +264,12 @@ namespace Velvotec.Applications.Aqulina.Core
 
                     #region クリップボード
                         //置換キーを全て置き換え
-                        parameter = parameter.Replace( "$CB$", clipboardText );
-                        parameter = parameter.Replace( "$cb$", clipboardText );
-                        parameter = parameter.Replace( "$CLIPBOARD$", clipboardText );
-                        parameter = parameter.Replace( "$clipboard$", clipboardText );
-                        parameter = parameter.Replace( "$Clipboard$", clipboardText );
-                        parameter = parameter.Replace( "$ClipBoard$", clipboardText );
+                        filePath = filePath.Replace( "$CB$", clipboardText );
+                        filePath = filePath.Replace( "$cb$", clipboardText );
+                        filePath = filePath.Replace( "$CLIPBOARD$", clipboardText );
+                        filePath = filePath.Replace( "$clipboard$", clipboardText );
+                        filePath = filePath.Replace( "$Clipboard$", clipboardText );
+                        filePath = filePath.Replace( "$ClipBoard$", clipboardText );
 
                         //置換キーを全て置き換え
                         argument = argument.Replace( "$CB$", clipboardText );
@@ -280,8 +280,8 @@ namespace Velvotec.Applications.Aqulina.Core
                         argument = argument.Replace( "$ClipBoard$", clipboardText );
                     #endregion
 
-                    CharacterVisitor visitor = new CharacterVisitor( parameter );
-                    parameter = replaceValue( parameter, visitor );
+                    CharacterVisitor visitor = new CharacterVisitor( filePath );
+                    filePath = replaceValue( filePath, visitor );
 
                     if ( IsCancelOperation ) {
                         Manager.IsProcessingClipboard = false;
@@ -299,16 +299,16 @@ namespace Velvotec.Applications.Aqulina.Core
                     Manager.IsProcessingClipboard = false;
 
                     //プロセス情報を生成
-                    ProcessStartInfo startInfo = new ProcessStartInfo( parameter, argument );
+                    ProcessStartInfo startInfo = new ProcessStartInfo( filePath, argument );
 
                     //状態を渡す
                     startInfo.WindowStyle = this.WindowStyle;
 
                     //ファイルのパス指定がある場合
-                    if ( parameter.Contains( ":\\" ) ) {
+                    if ( filePath.Contains( ":\\" ) ) {
 
                         //ファイルオブジェクトを生成
-                        var bufferFile = new File( parameter.Remove( "\"" ) );
+                        var bufferFile = new File( filePath.Remove( "\"" ) );
 
                         if ( bufferFile.FullName.Length == 3 ) {
                             startInfo.WorkingDirectory = bufferFile.FullName;
