@@ -47,34 +47,34 @@ namespace Velvotec.Applications.Aqulina.Macros {
         /// repeat but are not adjacent are kept.
         /// </summary>
         public string Invoke(string aTargetText) {
-            var new_list = new List<string>();
+            var keptLines = new List<string>();
             // 各行を取り出してリストに追加する
             var model = new TextModel(aTargetText);
             // 一行目は問答無用で追加
             // 要素数の取得
-            var len = 0;
+            var lineCount = 0;
             // The model is enumerated only to find the line count used by the loop below.
             foreach (TextLineModel line in model) {
-                ++len;
+                ++lineCount;
             }
             // The first line is always kept, since no line comes before it to compare with.
-            new_list.Add((string)model[0]);
+            keptLines.Add((string)model[0]);
             // 二行目からは、"一行上の文字列とマッチした場合"は追加しない
-            for (var j = 1; j < len; ++j) {
-                var line_model = model[j];
+            for (var j = 1; j < lineCount; ++j) {
+                var lineModel = model[j];
                 // Compares with the original previous line, not the last kept one, so a run
                 // "a,a,a" shrinks to one "a".
-                if (line_model.ToString() == model[j - 1].ToString()) {
+                if (lineModel.ToString() == model[j - 1].ToString()) {
                     continue;
                 }
-                new_list.Add(line_model.ToString());
+                keptLines.Add(lineModel.ToString());
 
             }
 
             // 全部出力
             var builder = new StringBuilder();
-            foreach (var values in new_list) {
-                builder.Append(values + System.Environment.NewLine);
+            foreach (var line in keptLines) {
+                builder.Append(line + System.Environment.NewLine);
             }
 
             // バッファの最後が改行だったら

@@ -48,9 +48,9 @@ namespace Velvotec.Applications.Aqulina.Macros {
         public string Invoke(string aTargetText) {
             var model = new TextModel(aTargetText);
             var list = new List<string>();
-            foreach (TextLineModel it in model) {
-                if (it.Text.Trim() != "") {
-                    list.Add(it.Text);
+            foreach (TextLineModel line in model) {
+                if (line.Text.Trim() != "") {
+                    list.Add(line.Text);
                 }
             }
 
@@ -59,8 +59,8 @@ namespace Velvotec.Applications.Aqulina.Macros {
             // string.
             var builder = new StringBuilder();
 
-            foreach (var values in list) {
-                builder.Append(values + System.Environment.NewLine);
+            foreach (var line in list) {
+                builder.Append(line + System.Environment.NewLine);
             }
 
             return builder.ToString();

@@ -40,10 +40,10 @@ namespace Velvotec.Applications.Aqulina.Macros {
             List<string> lines = aTargetText.Lines();
 
 			lines.Sort(
-				delegate(string s, string s1) {
+				delegate(string x, string y) {
 					// Lines are ordered by the library StringComparer rather than the default
 					// string comparison; a new comparer is created for every comparison.
-					return new Velvotec.Libraries.Collections.StringComparer().Compare(s, s1);
+					return new Velvotec.Libraries.Collections.StringComparer().Compare(x, y);
 				});
 
             StringBuilder sb = new StringBuilder();

@@ -27,13 +27,13 @@ namespace Velvotec.Applications.Aqulina.Macros {
             get { return TextMacroKind.Trim; }
         }
         public string Invoke(string aTargetText) {
-            TextModel m = new TextModel(aTargetText);
+            TextModel model = new TextModel(aTargetText);
             StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < m.Count; i ++){
-                TextLineModel l = m[i];
+            for (int i = 0; i < model.Count; i ++){
+                TextLineModel line = model[i];
                 // Trim with no arguments removes all leading and trailing whitespace, so tabs and
                 // full-width spaces go as well as ASCII spaces.
-                sb.AppendLine(l.Text.Trim());
+                sb.AppendLine(line.Text.Trim());
             }
             // AppendLine leaves a newline after the last line too; dropping it keeps "a \n b" as
             // "a\nb" rather than "a\nb\n".
