@@ -268,13 +268,13 @@ namespace Velvotec.Applications.Aqulina.Operations {
             //-------------------------------------------------
             //色の設定
             //-------------------------------------------------
-            var focused = anArgument.State == DrawItemState.Default ||
-                          anArgument.State == DrawItemState.None ||
-                          anArgument.State == DrawItemState.Inactive;
+            var unselected = anArgument.State == DrawItemState.Default ||
+                             anArgument.State == DrawItemState.None ||
+                             anArgument.State == DrawItemState.Inactive;
             // The value is true only when State equals exactly Default, None or Inactive. Any
             // other state, such as one carrying Selected, takes the selected colors. Unselected
             // rows alternate between the odd and even background colors.
-            if (focused) {
+            if (unselected) {
                 //色（奇数行と偶数行では別なので注意）
                 if (anArgument.Index.IsOdd()) {
                     backColor = Manager.Settings.FilterResultListOddBackColor;
@@ -316,7 +316,7 @@ namespace Velvotec.Applications.Aqulina.Operations {
             //-------------------------------------------------
             //フォーカス色の設定（端末として設定してあったらその色使用）
             //-------------------------------------------------
-            if (focused) {
+            if (unselected) {
                 nameForeColor = Manager.Settings.FilterResultListTextColor;
             }
             else {
@@ -352,7 +352,7 @@ namespace Velvotec.Applications.Aqulina.Operations {
                     firstValueSize.Width + 24,
                     firstValueSize.Height);
             }
-            if (focused) {
+            if (unselected) {
                 summaryForeColor = Manager.Settings.FilterResultListSummaryColor;
             }
             else {
@@ -490,7 +490,7 @@ namespace Velvotec.Applications.Aqulina.Operations {
                         return;
                     }
                     MainSearchForm mainSearchForm = (MainSearchForm)PreviousForm;
-                    ((Control)mainSearchForm).Hide();
+                    mainSearchForm.Hide();
                     return;
                 }
 
@@ -731,20 +731,20 @@ namespace Velvotec.Applications.Aqulina.Operations {
                 printingName = "";
                 //親項目が最近使ったフォルダの場合は
                 if (item.HasParent && item.Parent.Value.Type() == typeof(RecentFolderItem)) {
-                    var v = (RecentFolderItem)item.Parent.Value;
+                    var recentFolder = (RecentFolderItem)item.Parent.Value;
                     // Rows under a recent-folder item are measured with the prefix plus a
                     // placeholder timestamp of 16 characters, so the width allows for a date. If
                     // the prefix is 10 characters, the total is kept to 50 by cutting the name to
                     // 50 - 26 = 24 characters plus "...".
-                    if (50 < v.PrefixString.Length + " 00/00 00:00:00 ".Length + item.Name.Length) {
-                        printingName = v.PrefixString +
+                    if (50 < recentFolder.PrefixString.Length + " 00/00 00:00:00 ".Length + item.Name.Length) {
+                        printingName = recentFolder.PrefixString +
                                        " 00/00 00:00:00 " +
                                        item.Name.Substring(0,
-                                                           50 - (v.PrefixString.Length + " 00/00 00:00:00 ".Length)) +
+                                                           50 - (recentFolder.PrefixString.Length + " 00/00 00:00:00 ".Length)) +
                                        "...";
                     }
                     else {
-                        printingName = v.PrefixString + "00/00 00:00:00 " + item.Name;
+                        printingName = recentFolder.PrefixString + "00/00 00:00:00 " + item.Name;
                     }
                 }
                 else {
@@ -1166,8 +1166,8 @@ namespace Velvotec.Applications.Aqulina.Operations {
                 var operationContainer = (OperationContainerItem)SelectedElement.Value;
                 foreach (var operation in operationContainer.Operations) {
                     if (operation.GetType() == typeof(ProcessOperation2)) {
-                        var operation2 = (ProcessOperation2)operation;
-                        if (Libraries.IO.File.Exists(operation2.FilePath) || System.IO.Directory.Exists(operation2.FilePath)) {
+                        var processOperation = (ProcessOperation2)operation;
+                        if (Libraries.IO.File.Exists(processOperation.FilePath) || System.IO.Directory.Exists(processOperation.FilePath)) {
                             myOpenFolderToolStripMenuItem.Visible = true;
                         }
                         myCopyPathToolStripMenuItem.Visible = true;
@@ -1210,10 +1210,10 @@ namespace Velvotec.Applications.Aqulina.Operations {
             var operationContainer = (OperationContainerItem)SelectedElement.Value;
             foreach (var operation in operationContainer.Operations) {
                 if (operation.GetType() == typeof(ProcessOperation2)) {
-                    var operation2 = (ProcessOperation2)operation;
+                    var processOperation = (ProcessOperation2)operation;
                     var text = "";
-                    if (0 < operation2.FilePath.Length) {
-                        text = operation2.FilePath;
+                    if (0 < processOperation.FilePath.Length) {
+                        text = processOperation.FilePath;
                     }
                     if (text.HasCharacter()) {
                         Clipboard.SetText(text);
