@@ -22,7 +22,7 @@ namespace Velvotec.Applications.Aqulina.Resources
         Bitmap _treeEditorBitmap;
         Bitmap _helpBitmap;        
         Image _waitAnimation50x50SizeGif;
-        Image _oK25x25SieGif;
+        Image _ok25x25SizeGif;
         Bitmap _noneBitmap;
         Icon _aqulinaIcon;
         Bitmap _folderBitmap;
@@ -38,7 +38,7 @@ namespace Velvotec.Applications.Aqulina.Resources
         Bitmap _leftCursorBitmap;
         Bitmap _calculatorBitmap;
         Bitmap _driveBitmap;
-        Bitmap _allowBitmap;
+        Bitmap _arrowBitmap;
         Bitmap _itemBitmap;
         #endregion
 
@@ -170,14 +170,14 @@ namespace Velvotec.Applications.Aqulina.Resources
         {
             get
             {
-                if (this._allowBitmap == null)
+                if (this._arrowBitmap == null)
                 {
                     // The property is named ArrowBitmap but loads Allow.bmp; renaming the embedded
                     // file requires changing this string.
-                    this._allowBitmap = base.createBitmap(this.Image16x16SizePath + ".Allow.bmp");
+                    this._arrowBitmap = base.createBitmap(this.Image16x16SizePath + ".Allow.bmp");
                 }
 
-                return this._allowBitmap;
+                return this._arrowBitmap;
             }
         }
         #endregion
@@ -210,17 +210,17 @@ namespace Velvotec.Applications.Aqulina.Resources
             {
                 if (this._folderBitmap == null)
                 {
-                    SHFILEINFOW siFILEINFO = new SHFILEINFOW();
+                    SHFILEINFOW shellFileInfo = new SHFILEINFOW();
 
                     // cbFileInfo must be the marshalled size of the struct for the call to fill
                     // it.
                     Shell32Api.SHGetFileInfoW(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles)
-                        , 0, ref siFILEINFO, (uint)Marshal.SizeOf(siFILEINFO),
+                        , 0, ref shellFileInfo, (uint)Marshal.SizeOf(shellFileInfo),
                         ShellFileInfoFlags.SHGFI_ICON);
 
                     // ToBitmap copies the pixels, so the cached bitmap does not depend on the
                     // shell icon handle afterwards, and the wrapping icon is disposed.
-                    using (var folderIcon = Icon.FromHandle(siFILEINFO.hIcon))
+                    using (var folderIcon = Icon.FromHandle(shellFileInfo.hIcon))
                     {
                         this._folderBitmap = folderIcon.ToBitmap();
                     }
