@@ -39,20 +39,20 @@ namespace Velvotec.Applications.Aqulina.Searching {
             // For a child of a recent-folder item, the text matched depends on the prefix-name
             // setting; every other element matches on its own name or full path.
             if (anItem.HasParent) {
-                TreeElement<IItem> target = anItem.Parent;
+                TreeElement<IItem> parent = anItem.Parent;
 
-                if (target.Value is RecentFolderItem) {
-                    RecentFolderItem item = (RecentFolderItem)target.Value;
+                if (parent.Value is RecentFolderItem) {
+                    RecentFolderItem recentFolder = (RecentFolderItem)parent.Value;
 
                     // When this setting is on, the recent folder's prefix string is matched
                     // instead of the element's own name, and with full-path searching it is
                     // appended after the element's path.
                     if (Manager.Settings.IsContainsRecentFoldersItemPrefixNameOnlyBySearching) {
                         if (Manager.Settings.IsContainsFullPathSearching) {
-                            targetName = anItem.Path + anItem.PathSeparator + item.PrefixString;
+                            targetName = anItem.Path + anItem.PathSeparator + recentFolder.PrefixString;
                         }
                         else {
-                            targetName = item.PrefixString;
+                            targetName = recentFolder.PrefixString;
                         }
                     }
                     else {
