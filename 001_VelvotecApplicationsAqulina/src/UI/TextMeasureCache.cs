@@ -49,15 +49,15 @@ namespace Velvotec.Applications.Aqulina.UI
 			
 			// The size is measured with the input form font. A change of font does not remove
 			// cached sizes, so Clear must be called after a font change to avoid stale results.
-			var aSize = TextRenderer.MeasureText(aPathText, Manager.Settings.InputFormFont);
+			var size = TextRenderer.MeasureText(aPathText, Manager.Settings.InputFormFont);
 			
 
 			if (Manager.Settings.EnabledRenderingInfoCache)
 			{
-				PathSizeDictionary[aPathText] = aSize;
+				PathSizeDictionary[aPathText] = size;
 			}
 
-			return aSize;
+			return size;
 
 		}
 
@@ -74,14 +74,14 @@ namespace Velvotec.Applications.Aqulina.UI
 
 			// Summaries are measured with SummaryFont, which is why they are kept in a dictionary
 			// separate from paths.
-			var aSize = TextRenderer.MeasureText(aSummary, Manager.Settings.SummaryFont);
+			var size = TextRenderer.MeasureText(aSummary, Manager.Settings.SummaryFont);
 
 			if (Manager.Settings.EnabledRenderingInfoCache)
 			{
-				SummarySizeDictionary[aSummary] = aSize;
+				SummarySizeDictionary[aSummary] = size;
 			}
 
-			return aSize;
+			return size;
 
 		}
 		

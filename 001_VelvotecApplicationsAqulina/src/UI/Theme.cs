@@ -311,9 +311,9 @@ namespace Velvotec.Applications.Aqulina.UI
 			try
 			{
 				// A theme file holds only the theme, its fonts and colours; any other type is refused.
-				using (var aStream = System.IO.File.OpenRead(fileName))
+				using (var stream = System.IO.File.OpenRead(fileName))
 				{
-					theme = (Theme)new BinaryFormatter { Binder = new ThemeBinder() }.Deserialize(aStream);
+					theme = (Theme)new BinaryFormatter { Binder = new ThemeBinder() }.Deserialize(stream);
 				}
 			}
 			catch
@@ -382,11 +382,11 @@ namespace Velvotec.Applications.Aqulina.UI
 		{
 			public override Type BindToType(string anAssemblyName, string aTypeName)
 			{
-				foreach (Type aType in new[] { typeof(Theme), typeof(Font), typeof(FontStyle), typeof(GraphicsUnit), typeof(Color) })
+				foreach (Type allowedType in new[] { typeof(Theme), typeof(Font), typeof(FontStyle), typeof(GraphicsUnit), typeof(Color) })
 				{
-					if (aType.FullName == aTypeName && aType.Assembly.GetName().Name == new System.Reflection.AssemblyName(anAssemblyName).Name)
+					if (allowedType.FullName == aTypeName && allowedType.Assembly.GetName().Name == new System.Reflection.AssemblyName(anAssemblyName).Name)
 					{
-						return aType;
+						return allowedType;
 					}
 				}
 				throw new SerializationException(aTypeName);
