@@ -19,7 +19,7 @@ namespace Velvotec.Applications.Aqulina.Operations {
 			}
 		}
 
-		[Obsolete( "���̃����o�͓��삪�ۏ\u0602���Ă��܂���B", true )]
+		[Obsolete( "このメンバは動作が保証されていません。", true )]
 		public Control EditControl {
 			get {
 				throw new NotSupportedException();
