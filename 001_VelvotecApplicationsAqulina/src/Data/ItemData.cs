@@ -281,22 +281,22 @@ namespace Velvotec.Applications.Aqulina.Data
 		
 		private OperationContainerItem createProcessOperationContainerItem(string aText)
 		{
-			var theCollectionName = "";
+			var theName = "";
 			// Long text is cut to 47 characters followed by "...", giving 50 characters in total.
 			// For example, a 60-character text is shown as its first 47 characters plus "...".
 			if (50 < aText.Length) {
-				theCollectionName = aText.Substring(0, 47) + "...";
+				theName = aText.Substring(0, 47) + "...";
 			} else {
-				theCollectionName = aText;
+				theName = aText;
 			}
 			
 			var theContainerItem = new OperationContainerItem();
-			theContainerItem.Name = GetUniqueName(TreeModel.RootElements, theCollectionName);
+			theContainerItem.Name = GetUniqueName(TreeModel.RootElements, theName);
 			
-			var theArgument = new ProcessOperation2();
-			theArgument.FilePath = aText;
-			theArgument.ArgumentString = "";
-			theContainerItem.Operations.Add(theArgument);
+			var theOperation = new ProcessOperation2();
+			theOperation.FilePath = aText;
+			theOperation.ArgumentString = "";
+			theContainerItem.Operations.Add(theOperation);
 			
 			return theContainerItem;
 		}
@@ -355,10 +355,10 @@ namespace Velvotec.Applications.Aqulina.Data
 			var theContainerItem = new OperationContainerItem();
 			theContainerItem.Name = GetUniqueName(TreeModel.RootElements, theName);
 			
-			var theArgument = new ProcessOperation2();
-			theArgument.FilePath = thePath;
-			theArgument.ArgumentString = theArgumentString;
-			theContainerItem.Operations.Add(theArgument);
+			var theOperation = new ProcessOperation2();
+			theOperation.FilePath = thePath;
+			theOperation.ArgumentString = theArgumentString;
+			theContainerItem.Operations.Add(theOperation);
 			
 			return theContainerItem;
 		}
@@ -376,10 +376,10 @@ namespace Velvotec.Applications.Aqulina.Data
 			var theContainerItem = new OperationContainerItem();
 			theContainerItem.Name = GetUniqueName(TreeModel.RootElements, theName);
 			
-			var theArgument = new ProcessOperation2();
-			theArgument.FilePath = thePath;
-			theArgument.ArgumentString = theArgumentString;
-			theContainerItem.Operations.Add(theArgument);
+			var theOperation = new ProcessOperation2();
+			theOperation.FilePath = thePath;
+			theOperation.ArgumentString = theArgumentString;
+			theContainerItem.Operations.Add(theOperation);
 			
 			return theContainerItem;
 		}
@@ -396,9 +396,9 @@ namespace Velvotec.Applications.Aqulina.Data
 			var theContainerItem = new OperationContainerItem();
 			theContainerItem.Name = GetUniqueName(TreeModel.RootElements, theName);
 			
-			var theArgument = new TextPastingOperation();
-			theArgument.Text = aMessage;
-			theContainerItem.Operations.Add(theArgument);
+			var theOperation = new TextPastingOperation();
+			theOperation.Text = aMessage;
+			theContainerItem.Operations.Add(theOperation);
 			
 			return theContainerItem;
 		}
@@ -408,9 +408,9 @@ namespace Velvotec.Applications.Aqulina.Data
 			var theContainerItem = new OperationContainerItem();
 			theContainerItem.Name = "新しいアイテム";
 			
-			var theArgument = new TextPastingOperation();
-			theArgument.Text = aText;
-			theContainerItem.Operations.Add(theArgument);
+			var theOperation = new TextPastingOperation();
+			theOperation.Text = aText;
+			theContainerItem.Operations.Add(theOperation);
 			
 			var theNewElement = new TreeElement<IItem>(theContainerItem, TreeElementKind.Item);
 			theNewElement.Name = theContainerItem.Name;
@@ -437,9 +437,9 @@ namespace Velvotec.Applications.Aqulina.Data
 			var theIndex = 1;
 			
 			for (var i = 0;i < someElements.Count; i++) {
-			   	var thePreChildElement = someElements[i];
+			   	var theChildElement = someElements[i];
 			    	
-			    if (thePreChildElement.Name == theName) {
+			    if (theChildElement.Name == theName) {
 			    	theName = aName + " (" + theIndex + ")";
 			    	theIndex++;
 			    	// Restarts the scan from the first element after each rename, because a later
