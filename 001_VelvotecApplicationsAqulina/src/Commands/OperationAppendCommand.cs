@@ -79,7 +79,7 @@ namespace Velvotec.Applications.Aqulina.Commands
             IOperation newOp = createOperation();
             var operationContainer = aSelectedElement.Value as OperationContainerItem;
             operationContainer.Operations.Add( newOp );
-            var rightPanel = operationContainer.CreateBindingControl() as ExtendablePanel;
+            var bindingPanel = operationContainer.CreateBindingControl() as ExtendablePanel;
 
             var newOperationEditor = new OperationEditorContainer();
             newOperationEditor.Set( newOp.CreateBindingControl(), newOp.SymbolBitmap );
@@ -88,26 +88,26 @@ namespace Velvotec.Applications.Aqulina.Commands
             // width-fit layout starts from the visible surface.
             int panelViewSurfaceWidth = RightPanel.Width;
             newOperationEditor.Width = panelViewSurfaceWidth;
-            rightPanel.Width = panelViewSurfaceWidth;
-            rightPanel.Controls.Add( newOperationEditor, LinearLayoutControlKind.WidthFit );
+            bindingPanel.Width = panelViewSurfaceWidth;
+            bindingPanel.Controls.Add( newOperationEditor, LinearLayoutControlKind.WidthFit );
             // The last control added is hidden and then removed below; only the editors present
             // after RemoveLast are measured for height.
-            rightPanel.Controls.LastItem.Visible = false;
+            bindingPanel.Controls.LastItem.Visible = false;
             RightPanel.Controls.Clear();
-            RightPanel.Controls.Add( rightPanel );
+            RightPanel.Controls.Add( bindingPanel );
             RightPanel.ResumeLayout();
             newOperationEditor.VisibleDownButton = false;
-            rightPanel.Controls.RemoveLast();
+            bindingPanel.Controls.RemoveLast();
 
             newOperationEditor.VisibleDownButton = false;
             // Maxの高さを取得
             int maxHeight = 0;
-            foreach ( Control ctrl in rightPanel.Controls )
+            foreach ( Control ctrl in bindingPanel.Controls )
             {
                 if ( maxHeight < ctrl.Bottom )
                     maxHeight = ctrl.Bottom;
             }
-            rightPanel.Height = ( maxHeight + 4 );
+            bindingPanel.Height = ( maxHeight + 4 );
 
             RightPanel.ResumeLayout();
             newOperationEditor.VisibleDownButton = false;
@@ -115,7 +115,7 @@ namespace Velvotec.Applications.Aqulina.Commands
             {
                 // This cast assumes the panel holds at least one control and that its last control
                 // is an OperationEditorContainer; an empty panel makes the index -1.
-                var lastControl = ( OperationEditorContainer )rightPanel.Controls[rightPanel.Controls.Count - 1];
+                var lastControl = ( OperationEditorContainer )bindingPanel.Controls[bindingPanel.Controls.Count - 1];
                 lastControl.VisibleDownButton = false;
             }
         }
@@ -125,8 +125,7 @@ namespace Velvotec.Applications.Aqulina.Commands
         /// </summary>
         private IOperation createOperation()
         {
-            string operationName = OperationName as string;
-            switch ( operationName )
+            switch ( OperationName )
             {
                 case "テキスト貼付":
                     return new TextPastingOperation();
