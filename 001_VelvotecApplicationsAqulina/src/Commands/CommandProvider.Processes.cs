@@ -499,13 +499,13 @@ namespace Velvotec.Applications.Aqulina.Commands{
 
 			var existProcessOperations = new Libraries.Collections.List<ProcessOperation2>();
 
-			foreach( Libraries.Tree.TreeElement<IItem> rootElement in Manager.ItemData.TreeModel ){
+			foreach( Libraries.Tree.TreeElement<IItem> element in Manager.ItemData.TreeModel ){
 
-				if ( rootElement.Value.GetType() == typeof(OperationContainerItem) ){
+				if ( element.Value.GetType() == typeof(OperationContainerItem) ){
 
-					var rootElementOfContainerItem = (OperationContainerItem)rootElement.Value;
+					var containerItem = (OperationContainerItem)element.Value;
 
-					foreach( IOperation operation in rootElementOfContainerItem.Operations ){
+					foreach( IOperation operation in containerItem.Operations ){
 
 						if ( operation.Type() == typeof(ProcessOperation2) ){
 							existProcessOperations.Add((ProcessOperation2)operation);
@@ -514,7 +514,7 @@ namespace Velvotec.Applications.Aqulina.Commands{
 				}
 			}
 
-			int add_count = 0;
+			int addedCount = 0;
 
 			foreach( string path in form.SelectedFileElementFullPaths ){
 
@@ -566,10 +566,10 @@ namespace Velvotec.Applications.Aqulina.Commands{
 
 					}else if ( file.IsInternetShortcut == true ){
 
-						var is_file = new Libraries.IO.InternetShortCut(path);
+						var internetShortcut = new Libraries.IO.InternetShortCut(path);
 
-						operation.FilePath = is_file.Url;
-						operationContainerItem.Name = is_file.Name;
+						operation.FilePath = internetShortcut.Url;
+						operationContainerItem.Name = internetShortcut.Name;
 
 					}else{
 
@@ -588,7 +588,7 @@ namespace Velvotec.Applications.Aqulina.Commands{
 					// target path and argument text, compared case-insensitively; only operations
 					// directly inside operation containers reachable by enumerating the tree model
 					// are considered.
-					if ( existProcessOperations.Contains( operation2 => operation2.FilePath.ToLower() == operation.FilePath.ToLower() && operation2.ArgumentString.ToLower() == operation.ArgumentString.ToLower()  ) == false ){
+					if ( existProcessOperations.Contains( existOperation => existOperation.FilePath.ToLower() == operation.FilePath.ToLower() && existOperation.ArgumentString.ToLower() == operation.ArgumentString.ToLower()  ) == false ){
 
 						var containerElement = new Libraries.Tree.TreeElement<IItem>(operationContainerItem,Libraries.Tree.TreeElementKind.Information);
 
@@ -602,7 +602,7 @@ namespace Velvotec.Applications.Aqulina.Commands{
 
 						importedFolder.Add(containerElement);
 
-						add_count++;
+						addedCount++;
 					}
 
 				}
@@ -617,13 +617,13 @@ namespace Velvotec.Applications.Aqulina.Commands{
 				return;
 
 			}
-			if ( add_count == 0 ){
+			if ( addedCount == 0 ){
 				MessageBox.Show("既に全てのデータは追加されています。","確認",MessageBoxButtons.OK);
 				return;
 			}
 
 			MessageBox.Show(
-				"ルートフォルダ imported items に " + add_count  + " 個のアイテムを登録しました。" + "\r\n" +
+				"ルートフォルダ imported items に " + addedCount  + " 個のアイテムを登録しました。" + "\r\n" +
 				"なお既に追加されている重複するアイテムは登録していません。",
 				"確認",MessageBoxButtons.OK
 			);
@@ -774,12 +774,12 @@ namespace Velvotec.Applications.Aqulina.Commands{
 
 				var node = new TreeNode();
 
-				var selectElement = (Libraries.Tree.TreeElement<IItem>)parentNode.Tag;
+				var selectedElement = (Libraries.Tree.TreeElement<IItem>)parentNode.Tag;
 
 				// When an information node (an operation container) is selected, the new item goes
 				// beside it under its parent, because containers do not hold child items; a
 				// top-level container gives a null parent and the item is added at the root.
-				if ( selectElement.Kind == Libraries.Tree.TreeElementKind.Information ){
+				if ( selectedElement.Kind == Libraries.Tree.TreeElementKind.Information ){
 					parentNode = parentNode.Parent;
 				}
 
