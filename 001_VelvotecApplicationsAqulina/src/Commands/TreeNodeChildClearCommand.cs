@@ -29,8 +29,8 @@ namespace Velvotec.Applications.Aqulina.Commands
             var selectedElement = selectedNode.Tag as TreeElement<IItem>;
             if ( selectedElement.Kind == TreeElementKind.Value )//葉を選択してたら無視
                 return;
-            DialogResult releaseConfirm = MessageBox.Show( "指定されたフォルダの中身全てを削除してもよろしいですか？", "確認", MessageBoxButtons.OKCancel );
-            if ( releaseConfirm == DialogResult.Cancel )
+            DialogResult confirmResult = MessageBox.Show( "指定されたフォルダの中身全てを削除してもよろしいですか？", "確認", MessageBoxButtons.OKCancel );
+            if ( confirmResult == DialogResult.Cancel )
                 return;
             // The data element is cleared first and then the view's child nodes, so the tree model
             // and the displayed nodes stay matched.

@@ -26,14 +26,14 @@ namespace Velvotec.Applications.Aqulina.Commands
         }
         public override void Execute()
         {
-            DialogResult releaseConfirm;
+            DialogResult confirmResult;
             // The confirmation is asked before the selection is checked, so with nothing selected
             // the dialog can still appear and then do nothing.
             if ( !Keyboard.IsToggledShiftKey )
             {
-                releaseConfirm = MessageBox.Show( "選択している項目を削除してもよろしいですか？" + Environment.NewLine
+                confirmResult = MessageBox.Show( "選択している項目を削除してもよろしいですか？" + Environment.NewLine
                                                 + Environment.NewLine + "※ Shiftキーを押しながら削除するとこのダイアログは表示されません。", "確認", MessageBoxButtons.OKCancel );
-                if ( releaseConfirm == DialogResult.Cancel )
+                if ( confirmResult == DialogResult.Cancel )
                     return;
             }
             var selectedNode = View.SelectedNode;

@@ -199,17 +199,17 @@ namespace Velvotec.Applications.Aqulina.UI
 
                     // Entries are matched by display text only, so a dropped file whose name is
                     // already under this folder is skipped without a message.
-                    bool IsAdded = false;
+                    bool IsDuplicate = false;
                     for (int Index = 0; Index < Node.Nodes.Count; Index++)
                     {
                         TreeNode aNode = Node.Nodes[Index];
                         if (aNode.Text == TheTreeNode.Text)
                         {
-                            IsAdded = true;
+                            IsDuplicate = true;
                             break;
                         }
                     }
-                    if (IsAdded == false)
+                    if (IsDuplicate == false)
                     {
                         Node.Nodes.Add(TheTreeNode);
                         Node.Expand();

@@ -26,10 +26,10 @@ namespace Velvotec.Applications.Aqulina.UI
 
 			foreach (TreeNode node in aSourceNode.Nodes)
 			{
-				TreeNode secondNode = CloneStructure(node);
+				TreeNode clonedChildNode = CloneStructure(node);
 
-				outTreeNode.Nodes.Add(secondNode);
-				((TreeElement<IItem>)outTreeNode.Tag).Add((TreeElement<IItem>)secondNode.Tag);
+				outTreeNode.Nodes.Add(clonedChildNode);
+				((TreeElement<IItem>)outTreeNode.Tag).Add((TreeElement<IItem>)clonedChildNode.Tag);
 			}
 
 			return outTreeNode;
@@ -75,7 +75,7 @@ namespace Velvotec.Applications.Aqulina.UI
 		/// <returns>重複しない新しい文字。</returns>
 		public static string GetNewName(TreeView aView, string aNewName)
 		{
-			string text = aNewName;
+			string baseName = aNewName;
 			int count = 1;
 			int i;
 			TreeNode node;
@@ -89,7 +89,7 @@ namespace Velvotec.Applications.Aqulina.UI
 
 					if (node.Text == aNewName)
 					{
-						aNewName = text + " (" + count + ")";
+						aNewName = baseName + " (" + count + ")";
 						count++;
 						i = -1;
 					}
@@ -113,7 +113,7 @@ namespace Velvotec.Applications.Aqulina.UI
 
 						if (node.Text == aNewName)
 						{
-							aNewName = text + " (" + count + ")";
+							aNewName = baseName + " (" + count + ")";
 							count++;
 							i = -1;
 						}
@@ -127,7 +127,7 @@ namespace Velvotec.Applications.Aqulina.UI
 
 					if (node.Text == aNewName)
 					{
-						aNewName = text + " (" + count + ")";
+						aNewName = baseName + " (" + count + ")";
 						count++;
 						i = -1;
 					}
@@ -141,7 +141,7 @@ namespace Velvotec.Applications.Aqulina.UI
 
 				if (node.Text == aNewName)
 				{
-					aNewName = text + " (" + count + ")";
+					aNewName = baseName + " (" + count + ")";
 					count++;
 					i = -1;
 				}
