@@ -143,7 +143,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 		/// <summary>
 		/// リストの外形。
 		/// </summary>
-		private Size _listboxSiz = Size.Empty;
+		private Size _listBoxSize = Size.Empty;
 
 		/// <summary>
 		/// 初期処理をするプロセッサ。
@@ -299,10 +299,10 @@ namespace Velvotec.Applications.Aqulina.UI {
 			Bitmap iconImage = null;
 			String name = "";
 
-			String value = StringExtender.Remove(item.Value.ToString().Trim(), Environment.NewLine);
+			String summary = StringExtender.Remove(item.Value.ToString().Trim(), Environment.NewLine);
 			// Summaries longer than 50 characters are cut to 47 characters plus "...", which keeps
 			// them at 50.
-			if (50 < value.Length) {value = value.Substring(0, 47) + "...";}
+			if (50 < summary.Length) {summary = summary.Substring(0, 47) + "...";}
 			 
 			// 背景色を設定
 			if (anArgument.State == DrawItemState.Default || anArgument.State == DrawItemState.None || anArgument.State == DrawItemState.Inactive) {
@@ -389,7 +389,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 			if (50 < name.Trim().Length) {name = name.Trim().Substring(0, 47) + "...";}
 			Size nameSize = Manager.Settings.TextMeasureCache.GetPathSize(name);
 			
-			Size npxSize = Manager.Settings.TextMeasureCache.GetSummarySize(value);
+			Size summarySize = Manager.Settings.TextMeasureCache.GetSummarySize(summary);
 			
 			titleNameRectangle = new Rectangle(iconRectangle.Right + 8, anArgument.Bounds.Top + 7, nameSize.Width + 24, nameSize.Height);
 
@@ -400,7 +400,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 				colorSummary = Manager.Settings.FilterResultListSelectedTextColor;
 			}
 
-			titleSummaryRectangle = new Rectangle(titleNameRectangle.Left, titleNameRectangle.Bottom + 2, npxSize.Width, npxSize.Height);
+			titleSummaryRectangle = new Rectangle(titleNameRectangle.Left, titleNameRectangle.Bottom + 2, summarySize.Width, summarySize.Height);
 
 			// 背景色
 			using (SolidBrush inBrush = new SolidBrush(backColor)) {graphics.FillRectangle(inBrush, new Rectangle(anArgument.Bounds.Left, anArgument.Bounds.Top, anArgument.Bounds.Width, anArgument.Bounds.Height));}
@@ -429,7 +429,7 @@ namespace Velvotec.Applications.Aqulina.UI {
 			// Name の描画
 			TextRenderer.DrawText(graphics, name, fontName, titleNameRectangle, colorName, TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
 			// サマリーの描画
-			TextRenderer.DrawText(graphics, value, fontSummary, titleSummaryRectangle, colorSummary, TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
+			TextRenderer.DrawText(graphics, summary, fontSummary, titleSummaryRectangle, colorSummary, TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
 
 			try {
 				// Items whose value is not an OperationContainerItem, or that fail in any other
@@ -484,17 +484,17 @@ namespace Velvotec.Applications.Aqulina.UI {
 				this.MainForm.TextBox.KeyDown += delegate (Object sender, KeyEventArgs args) {
 					if (this.Visible == false) {return;}
 
-					Boolean shouldClose = false;
+					Boolean shouldOpenSubMenu = false;
 					// 右方向または Ctrl + Right(Num6)の場合
 					if (args.KeyCode == Keys.Right || (args.Control == true && args.KeyCode == Manager.Settings.DiamondRightKey)) {
-						shouldClose = true;
+						shouldOpenSubMenu = true;
 					}
 
 					// Right, or Ctrl plus the configured key, opens the folder submenu only when
 					// the caret sits at the end of the search text. Elsewhere in the text the key
 					// moves the caret as usual, and the key press is suppressed only when the
 					// submenu path is taken.
-					if (shouldClose == true && MainForm.TextBox.Text.Length <= MainForm.TextBox.SelectionStart) {
+					if (shouldOpenSubMenu == true && MainForm.TextBox.Text.Length <= MainForm.TextBox.SelectionStart) {
 						args.SuppressKeyPress = true;
 						MainForm.TextBox.SelectionStart = MainForm.TextBox.Text.Length;
 						
@@ -963,16 +963,16 @@ namespace Velvotec.Applications.Aqulina.UI {
 			if (Manager.Settings.ShowResultKeywordLength < this.Keyword.Length && this.Keyword.ToLower().StartsWith(this.PreviousKeyword.ToLower()) == true && this.Keyword.Length - this.PreviousKeyword.Length == 1 && 0 < this.myListBox.Items.Count && this.PreviousItems != null) { 
 				List<TreeElement<IItem>> inRemoveItems = new List<TreeElement<IItem>>();
 				// 今回のキーワードでは得られなかったアイテムを集める。
-				foreach (TreeElement<IItem> ite in this.PreviousItems) {
-					if (_items.HasNot(ite) == true) {
-						inRemoveItems.Add(ite);
+				foreach (TreeElement<IItem> item in this.PreviousItems) {
+					if (_items.HasNot(item) == true) {
+						inRemoveItems.Add(item);
 					}
 				}
 				// 集めたアイテムをリストから除外する。
 				for (Int32 i = 0; i < this.myListBox.Items.Count; i ++) {
-					TreeElement<IItem> ite = ((TreeElement<IItem>)this.myListBox.Items[i]);
-					if (inRemoveItems.Has(ite) == true) {
-						this.myListBox.Items.Remove(ite);
+					TreeElement<IItem> item = ((TreeElement<IItem>)this.myListBox.Items[i]);
+					if (inRemoveItems.Has(item) == true) {
+						this.myListBox.Items.Remove(item);
 						i --;
 					}
 				}
@@ -999,12 +999,12 @@ namespace Velvotec.Applications.Aqulina.UI {
 				if (Manager.Settings.EnabledAdjustMainSearchFormByResultList == true) {
 					Rectangle inLocationBounds = inShouldShownScreen.Bounds;
 					if (inLocationBounds.Contains(new Point(inLocationRect.Left, inLocationRect.Top)) == false) {
-						Int32 leftdiff = inLocationRect.X;
+						Int32 inLeft = inLocationRect.X;
 						Point inNextSearchResultPoint = inLocationRect.Location;
 						Point inNextPoint = this.MainForm.Location;
-						if (leftdiff - inShouldShownScreen.Bounds.Left < 0) {
-							inNextSearchResultPoint.X = inNextSearchResultPoint.X - (leftdiff - inShouldShownScreen.Bounds.Left);
-							inNextPoint.X = inNextPoint.X - (leftdiff - inShouldShownScreen.Bounds.Left);
+						if (inLeft - inShouldShownScreen.Bounds.Left < 0) {
+							inNextSearchResultPoint.X = inNextSearchResultPoint.X - (inLeft - inShouldShownScreen.Bounds.Left);
+							inNextPoint.X = inNextPoint.X - (inLeft - inShouldShownScreen.Bounds.Left);
 						}
 						inLocationRect.Location = inNextSearchResultPoint;
 					}
@@ -1013,17 +1013,17 @@ namespace Velvotec.Applications.Aqulina.UI {
 				if (Manager.Settings.EnabledAdjustMainSearchFormByResultList == true) {
 					Rectangle inLocationBounds = inShouldShownScreen.Bounds;
 					if (inLocationBounds.Contains(new Point(inLocationRect.Right, inLocationRect.Bottom)) == false) {
-						Int32 rightdiff = inLocationRect.Right;
-						Int32 bottomdiff = inLocationRect.Bottom;
+						Int32 inRight = inLocationRect.Right;
+						Int32 inBottom = inLocationRect.Bottom;
 						Point inNextSearchResultPoint = inLocationRect.Location;
 						Point inNextPoint = this.MainForm.Location;
-						if (0 < rightdiff - inLocationBounds.Right) {
-							inNextSearchResultPoint.X = inNextSearchResultPoint.X - (rightdiff - inLocationBounds.Right);
-							inNextPoint.X = inNextPoint.X - (rightdiff - inLocationBounds.Right);
+						if (0 < inRight - inLocationBounds.Right) {
+							inNextSearchResultPoint.X = inNextSearchResultPoint.X - (inRight - inLocationBounds.Right);
+							inNextPoint.X = inNextPoint.X - (inRight - inLocationBounds.Right);
 						}
-						if (0 < bottomdiff - inLocationBounds.Bottom) {
-							inNextSearchResultPoint.Y = inNextSearchResultPoint.Y - (bottomdiff - inLocationBounds.Bottom);
-							inNextPoint.Y = inNextPoint.Y - (bottomdiff - inLocationBounds.Bottom);
+						if (0 < inBottom - inLocationBounds.Bottom) {
+							inNextSearchResultPoint.Y = inNextSearchResultPoint.Y - (inBottom - inLocationBounds.Bottom);
+							inNextPoint.Y = inNextPoint.Y - (inBottom - inLocationBounds.Bottom);
 						}
 						inLocationRect.Location = inNextSearchResultPoint;
 					}
@@ -1101,8 +1101,8 @@ namespace Velvotec.Applications.Aqulina.UI {
 		public TreeElement<IItem> GetItemByShortcut(Char aShortcutCharacter) {
 			// Maps 'A' to the top visible row (TopIndex) and 'C' to the row two below it, as the
 			// letters are drawn. Characters below 'A', or past the last item, return null.
-			Int32 inKeyShort = aShortcutCharacter;
-			Int32 inIndex = this.myListBox.TopIndex + inKeyShort - 65;
+			Int32 inCharacterCode = aShortcutCharacter;
+			Int32 inIndex = this.myListBox.TopIndex + inCharacterCode - 65;
 			if (inIndex < this.myListBox.TopIndex || this.myListBox.Items.Count <= inIndex) {
 				return null;
 			} else {
