@@ -78,7 +78,7 @@ namespace Velvotec.Applications.Aqulina.UI
         /// <summary>
         /// Directory names that are not displayed.
         /// </summary>
-        private List<string> _ignoreDirectoryPaths = null;
+        private List<string> _ignoreDirectoryNames = null;
 
         /// <summary>
         /// The root folder of this form. It is used to reload the list after an item has been deleted.
@@ -169,7 +169,7 @@ namespace Velvotec.Applications.Aqulina.UI
                 Size clientSize = this.ClientSize;
                 // The form is kept 4 pixels larger than the list in each direction, leaving a
                 // 2-pixel frame on every side. For example, a 200x300 list gives a 204x304 client
-                // area. The list's maximum size at 170 is the screen minus the same 4, so the form
+                // area. The list's maximum size, set below, is the screen minus the same 4, so the form
                 // never outgrows the screen.
                 if (clientSize.Width != this.myListBox.Width + 4 || this.ClientSize.Height != this.myListBox.Height + 4)
                 {
@@ -306,8 +306,7 @@ namespace Velvotec.Applications.Aqulina.UI
                     }
                     else if (Directory.Exists(path))
                     {
-                        Directory tmp = new Directory(path);
-                        attribute = tmp.Attribute;
+                        attribute = new Directory(path).Attribute;
                     }
 
                     // A drive root is always drawn as a normal item, whatever attributes were read
@@ -505,19 +504,19 @@ namespace Velvotec.Applications.Aqulina.UI
         {
             get
             {
-                if (this._ignoreDirectoryPaths is null)
+                if (this._ignoreDirectoryNames is null)
                 {
-                    _ignoreDirectoryPaths = new List<string>();
-                    _ignoreDirectoryPaths.Add("System Volume Information");
-                    _ignoreDirectoryPaths.Add("RECYCLER");
-                    _ignoreDirectoryPaths.Add("$RECYCLER");
-                    _ignoreDirectoryPaths.Add("Papierkorb");
-                    _ignoreDirectoryPaths.Add("Recycled");
-                    _ignoreDirectoryPaths.Add("MSOCache");
-                    _ignoreDirectoryPaths.Add("$NtUninstall");
+                    _ignoreDirectoryNames = new List<string>();
+                    _ignoreDirectoryNames.Add("System Volume Information");
+                    _ignoreDirectoryNames.Add("RECYCLER");
+                    _ignoreDirectoryNames.Add("$RECYCLER");
+                    _ignoreDirectoryNames.Add("Papierkorb");
+                    _ignoreDirectoryNames.Add("Recycled");
+                    _ignoreDirectoryNames.Add("MSOCache");
+                    _ignoreDirectoryNames.Add("$NtUninstall");
                 }
 
-                return _ignoreDirectoryPaths;
+                return _ignoreDirectoryNames;
             }
         }
 
@@ -745,10 +744,9 @@ namespace Velvotec.Applications.Aqulina.UI
                     // Subfolders are listed before files.
                     foreach (Directory subDirectory in directory.SubDirectories)
                     {
-                        Directory directory1 = subDirectory;
                         // Names are matched by prefix, so an entry also hides any folder whose
                         // name begins with it, for example "$NtUninstallXYZ".
-                        if (this.IgnoreDirectoryNames.Contains(s => directory1.Name.StartsWith(s)) == false) // system volume information is not displayed.
+                        if (this.IgnoreDirectoryNames.Contains(s => subDirectory.Name.StartsWith(s)) == false) // system volume information is not displayed.
                         {
                             this.Paths.Add(subDirectory.FullName);
                         }
@@ -775,10 +773,10 @@ namespace Velvotec.Applications.Aqulina.UI
             ExecuteInvoke();
         }
 
-        private void initialzieByPath()
+        private void initializeByPath()
         {
             // Drawing and resize redraw are held off while the items are replaced, then turned on
-            // for one invalidation at 752. After that, resize redraw is turned off again.
+            // for one invalidation at the end. After that, resize redraw is turned off again.
             myListBox.EnableResizeRedraw = false;
             myListBox.IsEnableDrawing = false;
             myListBox.BeginUpdate();
@@ -825,7 +823,7 @@ namespace Velvotec.Applications.Aqulina.UI
 
         private void ExecuteInvoke()
         {
-            this.initialzieByPath();
+            this.initializeByPath();
         }
 
         public void Initialize()
@@ -853,8 +851,8 @@ namespace Velvotec.Applications.Aqulina.UI
 
             // The final row height is the icon size plus 8, for example 16 + 8 = 24. It replaces
             // the height worked out above.
-            int makedListItemIconSize = Manager.Settings.SearchResultIconWidthAndHeight + 8;
-            myListBox.ItemHeight = makedListItemIconSize;
+            int listItemHeight = Manager.Settings.SearchResultIconWidthAndHeight + 8;
+            myListBox.ItemHeight = listItemHeight;
         }
 
         private void FitListViewColumn()
@@ -893,13 +891,13 @@ namespace Velvotec.Applications.Aqulina.UI
             }
 
             //Limit the height of the list to the height of the screen.
-            int itemHeight = myListBox.ItemHeight * myListBox.Items.Count;
+            int listHeight = myListBox.ItemHeight * myListBox.Items.Count;
             // When all rows are taller than the screen minus 4, the height is cut to whole rows
             // that fit the screen. For example, a 1080-pixel screen with 25-pixel rows gives 43 *
             // 25 = 1075.
-            if (Manager.Settings.CurrentScreen.Bounds.Height - 4 < itemHeight)
+            if (Manager.Settings.CurrentScreen.Bounds.Height - 4 < listHeight)
             {
-                itemHeight = (Manager.Settings.CurrentScreen.Bounds.Height / myListBox.ItemHeight) * myListBox.ItemHeight;
+                listHeight = (Manager.Settings.CurrentScreen.Bounds.Height / myListBox.ItemHeight) * myListBox.ItemHeight;
                 _isShowScrollbar = true;
             }
             else
@@ -910,7 +908,7 @@ namespace Velvotec.Applications.Aqulina.UI
 
             // Width is 3 + icon + longest name + 32 + scroll bar width. For example, 3 + 16 + 300
             // + 32 + 17 = 368, then 6 or 4 more is added below.
-            Size calculatedSize = new Size(3 + Manager.Settings.SearchResultIconWidthAndHeight + _mostLongFileNameWidth + 32 + SystemInformation.VerticalScrollBarWidth, itemHeight);
+            Size calculatedSize = new Size(3 + Manager.Settings.SearchResultIconWidthAndHeight + _mostLongFileNameWidth + 32 + SystemInformation.VerticalScrollBarWidth, listHeight);
 
             //Windows Vista and later need a little more width.
             if (Velvotec.Libraries.Environments.OS.IsGreaterThanOrEqualToWindowsVista)
@@ -930,19 +928,19 @@ namespace Velvotec.Applications.Aqulina.UI
             int tmpLocationY = TopLeftLocation.Y;
 
             Rectangle screenBounds = Manager.Settings.CurrentScreen.Bounds;
-            Rectangle v = new Rectangle(tmpLocationX, tmpLocationY, this.Width, this.Height);
+            Rectangle windowBounds = new Rectangle(tmpLocationX, tmpLocationY, this.Width, this.Height);
 
             // A window that runs past the right or bottom edge is moved back inside. The top and
             // the left are then clamped, so a tall window starts at the screen top and a window
             // left of the screen starts at its left edge.
-            if (screenBounds.Contains(v) == false)
+            if (screenBounds.Contains(windowBounds) == false)
             {
-                if (screenBounds.Right <= v.Right)
+                if (screenBounds.Right <= windowBounds.Right)
                 {
                     tmpLocationX = screenBounds.Right - this.Width;
                 }
 
-                if (screenBounds.Bottom <= v.Bottom)
+                if (screenBounds.Bottom <= windowBounds.Bottom)
                 {
                     tmpLocationY = screenBounds.Bottom - this.Height;
                 }
@@ -970,7 +968,7 @@ namespace Velvotec.Applications.Aqulina.UI
             }
         }
 
-        private void MainSearchResultForm_Load(object sender, EventArgs e)
+        private void FileElementSubMenuForm_Load(object sender, EventArgs e)
         {
         }
 
@@ -1012,9 +1010,9 @@ namespace Velvotec.Applications.Aqulina.UI
                     e.SuppressKeyPress = true;
 
                     //Display File Context Menu
-                    Rectangle rectangle1 = myListBox.GetItemRectangle(myListBox.SelectedIndices[0]);
-                    Point currentCoordinates = myListBox.PointToScreen(rectangle1.Location);
-                    ExplorerContextMenu.ShowContextMenu(this.SelectedItemFullPath, new Point(currentCoordinates.X + rectangle1.Width, currentCoordinates.Y));
+                    Rectangle selectedRectangle = myListBox.GetItemRectangle(myListBox.SelectedIndices[0]);
+                    Point currentCoordinates = myListBox.PointToScreen(selectedRectangle.Location);
+                    ExplorerContextMenu.ShowContextMenu(this.SelectedItemFullPath, new Point(currentCoordinates.X + selectedRectangle.Width, currentCoordinates.Y));
                 }
                 else if (e.KeyCode is Keys.Delete) //Delete file
                 {
@@ -1136,7 +1134,7 @@ namespace Velvotec.Applications.Aqulina.UI
                         for (int i = Math.Max(myListBox.SelectedIndex, 0); i < myListBox.Items.Count; i++)
                         {
                             string path = Paths[i];
-                            if (Path.GetFileName(path.ToString()).Trim().ToLower().StartsWith(MatchingText.ToLower().Trim()))
+                            if (Path.GetFileName(path).Trim().ToLower().StartsWith(MatchingText.ToLower().Trim()))
                             {
                                 myListBox.SelectedIndex = i;
                                 return;
@@ -1220,8 +1218,8 @@ namespace Velvotec.Applications.Aqulina.UI
         {
             int index = myListBox.IndexFromPoint(myListBox.PointToClient(Mouse.Location));
             // With nothing selected, the first row stands in for the selected one.
-            Rectangle rectangle1 = myListBox.GetItemRectangle(Math.Max(myListBox.SelectedIndex, 0));
-            Point currentCoordinates = myListBox.PointToScreen(rectangle1.Location);
+            Rectangle selectedRectangle = myListBox.GetItemRectangle(Math.Max(myListBox.SelectedIndex, 0));
+            Point currentCoordinates = myListBox.PointToScreen(selectedRectangle.Location);
 
             // A right click selects the row under the pointer, or clears the selection over empty
             // space. The context menu then shows only if something is selected.
@@ -1239,7 +1237,7 @@ namespace Velvotec.Applications.Aqulina.UI
 
             if (e.Button is MouseButtons.Right && 0 < myListBox.SelectedItems.Count)
             {
-                ExplorerContextMenu.ShowContextMenu(this.SelectedItemFullPath, new Point(currentCoordinates.X + rectangle1.Width, currentCoordinates.Y));
+                ExplorerContextMenu.ShowContextMenu(this.SelectedItemFullPath, new Point(currentCoordinates.X + selectedRectangle.Width, currentCoordinates.Y));
                 return;
             }
 
@@ -1284,7 +1282,7 @@ namespace Velvotec.Applications.Aqulina.UI
                 }
 
                 _nextForm = new FileElementSubMenuForm();
-                this.NextForm.InitializeBy(this, path, new Point(currentCoordinates.X + rectangle1.Right, currentCoordinates.Y));
+                this.NextForm.InitializeBy(this, path, new Point(currentCoordinates.X + selectedRectangle.Right, currentCoordinates.Y));
                 this.NextForm.Show();
                 this.NextForm.Activate(); //Activates the sub-menu only if it clicks on it
             }
@@ -1423,7 +1421,7 @@ namespace Velvotec.Applications.Aqulina.UI
             this.StartPosition = FormStartPosition.Manual;
             this.Text = "MainSearchResultForm";
             this.TransparencyKey = Color.Magenta;
-            this.Load += new EventHandler(this.MainSearchResultForm_Load);
+            this.Load += new EventHandler(this.FileElementSubMenuForm_Load);
             this.MouseEnter += new EventHandler(this.FileElementSubMenuForm_MouseEnter);
             this.ResumeLayout(false);
         }
