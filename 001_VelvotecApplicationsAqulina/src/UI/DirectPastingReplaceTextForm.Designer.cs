@@ -123,7 +123,7 @@ partial class DirectPastingReplaceTextForm
         this.myCloseButton.TabIndex = 7;
         this.myCloseButton.Text = "閉じる(&C)";
         this.myCloseButton.UseVisualStyleBackColor = true;
-        this.myCloseButton.Click += new System.EventHandler(myCancelButton_Click);
+        this.myCloseButton.Click += new System.EventHandler(myCloseButton_Click);
         //
         //myReplaceButton
         //

@@ -27,7 +27,7 @@ namespace Velvotec.Applications.Aqulina.UI
             _targetPath = aRootFolderPath;
         }
 
-        private void myCancelButton_Click(object sender, EventArgs e)
+        private void myCloseButton_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
             Close();
@@ -44,41 +44,41 @@ namespace Velvotec.Applications.Aqulina.UI
             // path.
             if (Velvotec.Libraries.IO.File.Exists(TargetPath) == true)
             {
-                global::Velvotec.Libraries.IO.File aRootFile = new File(TargetPath);
+                global::Velvotec.Libraries.IO.File rootFile = new File(TargetPath);
                 if (myIsTargetFileNameCheckBox.Checked == true)
                 {
                     // The log line is written before the rename, so it still appears if the rename
                     // then throws. An empty search text makes string.Replace throw
                     // ArgumentException.
-                    this.appendLogMessage(aRootFile.Name + " を " + aRootFile.Name.Replace(mySearchTextBox.Text, myReplaceTextBox.Text) + " へ名前を変更しました。");
-                    aRootFile.Name = aRootFile.Name.Replace(mySearchTextBox.Text, myReplaceTextBox.Text);
+                    this.appendLogMessage(rootFile.Name + " を " + rootFile.Name.Replace(mySearchTextBox.Text, myReplaceTextBox.Text) + " へ名前を変更しました。");
+                    rootFile.Name = rootFile.Name.Replace(mySearchTextBox.Text, myReplaceTextBox.Text);
                 }
 
                 if (myIsTargetFileTextCheckBox.Checked == true)
                 {
-                    this.appendLogMessage(aRootFile.FullName + " 内テキスト " + mySearchTextBox.Text + " を " + myReplaceTextBox.Text + " へ置換しました。");
-                    aRootFile.ReplaceText(mySearchTextBox.Text, myReplaceTextBox.Text);
+                    this.appendLogMessage(rootFile.FullName + " 内テキスト " + mySearchTextBox.Text + " を " + myReplaceTextBox.Text + " へ置換しました。");
+                    rootFile.ReplaceText(mySearchTextBox.Text, myReplaceTextBox.Text);
                 }
             }
             else
             {
-                global::Velvotec.Libraries.IO.Directory aRootDirectory = new Directory(TargetPath);
+                global::Velvotec.Libraries.IO.Directory rootDirectory = new Directory(TargetPath);
 
                 // Files are handled before any folder is renamed, so their paths still lie under
                 // the original folder names.
-                var aSubFiles = aRootDirectory.AllSubFiles;
-                foreach (global::Velvotec.Libraries.IO.File aFile in aSubFiles)
+                var subFiles = rootDirectory.AllSubFiles;
+                foreach (global::Velvotec.Libraries.IO.File file in subFiles)
                 {
                     if (myIsTargetFileNameCheckBox.Checked == true)
                     {
-                        this.appendLogMessage(aFile.Name + " を " + aFile.Name.Replace(mySearchTextBox.Text, myReplaceTextBox.Text) + " へ名前を変更しました。");
-                        aFile.Name = aFile.Name.Replace(mySearchTextBox.Text, myReplaceTextBox.Text);
+                        this.appendLogMessage(file.Name + " を " + file.Name.Replace(mySearchTextBox.Text, myReplaceTextBox.Text) + " へ名前を変更しました。");
+                        file.Name = file.Name.Replace(mySearchTextBox.Text, myReplaceTextBox.Text);
                     }
 
                     if (myIsTargetFileTextCheckBox.Checked == true)
                     {
-                        this.appendLogMessage(aFile.FullName + " 内テキスト " + mySearchTextBox.Text + " を " + myReplaceTextBox.Text + " へ置換しました。");
-                        aFile.ReplaceText(mySearchTextBox.Text, myReplaceTextBox.Text);
+                        this.appendLogMessage(file.FullName + " 内テキスト " + mySearchTextBox.Text + " を " + myReplaceTextBox.Text + " へ置換しました。");
+                        file.ReplaceText(mySearchTextBox.Text, myReplaceTextBox.Text);
                     }
                 }
 
@@ -88,15 +88,15 @@ namespace Velvotec.Applications.Aqulina.UI
                     return;
                 }
 
-                Velvotec.Libraries.Collections.List<Directory> aSubDirectories = aRootDirectory.AllSubDirectories;
+                Velvotec.Libraries.Collections.List<Directory> subDirectories = rootDirectory.AllSubDirectories;
                 // If the list holds parents before their children, reversing it renames children
                 // first. A parent rename then cannot leave later entries pointing at old paths.
-                aSubDirectories.Reverse();
+                subDirectories.Reverse();
 
-                foreach (global::Velvotec.Libraries.IO.Directory aDirectory in aSubDirectories)
+                foreach (global::Velvotec.Libraries.IO.Directory directory in subDirectories)
                 {
-                    this.appendLogMessage(aDirectory.FullName + " のディレクトリ名を " + myReplaceTextBox.Text + " へ変更しました。");
-                    aDirectory.Name = aDirectory.Name.Replace(mySearchTextBox.Text, myReplaceTextBox.Text);
+                    this.appendLogMessage(directory.FullName + " のディレクトリ名を " + myReplaceTextBox.Text + " へ変更しました。");
+                    directory.Name = directory.Name.Replace(mySearchTextBox.Text, myReplaceTextBox.Text);
                 }
             }
         }
