@@ -748,7 +748,7 @@ namespace Velvotec.Applications.Aqulina.Core
                         }
                         var operation = new TextPastingOperation();
                         operation.Text = text;
-                        var newValue = new TreeElement<IItem>(new OperationContainerItem() { Operations = { operation } }, TreeElementKind.Item);
+                        var newElement = new TreeElement<IItem>(new OperationContainerItem() { Operations = { operation } }, TreeElementKind.Item);
                         string name = recent.PrefixString + " " + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + " " + operation.Text;
                         // Line breaks are stripped so that a multi-line clipboard text fits on one
                         // line as an item name.
@@ -758,11 +758,11 @@ namespace Velvotec.Applications.Aqulina.Core
                         // followed by "...".
                         if (50 < name.Length)
                         {
-                            newValue.Name = name.Substring(0, 47) + "...";
+                            newElement.Name = name.Substring(0, 47) + "...";
                         }
                         else
                         {
-                            newValue.Name = name;
+                            newElement.Name = name;
                         }
                         // Width of the prefix plus the timestamp block; with a prefix "clip" the
                         // length is 4 + 21 = 25, so Substring(25, …) is the text after the time.
@@ -771,7 +771,7 @@ namespace Velvotec.Applications.Aqulina.Core
                         // that copying the same text twice in a row adds no duplicate entry; with
                         // no children the comparison is skipped.
                         var existsName = element.HasChild ? element.FirstChild.Name.Substring(length, element.FirstChild.Name.Length - length) : "";
-                        var currentName = newValue.Name.Substring(length, newValue.Name.Length - length);
+                        var currentName = newElement.Name.Substring(length, newElement.Name.Length - length);
                         if (element.HasChild && existsName == currentName)
                         {
                             return;
@@ -784,7 +784,7 @@ namespace Velvotec.Applications.Aqulina.Core
                         {
                             element.ChildElements.RemoveAt(element.ChildElements.LastIndex);
                         }
-                        element.ChildElements.InsertFirst(newValue);
+                        element.ChildElements.InsertFirst(newElement);
 
                         return;
                     }
@@ -1150,8 +1150,8 @@ namespace Velvotec.Applications.Aqulina.Core
                     return;
                 if (_mainSearchForm != null && _mainSearchForm.Visible)
                 {
-                    var location = MainSearchForm.Bounds;
-                    if (location.Contains(args.Location))
+                    var bounds = MainSearchForm.Bounds;
+                    if (bounds.Contains(args.Location))
                     {
                         return;
                     }
@@ -1457,7 +1457,7 @@ namespace Velvotec.Applications.Aqulina.Core
                 }
                 // Sorts in descending order of use count, comparing the second element to the
                 // first; an item used 5 times comes before one used 2 times.
-                recents.Sort((element, treeElement) => Settings.RecentUsingDictionary[treeElement.FullPath] - Settings.RecentUsingDictionary[element.FullPath]);
+                recents.Sort((first, second) => Settings.RecentUsingDictionary[second.FullPath] - Settings.RecentUsingDictionary[first.FullPath]);
                 // Removes the recently used items from their search positions and re-inserts them
                 // at the front, so each item appears only once.
                 foreach (var recent in recents)
