@@ -77,8 +77,8 @@ namespace Velvotec.Applications.Aqulina.Core
 							return; // リムーバブルディスクから実行した場合は処理しない
 						}
 						
-						var removableDrive = GetAqulinaDirectory( driveEventArgs.DriveInfo );
-						if( removableDrive == null ) {
+						var removableAqulinaDirectory = GetAqulinaDirectory( driveEventArgs.DriveInfo );
+						if( removableAqulinaDirectory == null ) {
 							return;
 						}
 					
@@ -86,21 +86,21 @@ namespace Velvotec.Applications.Aqulina.Core
 						// and mirroring would copy or delete within its own source. Because this
 						// is a plain string prefix test, a sibling whose name merely starts with
 						// the other name is also skipped.
-						if( removableDrive.FullName.StartsWith( Manager.CurrentDirectory.FullName ) ||
-							Manager.CurrentDirectory.FullName.StartsWith( removableDrive.FullName )
+						if( removableAqulinaDirectory.FullName.StartsWith( Manager.CurrentDirectory.FullName ) ||
+							Manager.CurrentDirectory.FullName.StartsWith( removableAqulinaDirectory.FullName )
 						) {
 							return;
 						}
 					
-						var allSubElements = removableDrive.AllSubElements;
-						allSubElements.Sort( delegate( IFileSystemElement element, IFileSystemElement systemElement ) { return StringComparer.CurrentCulture.Compare( element.FullName , systemElement.FullName ); } );
+						var removableAllSubElements = removableAqulinaDirectory.AllSubElements;
+						removableAllSubElements.Sort( delegate( IFileSystemElement first, IFileSystemElement second ) { return StringComparer.CurrentCulture.Compare( first.FullName , second.FullName ); } );
 						var aqulinaDirectoryAllSubElements = Manager.CurrentDirectory.AllSubElements;
-						aqulinaDirectoryAllSubElements.Sort( delegate( IFileSystemElement element, IFileSystemElement systemElement ) { return StringComparer.CurrentCulture.Compare( element.FullName , systemElement.FullName ); } );
+						aqulinaDirectoryAllSubElements.Sort( delegate( IFileSystemElement first, IFileSystemElement second ) { return StringComparer.CurrentCulture.Compare( first.FullName , second.FullName ); } );
 						var hasUpdateFile = false;
 						// A different element count anywhere in either tree is enough to trigger
 						// mirroring. A file or folder added on either side therefore starts a
 						// PC-to-removable copy, and that copy deletes the extras on the removable.
-						if( allSubElements.Count != aqulinaDirectoryAllSubElements.Count ) {
+						if( removableAllSubElements.Count != aqulinaDirectoryAllSubElements.Count ) {
 							hasUpdateFile = true;
 						} else {
 							for( var i = 0 ; i < aqulinaDirectoryAllSubElements.Count ; i++ ) {
@@ -110,7 +110,7 @@ namespace Velvotec.Applications.Aqulina.Core
 								// counts match, an older file does not count as a change, and
 								// neither does a name that differs but lines up at the same index.
 								if( aqulinaDirectoryAllSubElements[i].GetType() != typeof(Directory) &&
-								    allSubElements[i].LastWriteTime               < aqulinaDirectoryAllSubElements[i].LastWriteTime
+								    removableAllSubElements[i].LastWriteTime      < aqulinaDirectoryAllSubElements[i].LastWriteTime
 								) {
 									hasUpdateFile = true;
 									break;
@@ -124,7 +124,7 @@ namespace Velvotec.Applications.Aqulina.Core
 						
 						if( Manager.Settings.EnabledShowDialogForMirroring ) {
 							var result = MessageBox.Show( "PC または USB メモリの Aqulina に変更がありました。" + Environment.NewLine +
-							              "実行中の Aqulina から USBメモリ (" + removableDrive + ") の Aqulina へデータをミラーリングしてもよろしいですか？" + Environment.NewLine + Environment.NewLine +
+							              "実行中の Aqulina から USBメモリ (" + removableAqulinaDirectory + ") の Aqulina へデータをミラーリングしてもよろしいですか？" + Environment.NewLine + Environment.NewLine +
 							              "Shiftキーを押しながら OK を押すとこのダイアログは表示されなくなります。",
 							              "確認",
 							              MessageBoxButtons.OKCancel );
@@ -149,7 +149,7 @@ namespace Velvotec.Applications.Aqulina.Core
 						form.Show();
 						// This runs on the asynchronous worker and blocks it until the whole tree
 						// is copied. The progress form is shown without a cancel button.
-						Mirroring( Manager.CurrentDirectory, removableDrive, form );
+						Mirroring( Manager.CurrentDirectory, removableAqulinaDirectory, form );
 						form.Close();
 						
 						PopupForm popupForm = new PopupForm();
@@ -157,7 +157,7 @@ namespace Velvotec.Applications.Aqulina.Core
 						popupForm.AutoCloseMillisecond  = 5000;
 						popupForm.Initialze( Manager.Resources.Aqulina48X48SizeBitmap,
 						                     "Aqulina",
-						                     "実行中の Aqulina から USB メモリ( " + removableDrive + " )の Aqulina へミラーリングが完了しました" );
+						                     "実行中の Aqulina から USB メモリ( " + removableAqulinaDirectory + " )の Aqulina へミラーリングが完了しました" );
 						popupForm.ShowDialog();
 					}
 			}.Start();
@@ -190,9 +190,9 @@ namespace Velvotec.Applications.Aqulina.Core
 							    !Manager.CurrentDirectory.FullName.StartsWith( removableAqulinaDirectory.FullName )
 							) {
 								var removableAllSubElements = removableAqulinaDirectory.AllSubElements;
-								removableAllSubElements.Sort( delegate( IFileSystemElement element, IFileSystemElement systemElement ) { return StringComparer.CurrentCulture.Compare( element.FullName , systemElement.FullName ); } );
+								removableAllSubElements.Sort( delegate( IFileSystemElement first, IFileSystemElement second ) { return StringComparer.CurrentCulture.Compare( first.FullName , second.FullName ); } );
 								var aqulinaDirectoryAllSubElements = Manager.CurrentDirectory.AllSubElements;
-								aqulinaDirectoryAllSubElements.Sort( delegate( IFileSystemElement element, IFileSystemElement systemElement ) { return StringComparer.CurrentCulture.Compare( element.FullName , systemElement.FullName ); } );
+								aqulinaDirectoryAllSubElements.Sort( delegate( IFileSystemElement first, IFileSystemElement second ) { return StringComparer.CurrentCulture.Compare( first.FullName , second.FullName ); } );
 								var hasUpdateFile = false;
 								if( removableAllSubElements.Count != aqulinaDirectoryAllSubElements.Count ) {
 									hasUpdateFile = true;
@@ -270,9 +270,9 @@ namespace Velvotec.Applications.Aqulina.Core
 							    !Manager.CurrentDirectory.FullName.StartsWith( removableAqulinaDirectory.FullName )
 							) {
 								var removableAllSubElements = removableAqulinaDirectory.AllSubElements;
-								removableAllSubElements.Sort( delegate( IFileSystemElement element, IFileSystemElement systemElement ) { return StringComparer.CurrentCulture.Compare( element.FullName , systemElement.FullName ); } );
+								removableAllSubElements.Sort( delegate( IFileSystemElement first, IFileSystemElement second ) { return StringComparer.CurrentCulture.Compare( first.FullName , second.FullName ); } );
 								var aqulinaDirectoryAllSubElements = Manager.CurrentDirectory.AllSubElements;
-								aqulinaDirectoryAllSubElements.Sort( delegate( IFileSystemElement element, IFileSystemElement systemElement ) { return StringComparer.CurrentCulture.Compare( element.FullName , systemElement.FullName ); } );
+								aqulinaDirectoryAllSubElements.Sort( delegate( IFileSystemElement first, IFileSystemElement second ) { return StringComparer.CurrentCulture.Compare( first.FullName , second.FullName ); } );
 								var hasUpdateFile = false;
 								if( removableAllSubElements.Count != aqulinaDirectoryAllSubElements.Count ) {
 									hasUpdateFile = true;
