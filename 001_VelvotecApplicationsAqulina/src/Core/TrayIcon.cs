@@ -17,7 +17,7 @@ namespace Velvotec.Applications.Aqulina.Core
     public class TrayIcon : TrayIconBase
     {
         /// <summary>Ｈｏｔｋｅｙが呼ばれたときの動作の種類</summary>
-        private User32.ModufuerKind _hotKeyModufuerKind;
+        private User32.ModufuerKind _hotKeyModifierKind;
         /// <summary>Ｈｏｔｋｅｙ</summary>
         private Keys _hotKey;
         private bool _mouseClicking;
@@ -44,12 +44,12 @@ namespace Velvotec.Applications.Aqulina.Core
             base.WndProc(ref aMessage);
         }
 
-        public User32.ModufuerKind HotKeyModufuerKind
+        public User32.ModufuerKind HotKeyModifierKind
         {
             get
             {
 
-                return _hotKeyModufuerKind;
+                return _hotKeyModifierKind;
             }
         }
 
@@ -121,10 +121,9 @@ namespace Velvotec.Applications.Aqulina.Core
         }
 
         /// <summary>
-        /// Despite its name, this item raises the request to append a process operation from the
-        /// clipboard.
+        /// Raises the request to append a process operation from the clipboard.
         /// </summary>
-        private void testToolStripMenuItem_Click(object sender, EventArgs e)
+        private void myProcessOperationAppendToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.OnRequestedAppendProcessOperationFromClipboard(EventArgs.Empty);
         }
@@ -133,7 +132,7 @@ namespace Velvotec.Applications.Aqulina.Core
         /// Raises the event under the key "RequestedAppendTextPastingOperationFromClipboard", the
         /// key under which the public event below stores its handlers.
         /// </summary>
-        private void myTextPastingOperationAppendTToolStripMenuItem_Click(object sender, EventArgs e)
+        private void myTextPastingOperationAppendToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.OnRequestedAppendTextPastingFromClipboardOperation(EventArgs.Empty);
         }
@@ -153,7 +152,7 @@ namespace Velvotec.Applications.Aqulina.Core
         /// Raised on a left-button release over the icon. Nothing happens when no handler is
         /// attached.
         /// </summary>
-        protected void OnRequestToggleInputForm(EventArgs anEventArgs)
+        protected void OnRequestedToggleSearchForm(EventArgs anEventArgs)
         {
             EventHandler<EventArgs> aHandler
             = base.EventHandlers["RequestedToggleSearchForm"] as EventHandler<EventArgs>;
@@ -191,7 +190,7 @@ namespace Velvotec.Applications.Aqulina.Core
         /// Wired to MouseDown, not MouseClick, so the flag is set as soon as the button is pressed.
         /// MouseUp clears it again.
         /// </summary>
-        private void myNotifyIcon_MouseClick(object sender, MouseEventArgs e)
+        private void myNotifyIcon_MouseDown(object sender, MouseEventArgs e)
         {
             _mouseClicking = true;
         }
@@ -359,7 +358,7 @@ namespace Velvotec.Applications.Aqulina.Core
         /// Bound to MouseClick and left empty. Click state is tracked through MouseDown and MouseUp
         /// instead.
         /// </summary>
-        private void myNotifyIcon_MouseClick_1(object sender, MouseEventArgs e)
+        private void myNotifyIcon_MouseClick(object sender, MouseEventArgs e)
         {
 
         }
@@ -371,7 +370,7 @@ namespace Velvotec.Applications.Aqulina.Core
         {
             if (e.Button == MouseButtons.Left)
             {
-                this.OnRequestToggleInputForm(e);
+                this.OnRequestedToggleSearchForm(e);
             }
             this._mouseClicking = false;
 
@@ -458,8 +457,8 @@ namespace Velvotec.Applications.Aqulina.Core
             this.myNotifyIcon.ContextMenuStrip = this.myContextMenuStrip;
             this.myNotifyIcon.Icon = ((System.Drawing.Icon)(resources.GetObject("myNotifyIcon.Icon")));
             this.myNotifyIcon.Text = "Aqulina";
-            this.myNotifyIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(this.myNotifyIcon_MouseClick_1);
-            this.myNotifyIcon.MouseDown += new System.Windows.Forms.MouseEventHandler(this.myNotifyIcon_MouseClick);
+            this.myNotifyIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(this.myNotifyIcon_MouseClick);
+            this.myNotifyIcon.MouseDown += new System.Windows.Forms.MouseEventHandler(this.myNotifyIcon_MouseDown);
             this.myNotifyIcon.MouseUp += new System.Windows.Forms.MouseEventHandler(this.myNotifyIcon_MouseUp);
             // 
             // myContextMenuStrip
