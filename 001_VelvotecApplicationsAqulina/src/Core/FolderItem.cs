@@ -105,9 +105,9 @@ namespace Velvotec.Applications.Aqulina.Core {
     
     protected void OnValueChanged(EventArgs anEventArgs) {
       // The key must match the one used in add and remove.
-      EventHandler<EventArgs> e = EventHandlers["ValueChanged"] as EventHandler<EventArgs>;
-      if (e != null) {
-        e(this, anEventArgs);
+      EventHandler<EventArgs> handler = EventHandlers["ValueChanged"] as EventHandler<EventArgs>;
+      if (handler != null) {
+        handler(this, anEventArgs);
       }
     }
     

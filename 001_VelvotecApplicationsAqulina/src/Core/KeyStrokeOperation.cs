@@ -106,8 +106,8 @@ namespace Velvotec.Applications.Aqulina.Core
             /// </summary>
             public void Operate() {
                 var operations = Keyboard.CreateToggledKeyOperations( this.Key, CreateToggleKeys() );
-                foreach ( var o in operations ) {
-                    o.Operate();
+                foreach ( var operation in operations ) {
+                    operation.Operate();
                 }
             }
 

@@ -100,9 +100,9 @@ namespace Velvotec.Applications.Aqulina.Core {
 					aPanel.Controls.RemoveAt(index);
 					aPanel.Controls.Insert(index - 1, container);
 
-					IOperation item = Operations[index];
+					IOperation movedOperation = Operations[index];
 					this.Operations.RemoveAt(index);
-					this.Operations.Insert(index - 1, item);
+					this.Operations.Insert(index - 1, movedOperation);
 				};
 				container.DownButtonClicked += (sender, e) => {
 					int index = container.Index;
@@ -115,9 +115,9 @@ namespace Velvotec.Applications.Aqulina.Core {
 					aPanel.Controls.RemoveAt(index);
 					aPanel.Controls.Insert(index + 1, container);
 
-					IOperation item = Operations[index];
+					IOperation movedOperation = Operations[index];
 					this.Operations.RemoveAt(index);
-					this.Operations.Insert(index + 1, item);
+					this.Operations.Insert(index + 1, movedOperation);
 				};
 				container.DeleteButtonClicked += (sender, e) => {
 					// Operations is trimmed before the control is removed, while container.Index
@@ -167,8 +167,8 @@ namespace Velvotec.Applications.Aqulina.Core {
 			Manager.OperationVariableDictionary.Clear();
 
 			try {
-				foreach (IOperation item in Operations) {
-					item.Operate();
+				foreach (IOperation operation in Operations) {
+					operation.Operate();
 				}
 			} finally {
 				if (!Manager.Settings.EnabledHideCommandExecutedAfter) {
@@ -180,8 +180,8 @@ namespace Velvotec.Applications.Aqulina.Core {
 
 		public override String ToString() {
 			var sb = new StringBuilder();
-			foreach (IOperation item in Operations) {
-				sb.Append(item.ToString().Trim() + ", ");
+			foreach (IOperation operation in Operations) {
+				sb.Append(operation.ToString().Trim() + ", ");
 			}
 			// Strips the trailing separator; for "A" and "B" the builder holds "A, B, " and "A, B"
 			// is returned. With no operations the result is empty.
@@ -197,7 +197,7 @@ namespace Velvotec.Applications.Aqulina.Core {
 			// Each operation is cloned so that editing the copy leaves this item's operations
 			// unchanged.
 			foreach (IOperation operation in this.Operations) {
-				list.Add((IOperation)operation.Clone());
+				list.Add(operation.Clone());
 			}
 			container.Operations.Apply(list);
 			// Setting Name raises ValueChanged on the new copy, but the copy has no subscribers
@@ -211,9 +211,9 @@ namespace Velvotec.Applications.Aqulina.Core {
 		}
 
 		protected void OnValueChanged(EventArgs anEmptyArgs) {
-			var ev = this.EventHandlers["ValueChanged"] as EventHandler;
-			if (ev != null) {
-				ev(this, anEmptyArgs);
+			var handler = this.EventHandlers["ValueChanged"] as EventHandler;
+			if (handler != null) {
+				handler(this, anEmptyArgs);
 			}
 		}
 
