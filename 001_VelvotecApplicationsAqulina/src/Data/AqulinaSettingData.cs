@@ -27,7 +27,7 @@ namespace Velvotec.Applications.Aqulina.Data {
 
 		private List<string> _dataImportTargetFolderPaths;
 
-		private List<HotKeyItem2> _hotKeyItems;
+		private List<HotKeyItem2> _extensionHotKeyItems;
 
 		public AqulinaSettingData( Velvotec.Libraries.IO.Directory aCurrentDirectory )
 			: base( aCurrentDirectory )
@@ -446,22 +446,22 @@ namespace Velvotec.Applications.Aqulina.Data {
 			// Kept in a field after the first read. Changing the returned list changes the stored
 			// one.
 			get {
-				if ( _hotKeyItems == null ) {
+				if ( _extensionHotKeyItems == null ) {
 					if ( Dictionary.ContainsKey( "ExtensionHotKeyItems" ) ) {
-						_hotKeyItems = ( List<HotKeyItem2> ) Dictionary[ "ExtensionHotKeyItems" ];
+						_extensionHotKeyItems = ( List<HotKeyItem2> ) Dictionary[ "ExtensionHotKeyItems" ];
 					} else {
-						_hotKeyItems = new List<HotKeyItem2>();
+						_extensionHotKeyItems = new List<HotKeyItem2>();
 						// Default: Alt+1 runs the selection search item.
-						_hotKeyItems.Add( new HotKeyItem2( new HotKey( Keys.D1, ToggleKeyFlags.Alt ), "searching/selections/Google" ) );
-						Dictionary[ "ExtensionHotKeyItems" ] = _hotKeyItems;
+						_extensionHotKeyItems.Add( new HotKeyItem2( new HotKey( Keys.D1, ToggleKeyFlags.Alt ), "searching/selections/Google" ) );
+						Dictionary[ "ExtensionHotKeyItems" ] = _extensionHotKeyItems;
 					}
 				}
-				return _hotKeyItems;
+				return _extensionHotKeyItems;
 			}
 			// The field and the store are updated together, so the next get returns this list
 			// without reading the store again.
 			set {
-				_hotKeyItems = value;
+				_extensionHotKeyItems = value;
 				Dictionary[ "ExtensionHotKeyItems" ] = value;
 			}
 		}
@@ -712,8 +712,7 @@ namespace Velvotec.Applications.Aqulina.Data {
 		public int ShowResultKeywordLength {
 			get {
 				if ( Dictionary.ContainsKey( "ShowResultKeywordLength" ) ) {
-					int aReturn = ( int ) Dictionary[ "ShowResultKeywordLength" ];
-					return aReturn;
+					return ( int ) Dictionary[ "ShowResultKeywordLength" ];
 				} else {
 					// Default minimum keyword length of 2 before the result list shows.
 					return 2;
