@@ -116,7 +116,7 @@ namespace Velvotec.Applications.Aqulina.Data {
 			}
 		}
 		/// <summary>クリップボード通知が消えるときの動作をフェードアウトにするかどうか</summary>
-		public bool ClipboardNotifyEnabledFeedout {
+		public bool ClipboardNotifyEnabledFadeout {
 			get {
 				// Missing key means true. Getters written as !ContainsKey || value default to on.
 				return ( !Dictionary.ContainsKey( "ClipboardNotifyEnabledFeedout" ) || ( bool ) Dictionary[ "ClipboardNotifyEnabledFeedout" ] );
@@ -646,7 +646,7 @@ namespace Velvotec.Applications.Aqulina.Data {
 			}
 		}
 		/// <summary>キーストローク操作を行う前のミリ秒</summary>
-		public int KeyStokeOperationWaitMilliseconds {
+		public int KeyStrokeOperationWaitMilliseconds {
 			get {
 				if ( Dictionary.ContainsKey( "KeyStokeOperationWaitMilliseconds" ) ) {
 					return ( int ) Dictionary[ "KeyStokeOperationWaitMilliseconds" ];

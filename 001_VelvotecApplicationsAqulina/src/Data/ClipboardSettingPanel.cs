@@ -31,7 +31,7 @@ namespace Velvotec.Applications.Aqulina.Data
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.NumericUpDown myAutoCloseMillisecondNumericUpDown;
         private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.CheckBox myEnabledFeedoutCheckBox;
+        private System.Windows.Forms.CheckBox myEnabledFadeoutCheckBox;
         private System.Windows.Forms.CheckBox myIsEnabledClipboardChangedSoundCheckBox;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.TextBox mySoundFilePathTextBox;
@@ -58,7 +58,7 @@ namespace Velvotec.Applications.Aqulina.Data
             HyojiSettingPanel.showFont(myFontLabel, aData.ClipboardNotifyFont);
             myTransparentLevelNumericUpDown.Value = aData.ClipboardNotifyTransparentLevel;
             myAutoCloseMillisecondNumericUpDown.Value = aData.ClipboardNotifyAutoCloseMillisecond;
-            myEnabledFeedoutCheckBox.Checked = aData.ClipboardNotifyEnabledFeedout;
+            myEnabledFadeoutCheckBox.Checked = aData.ClipboardNotifyEnabledFadeout;
 
             myIsEnabledClipboardChangedSoundCheckBox.Checked = aData.IsEnabledClipboardChangedSound;
             mySoundFilePathTextBox.Text = aData.ClipboardChangedSoundFilePath;
@@ -77,7 +77,7 @@ namespace Velvotec.Applications.Aqulina.Data
             aData.ClipboardNotifyFont = (Font)myFontLabel.Tag;
             aData.ClipboardNotifyTransparentLevel = (byte)myTransparentLevelNumericUpDown.Value;
             aData.ClipboardNotifyAutoCloseMillisecond = (int)myAutoCloseMillisecondNumericUpDown.Value;
-            aData.ClipboardNotifyEnabledFeedout = myEnabledFeedoutCheckBox.Checked;
+            aData.ClipboardNotifyEnabledFadeout = myEnabledFadeoutCheckBox.Checked;
 
             aData.IsEnabledClipboardChangedSound = myIsEnabledClipboardChangedSoundCheckBox.Checked;
             aData.ClipboardChangedSoundFilePath = mySoundFilePathTextBox.Text;
@@ -139,7 +139,7 @@ namespace Velvotec.Applications.Aqulina.Data
             this.label9 = new System.Windows.Forms.Label();
             this.myAutoCloseMillisecondNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.label10 = new System.Windows.Forms.Label();
-            this.myEnabledFeedoutCheckBox = new System.Windows.Forms.CheckBox();
+            this.myEnabledFadeoutCheckBox = new System.Windows.Forms.CheckBox();
             this.myIsEnabledClipboardChangedSoundCheckBox = new System.Windows.Forms.CheckBox();
             this.label11 = new System.Windows.Forms.Label();
             this.mySoundFilePathTextBox = new System.Windows.Forms.TextBox();
@@ -273,13 +273,13 @@ namespace Velvotec.Applications.Aqulina.Data
             this.label10.Location = new System.Drawing.Point(314, 153);
             this.label10.Name = "label10";
             this.label10.Text = "ミリ秒 ( 0 の場合は消さない )";
-            // myEnabledFeedoutCheckBox
-            this.myEnabledFeedoutCheckBox.AutoSize = true;
-            this.myEnabledFeedoutCheckBox.Location = new System.Drawing.Point(37, 177);
-            this.myEnabledFeedoutCheckBox.Name = "myEnabledFeedoutCheckBox";
-            this.myEnabledFeedoutCheckBox.TabIndex = 8;
-            this.myEnabledFeedoutCheckBox.Text = "通知を消すとき、フェードアウトする";
-            this.myEnabledFeedoutCheckBox.UseVisualStyleBackColor = true;
+            // myEnabledFadeoutCheckBox
+            this.myEnabledFadeoutCheckBox.AutoSize = true;
+            this.myEnabledFadeoutCheckBox.Location = new System.Drawing.Point(37, 177);
+            this.myEnabledFadeoutCheckBox.Name = "myEnabledFadeoutCheckBox";
+            this.myEnabledFadeoutCheckBox.TabIndex = 8;
+            this.myEnabledFadeoutCheckBox.Text = "通知を消すとき、フェードアウトする";
+            this.myEnabledFadeoutCheckBox.UseVisualStyleBackColor = true;
             // myIsEnabledClipboardChangedSoundCheckBox
             this.myIsEnabledClipboardChangedSoundCheckBox.AutoSize = true;
             this.myIsEnabledClipboardChangedSoundCheckBox.Location = new System.Drawing.Point(17, 215);
@@ -348,7 +348,7 @@ namespace Velvotec.Applications.Aqulina.Data
             this.Controls.Add(this.label9);
             this.Controls.Add(this.myAutoCloseMillisecondNumericUpDown);
             this.Controls.Add(this.label10);
-            this.Controls.Add(this.myEnabledFeedoutCheckBox);
+            this.Controls.Add(this.myEnabledFadeoutCheckBox);
             this.Controls.Add(this.myIsEnabledClipboardChangedSoundCheckBox);
             this.Controls.Add(this.label11);
             this.Controls.Add(this.mySoundFilePathTextBox);

@@ -102,7 +102,7 @@ namespace Velvotec.Applications.Aqulina.Data
             
             mySelectionTextSavingWaitMillisecondNumericUpDown.Value   = aData.SelectionTextSavingWaitMillisecond;
             myTextPastingWaitMillisecondNumericUpDown.Value           = aData.TextPastingWaitMillisecond;
-            myKeyStrokeOperationWaitMillisecondNumericUpDown.Value    = aData.KeyStokeOperationWaitMilliseconds;
+            myKeyStrokeOperationWaitMillisecondNumericUpDown.Value    = aData.KeyStrokeOperationWaitMilliseconds;
             myFilterResultViewDelayMillisecondNumericUpDown.Value      = aData.FilterResultViewDelayMillisecond;
         }
 
@@ -123,7 +123,7 @@ namespace Velvotec.Applications.Aqulina.Data
 
             aData.SelectionTextSavingWaitMillisecond = (int) mySelectionTextSavingWaitMillisecondNumericUpDown.Value;
             aData.TextPastingWaitMillisecond = (int)myTextPastingWaitMillisecondNumericUpDown.Value;
-            aData.KeyStokeOperationWaitMilliseconds = (int)myKeyStrokeOperationWaitMillisecondNumericUpDown.Value;
+            aData.KeyStrokeOperationWaitMilliseconds = (int)myKeyStrokeOperationWaitMillisecondNumericUpDown.Value;
             aData.FilterResultViewDelayMillisecond = (int)myFilterResultViewDelayMillisecondNumericUpDown.Value;
         }
 
