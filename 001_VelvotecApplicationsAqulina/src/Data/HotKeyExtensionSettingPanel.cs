@@ -71,20 +71,20 @@ namespace Velvotec.Applications.Aqulina.Data
         private void myAddButton_Click(object sender, EventArgs e)
         {
             try {
-                using HotKeyItemInputForm df = new HotKeyItemInputForm();
+                using HotKeyItemInputForm inputForm = new HotKeyItemInputForm();
                 // On Cancel no row is added and nothing else changes.
-                if (df.ShowDialog() == System.Windows.Forms.DialogResult.Cancel) { return; }
+                if (inputForm.ShowDialog() == System.Windows.Forms.DialogResult.Cancel) { return; }
 
                 ListViewItem viewItem = new ListViewItem();
-                viewItem.Tag = df.HotKeyItem;
+                viewItem.Tag = inputForm.HotKeyItem;
 
                 viewItem.SubItems.Clear();
 
-                viewItem.SubItems.Add(df.HotKeyItem.HotKey.ToString());
-                viewItem.SubItems.Add(df.HotKeyItem.OperationFullPath);
+                viewItem.SubItems.Add(inputForm.HotKeyItem.HotKey.ToString());
+                viewItem.SubItems.Add(inputForm.HotKeyItem.OperationFullPath);
 
-                viewItem.SubItems[0] = new ListViewItem.ListViewSubItem(viewItem, df.HotKeyItem.HotKey.ToString());
-                viewItem.SubItems[1] = new ListViewItem.ListViewSubItem(viewItem, df.HotKeyItem.OperationFullPath);
+                viewItem.SubItems[0] = new ListViewItem.ListViewSubItem(viewItem, inputForm.HotKeyItem.HotKey.ToString());
+                viewItem.SubItems[1] = new ListViewItem.ListViewSubItem(viewItem, inputForm.HotKeyItem.OperationFullPath);
                 myListView.Items.Add(viewItem);
             } catch (Exception ex) {
                 Manager.ShowExceptionMessage(ex);
@@ -129,12 +129,12 @@ namespace Velvotec.Applications.Aqulina.Data
                 // Edits only the first selected row, and does nothing when none is selected.
                 if (0 == myListView.SelectedItems.Count) { return; }
                 ListViewItem selectedItem = myListView.SelectedItems[0];
-                using HotKeyItemInputForm df = new HotKeyItemInputForm();
-                df.Initialize((HotKeyItem2)selectedItem.Tag);
-                if (df.ShowDialog() == System.Windows.Forms.DialogResult.Cancel) { return; }
+                using HotKeyItemInputForm inputForm = new HotKeyItemInputForm();
+                inputForm.Initialize((HotKeyItem2)selectedItem.Tag);
+                if (inputForm.ShowDialog() == System.Windows.Forms.DialogResult.Cancel) { return; }
 
 
-                HotKeyItem2 item = df.HotKeyItem;
+                HotKeyItem2 item = inputForm.HotKeyItem;
                 ListViewItem viewItem = new ListViewItem();
                 viewItem.Tag = item;
 
@@ -163,12 +163,12 @@ namespace Velvotec.Applications.Aqulina.Data
             try {
                 if (0 == myListView.SelectedItems.Count) { return; }
                 ListViewItem selectedItem = myListView.SelectedItems[0];
-                using HotKeyItemInputForm df = new HotKeyItemInputForm();
-                df.Initialize((HotKeyItem2)selectedItem.Tag);
-                if (df.ShowDialog() == System.Windows.Forms.DialogResult.Cancel) { return; }
+                using HotKeyItemInputForm inputForm = new HotKeyItemInputForm();
+                inputForm.Initialize((HotKeyItem2)selectedItem.Tag);
+                if (inputForm.ShowDialog() == System.Windows.Forms.DialogResult.Cancel) { return; }
 
 
-                HotKeyItem2 item = df.HotKeyItem;
+                HotKeyItem2 item = inputForm.HotKeyItem;
                 ListViewItem viewItem = new ListViewItem();
                 viewItem.Tag = item;
 

@@ -27,12 +27,12 @@ namespace Velvotec.Applications.Aqulina.HotKeys
           /// Neither argument is checked; a null hot key makes IsMatch and CreateModufuerKind throw
           /// NullReferenceException.
           /// </summary>
-          public HotKeyItem(HotKey anArgument,
+          public HotKeyItem(HotKey aHotKey,
                             string aFullPath)
           {
                // The same HotKey instance is kept, so any item built from it shares its key and
                // modifier values.
-               _hotKey = anArgument;
+               _hotKey = aHotKey;
                _operationFullPath = aFullPath;
           }
           #endregion
