@@ -446,7 +446,7 @@ namespace Velvotec.Applications.Aqulina.Core
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.myAboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-            this.myReBoostToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.myReBootToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.myCloseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.myContextMenuStrip.SuspendLayout();
             this.SuspendLayout();
@@ -477,7 +477,7 @@ namespace Velvotec.Applications.Aqulina.Core
             this.toolStripSeparator1,
             this.myAboutToolStripMenuItem,
             this.toolStripSeparator3,
-            this.myReBoostToolStripMenuItem,
+            this.myReBootToolStripMenuItem,
             this.myCloseToolStripMenuItem});
             this.myContextMenuStrip.Name = "myContextMenuStrip";
             this.myContextMenuStrip.Size = new System.Drawing.Size(185, 276);
@@ -601,13 +601,13 @@ namespace Velvotec.Applications.Aqulina.Core
             this.toolStripSeparator3.Name = "toolStripSeparator3";
             this.toolStripSeparator3.Size = new System.Drawing.Size(181, 6);
             // 
-            // myReBoostToolStripMenuItem
+            // myReBootToolStripMenuItem
             // 
-            this.myReBoostToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("myReBoostToolStripMenuItem.Image")));
-            this.myReBoostToolStripMenuItem.Name = "myReBoostToolStripMenuItem";
-            this.myReBoostToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
-            this.myReBoostToolStripMenuItem.Text = "再起動(R)";
-            this.myReBoostToolStripMenuItem.Click += new System.EventHandler(this.myReBootToolStripMenuItem_Click);
+            this.myReBootToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("myReBootToolStripMenuItem.Image")));
+            this.myReBootToolStripMenuItem.Name = "myReBootToolStripMenuItem";
+            this.myReBootToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
+            this.myReBootToolStripMenuItem.Text = "再起動(R)";
+            this.myReBootToolStripMenuItem.Click += new System.EventHandler(this.myReBootToolStripMenuItem_Click);
             // 
             // myCloseToolStripMenuItem
             // 
@@ -640,7 +640,7 @@ namespace Velvotec.Applications.Aqulina.Core
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripMenuItem myAboutToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
-        private System.Windows.Forms.ToolStripMenuItem myReBoostToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem myReBootToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem myDonateToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem myRegistToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
