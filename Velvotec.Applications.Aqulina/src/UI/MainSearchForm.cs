@@ -58,8 +58,8 @@ namespace Velvotec.Applications.Aqulina.UI
 
             // Moved is raised on both location and size changes, and it carries both the current
             // size and the current location.
-            LocationChanged += ( sender2, args2 ) => OnMoved( new MovingEventArgs( Size, Location ) );
-            SizeChanged += ( sender2, args2 ) => OnMoved( new MovingEventArgs( Size, Location ) );
+            LocationChanged += ( sender, e ) => OnMoved( new MovingEventArgs( Size, Location ) );
+            SizeChanged += ( sender, e ) => OnMoved( new MovingEventArgs( Size, Location ) );
             myTextBox.MinimumSize = new Size( 50, 10 );
             myTextBox.KeyDown += ( sender, args ) => {
                 if( args.KeyCode == Keys.Return || args.KeyCode == Keys.Up || args.KeyCode == Keys.Down ) {
@@ -416,10 +416,10 @@ namespace Velvotec.Applications.Aqulina.UI
         /// ユーザ操作を定義でハンドルしてみる
         /// </summary>
         protected override void WndProc( ref Message aMessage ) {
-            // 0x104 is WM_SYSKEYDOWN and 0x73 is the F4 virtual key. Alt+F4 is swallowed here, so
+            // 0x104 is WM_SYSKEYDOWN, and F4 is the key in WParam. Alt+F4 is swallowed here, so
             // the form can only be closed through the menu events.
             if( aMessage.Msg == 0x104 ) {
-                if( aMessage.WParam.ToInt32() == 0x73 ) {
+                if( aMessage.WParam.ToInt32() == (int)Keys.F4 ) {
                     aMessage.Result = IntPtr.Zero;
                     return;
                 }
