@@ -19,7 +19,7 @@ namespace Velvotec.Applications.Aqulina.Commands{
 		static OperationAppendCommand _treeEditorProcessOperationAppendCommand;
 		static ItemAppendCommand _treeEditorOperationContainerAppendCommand;
 		static TreeNodeCutCommand _treeEditorCutCommand;
-		static ItemAppendCommand _treeEditorItemAppendCommand;
+		static ItemAppendCommand _treeEditorRecentFolderCreateCommand;
 		static TreeNodeCopyCommand _treeEditorCopyCommand;
 		static DataSaveCommand _treeEditorSaveCommand;
 		static TreeNodePasteCommand _treeEditorPasteCommand;
@@ -218,15 +218,12 @@ namespace Velvotec.Applications.Aqulina.Commands{
 			}
 		}
 
-		/// <summary>
-		/// Backed by the field used for item appending, not by the folder create field.
-		/// </summary>
 		public static ItemAppendCommand TreeEditorRecentFolderCreateCommand{
 
 			get{
-				return _treeEditorItemAppendCommand;
+				return _treeEditorRecentFolderCreateCommand;
 			}set{
-				_treeEditorItemAppendCommand = value;
+				_treeEditorRecentFolderCreateCommand = value;
 			}
 		}
 
